@@ -1,0 +1,136 @@
+using System;
+using System.Windows.Forms;
+using System.Security.Permissions;
+using System.Collections.Generic;
+
+using LorriNor.Library.Helpers;
+using LorriNor.Library.Globalization;
+using LorriNor.Library.Logging;
+using System.Reflection;
+
+internal static class AppBootstrap
+{
+    private static MainForm mainForm;
+    private static bool isRunning;
+
+    [STAThread]
+    internal static void Main(string[] args)
+    {
+        AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
+
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+
+        PartnerCultureHelper.UpdateCulture();
+
+        SetMainForm(new MainForm());
+        SplashPresenter splash = new SplashPresenter();
+        splash.RunProgress();
+
+        ShellPresenter shell = new ShellPresenter();
+        shell.SetView(MainForm());
+
+        try
+        {
+            Dictionary<string, string> keyValuePair = ParseArguments(args);
+            if (keyValuePair != null)
+            {
+                if (!keyValuePair.ContainsKey(ResourceKeys.bbe(2018008506)))
+                {
+                    throw new ApplicationException(UiResources.MissingUrlMessage());
+                }
+                AppContext.kb(keyValuePair[ResourceKeys.bbe(2018008506)]);
+
+                bool isSilentModeUpdate = GetFlag(keyValuePair, ResourceKeys.bbe(2018008491));
+                bool isAutoInstallUpdate = GetFlag(keyValuePair, ResourceKeys.bbe(2018008409));
+                SetRunning(isAutoInstallUpdate);
+
+                if (isSilentModeUpdate || keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)))
+                {
+                    shell.asu(keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)) ? keyValuePair[ResourceKeys.bbe(2018008389)] : string.Empty, keyValuePair.ContainsKey(ResourceKeys.bbe(2018008432)) ? keyValuePair[ResourceKeys.bbe(2018008432)] : string.Empty, isSilentModeUpdate);
+                }
+            }
+        }
+        catch (Exception e)
+        {
+            MessageBox.Show(e.Message, UiResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+        Application.Run((Form)shell.GetView());
+        if (AppContext2.kz().bzy() != null && AppContext2.kz().bzy().cic() != null)
+        {
+            AppContext2.kz().bzy().cic().ccm();
+        }
+        FileLogger.ReInit(string.Empty);
+    }
+
+    public static string BuildVersionString()
+    {
+        return string.Format(UiResources.VersionFormat(), UiResources.ProductName(), cu.ade, Assembly.GetExecutingAssembly().GetName().Version);
+    }
+
+    public static MainForm MainForm()
+    {
+        return mainForm;
+    }
+    private static void SetMainForm(MainForm form)
+    {
+        mainForm = form;
+    }
+
+    public static bool IsRunning()
+    {
+        return isRunning;
+    }
+
+    private static void SetRunning(bool value)
+    {
+        isRunning = value;
+    }
+    private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+    {
+        string s = e == null || e.ExceptionObject == null ? string.Empty : e.ExceptionObject.ToString();
+        MessageDialogPresenter.Show(MessageKind.Error, s, MainForm());
+    }
+
+    private static bool GetFlag(Dictionary<string, string> arguments, string key)
+    {
+        bool flag = false;
+        if (arguments.ContainsKey(key))
+        {
+            if (string.IsNullOrEmpty(arguments[key]))
+            {
+                flag = true;
+            }
+            else
+            {
+                bool.TryParse(arguments[key], out flag);
+            }
+        }
+        return flag;
+    }
+
+    private static Dictionary<string, string> ParseArguments(string[] args)
+    {
+        if (args == null || args.Length == 0)
+        {
+            return null;
+        }
+        Dictionary<string, string> result = new Dictionary<string, string>();
+        foreach (string argument in args)
+        {
+            string[] parts = argument.Split(new char[] { '=' });
+            if (parts != null && parts.Length > 0)
+            {
+                if (args.Length == 1 && parts.Length == 1)
+                {
+                    result.Add(ResourceKeys.bbe(2018008506), parts[0].Trim().ToLower());
+                }
+                else
+                {
+                    result.Add(parts[0].Trim().ToLower(), parts.Length > 1 ? parts[1].Trim().ToLower() : string.Empty);
+                }
+            }
+        }
+        return result;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace AutoDialer.UI
+{
+    public interface IView
+    {
+        void InitializeData<TView>(PresenterBase<TView> presenter)
+            where TView : Control, IView;
+    }
+}

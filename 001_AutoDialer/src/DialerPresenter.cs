@@ -1,0 +1,137 @@
+using System;
+using System.ComponentModel;
+using System.Threading;
+using System.Windows.Forms;
+using LorriNor.Library.Helpers;
+
+internal sealed class DialerPresenter : PresenterBase<DialerForm>
+{
+    private CallSettings call;
+
+    private readonly CallStatusConverter statusConverter = new CallStatusConverter();
+
+    public DialerPresenter()
+    {
+        this.SetView(new DialerForm());
+        this.GetView().FormClosed += new FormClosedEventHandler(this.OnFormClosed);
+        this.GetView().Validating += new CancelEventHandler(this.OnValidating);
+    }
+
+    public void ShowFor(IWin32Window owner)
+    {
+        this.GetView().StatusText = String.Empty;
+        ResetButtonState();
+        this.GetView().ShowDialog(owner);
+    }
+
+    public void Dial()
+    {
+        if (this.IsCalling)
+        {
+            AppContext2.Current.EndCallPhone(true);
+        }
+        else
+        {
+            String phoneNumber = this.GetView().Number;
+            if (Guard.IsNullOrWhiteString(phoneNumber)) return;
+
+            CallSettings call = new CallSettings(phoneNumber);
+
+            if (Interlocked.CompareExchange(ref this.call, call, null) != null)
+            {
+                return;
+            }
+
+            try
+            {
+                AppContext2.Current.CallPhoneCompleted += new
+                    EventHandler<CallEventArgs>(
+                        this.OnCommandCompleted);
+
+                AppContext2.Current.CallPhoneAsync(
+                    new CallSettings[] { call }
+                    , Threshold.Unlimited, CampaignOptions.Current);
+            }
+            catch (Exception)
+            {
+                this.call = null;
+
+                AppContext2.Current.CallPhoneCompleted -= new
+                    EventHandler<CallEventArgs>(
+                        this.OnCommandCompleted);
+
+                throw;
+            }
+        }
+
+        ResetButtonState();
+    }
+
+    private void OnCommandCompleted(object sender, CallEventArgs e)
+    {
+        if (!ReferenceEquals(e.GetSettings(), this.call))
+        {
+            return;
+        }
+
+        String statusCode =
+            this.statusConverter.ConvertToString(e.GetStatus());
+
+        this.GetView().StatusText = statusCode;
+
+        int status = (int)e.GetStatus();
+        if (status >= 512 && status <= 514)
+        {
+            AppContext2.Current.EndCallPhone(false);
+            return;
+        }
+        if (status >= 768)
+        {
+            this.GetView().StatusText = String.Format(
+                "{0}\r\n{1}", UiResources.TextResource041, statusCode);
+
+            AppContext2.Current.CallPhoneCompleted
+                -= this.OnCommandCompleted;
+
+            this.call = null;
+
+            ResetButtonState();
+        }
+    }
+
+    private void OnFormClosed(object sender, EventArgs e)
+    {
+        AppContext2.Current.CallPhoneCompleted
+            -= this.OnCommandCompleted;
+
+        this.call = null;
+
+        AppContext2.Current.EndCallPhone(true);
+    }
+
+    private bool IsCalling
+    {
+        get
+        {
+            return (this.call != null);
+        }
+    }
+
+    private void ResetButtonState()
+    {
+        this.GetView().ButtonEnabled =
+            this.IsCalling || !Guard.IsNullOrWhiteString(
+            this.GetView().Number);
+
+        this.GetView().ButtonText = this.IsCalling
+            ? UiResources.TextResource055 : UiResources.TextResource065;
+
+        this.GetView().LogoVisible = this.IsCalling;
+        this.GetView().NumberEnabled = !this.IsCalling;
+    }
+
+    private void OnValidating(object _, CancelEventArgs e)
+    {
+        this.ResetButtonState();
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Net;
+
+public sealed class PrimaryChannel : cq<SipMessage2>
+{
+    public PrimaryChannel(string rawMessage, IPEndPoint endPoint) : base(rawMessage, endPoint)
+    {
+        try
+        {
+            acl(new SipMessage2(rawMessage));
+            if (ack().cbi().Host != endPoint.Address.ToString())
+            {
+                ack().cmb().but(endPoint.Address.ToString());
+            }
+        }
+        catch (Exception exception)
+        {
+            acf(exception);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+internal enum ProbeState {
+  None = 0,
+  Trying,
+  Ringing,
+  Answered,
+  Failed
+}

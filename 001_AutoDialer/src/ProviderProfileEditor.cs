@@ -1,0 +1,109 @@
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+using AutoDialer.Data;
+using LorriNor.Library.Helpers;
+
+
+internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
+{
+    public ProviderProfileEditor()
+    {
+        SettingsDialog form = new SettingsDialog();
+        SetView(form);
+        GetView().Validating += InnerForm_Validating;
+    }
+
+    public bool ValidateProfile(System.Windows.Forms.IWin32Window owner, ref ProviderProfileProxy providerProfileProxy, bool validatingByReference)
+    {
+        LorriNor.Library.Helpers.Guard.ArgumentNotNull(providerProfileProxy, "providerProfileProxy");
+
+        GetView().SetConnectionEnabled(!validatingByReference);
+        if (validatingByReference)
+        {
+            GetView().ShowDialingTab();
+        }
+        else
+        {
+            GetView().ShowConnectionTab();
+        }
+
+        GetView().SetMaxLinesRange(1, 1, 1);
+
+        GetView().SetHost(providerProfileProxy != null ? providerProfileProxy.GetProfileName() : string.Empty);
+        GetView().SetPort(providerProfileProxy != null ? providerProfileProxy.GetPublicServerAddress() : string.Empty);
+        GetView().SetDatabase(providerProfileProxy != null ? providerProfileProxy.GetHttpAuthUsername() : string.Empty);
+        GetView().SetUser(providerProfileProxy != null ? providerProfileProxy.GetHttpAuthPassword() : string.Empty);
+        GetView().SetPassword(providerProfileProxy != null ? providerProfileProxy.GetTelephonyServerAddress() : string.Empty);
+        GetView().SetAutoAnswer(providerProfileProxy != null ? providerProfileProxy.GetRespectRegisterRequestExpiresParameter() : false);
+        GetView().SetAnswerText(providerProfileProxy != null ? providerProfileProxy.GetOutboundServerAddress() : string.Empty);
+        GetView().SetPrefix(providerProfileProxy != null ? providerProfileProxy.GetStunServerAddress() : string.Empty);
+        GetView().SetRetryCount(providerProfileProxy != null ? providerProfileProxy.GetStunServerPort() : 0);
+        GetView().SetMaxLines(Math.Min((providerProfileProxy != null ? providerProfileProxy.GetProviderPort() : 1), 1));
+
+        OnFormValidating();
+        if (GetView().ShowDialog(owner) == DialogResult.OK)
+        {
+            providerProfileProxy.SetProfileName(GetView().GetHost());
+            providerProfileProxy.SetPublicServerAddress(GetView().GetPort());
+            providerProfileProxy.SetHttpAuthUsername(GetView().GetDatabase());
+            providerProfileProxy.SetHttpAuthPassword(GetView().GetUser());
+            providerProfileProxy.SetTelephonyServerAddress(GetView().GetPassword());
+            providerProfileProxy.SetRespectRegisterRequestExpiresParameter(GetView().IsAutoAnswer());
+            providerProfileProxy.SetOutboundServerAddress(GetView().GetAnswerText());
+            providerProfileProxy.SetStunServerAddress(GetView().GetPrefix());
+            providerProfileProxy.SetStunServerPort(GetView().GetRetryCount());
+            providerProfileProxy.SetProviderPort(Math.Min(GetView().GetMaxLines(), 1));
+            return true;
+        }
+        return false;
+    }
+
+    private void OnFormValidating()
+    {
+
+        GetView().SetAnswerEnabled(GetView().IsAutoAnswer());
+        if (GetView().IsAutoAnswer())
+        {
+            Sip.SipUri sipUri = null;
+            string proxyUri = string.Format(Consts.SipUriString, Consts.Username, GetView().GetAnswerText());
+            GetView().SetAnswerError(Sip.SipUri.TryParse(proxyUri, out sipUri) ? string.Empty : UiResources.TextResource062());
+        }
+        else
+        {
+            GetView().SetAnswerError(string.Empty);
+        }
+
+        GetView().SetHostError(String.IsNullOrEmpty(GetView().GetHost()) ? UiResources.TextResource042() : string.Empty);
+
+        if (String.IsNullOrEmpty(GetView().GetUser()) != String.IsNullOrEmpty(GetView().GetPassword()))
+        {
+            if (String.IsNullOrEmpty(GetView().GetUser()))
+            {
+                GetView().SetUserError(UiResources.TextResource007());
+            }
+            else
+            {
+                GetView().SetPasswordError(UiResources.TextResource070());
+            }
+        }
+        else
+        {
+            GetView().SetPasswordError(string.Empty);
+            GetView().SetUserError(string.Empty);
+        }
+
+        GetView().SetOkEnabled(String.IsNullOrEmpty(GetView().GetAnswerError())
+                                       &&
+                               String.IsNullOrEmpty(GetView().GetHostError())
+                                       &&
+                               String.IsNullOrEmpty(GetView().GetUserError())
+                                       &&
+                               String.IsNullOrEmpty(GetView().GetPasswordError()));
+    }
+
+    private void InnerForm_Validating(object sender, CancelEventArgs e)
+    {
+        OnFormValidating();
+    }
+}

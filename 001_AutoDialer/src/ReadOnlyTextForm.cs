@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+public sealed partial class ReadOnlyTextForm : Form {
+  public ReadOnlyTextForm() {
+    InitializeComponent();
+  }
+}

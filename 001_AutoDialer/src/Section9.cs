@@ -1,0 +1,1206 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Reflection;
+using AutoDialer.UI;
+using System.Globalization;
+using System.Threading;
+
+public sealed class TransparentLabel : Control
+{
+    private System.Windows.Forms.Control m_Control;
+
+    private IContainer components = null;
+
+    public TransparentLabel()
+    {
+        this.InitializeComponent();
+    }
+
+    public System.Windows.Forms.Control GetWatchedControl()
+    {
+        return m_Control;
+    }
+
+    public void SetWatchedControl(System.Windows.Forms.Control value)
+    {
+        if (m_Control != null)
+        {
+            m_Control.Invalidated -= new InvalidateEventHandler(WatchedControl_Invalidated);
+        }
+
+        m_Control = value;
+
+        if (m_Control != null)
+        {
+            m_Control.Invalidated += new InvalidateEventHandler(WatchedControl_Invalidated);
+        }
+    }
+
+    protected override CreateParams CreateParams
+    {
+        get
+        {
+            CreateParams createParams = base.CreateParams;
+
+            createParams.ExStyle = createParams.ExStyle | 0x20;
+            return createParams;
+        }
+    }
+    
+    protected override void OnPaintBackground(PaintEventArgs e)
+    {
+    }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        base.OnPaint(e);
+
+        TextRenderer.DrawText(e.Graphics, this.Text, this.Font, this.ClientRectangle, this.ForeColor,
+            TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+    }
+
+    private void WatchedControl_Invalidated(object sender, InvalidateEventArgs e)
+    {
+        this.Invalidate();
+    }
+
+    protected override void Dispose( bool disposing )
+    {
+        if( disposing )
+        {
+            if(components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        base.Dispose( disposing );
+    }
+    #region Windows Form Designer generated code
+    /// <summary>
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        this.components = new System.ComponentModel.Container();
+    }
+    #endregion
+}
+
+
+internal sealed class MessageDialog : Form, IView
+{
+    private MessageDialogPresenter m_Presenter;
+    private System.ComponentModel.IContainer components = null;
+
+    public MessageDialog()
+    {
+        this.InitializeComponent();
+    }
+
+    public void AttachPresenter<TView>(PresenterBase<TView> p) where TView : Control, IView
+    {
+        m_Presenter = (p as MessageDialogPresenter);
+        if (m_Presenter == null)
+        {
+            throw new ArgumentException();
+        }
+
+        m_Presenter.RegisterAction(m_dismissButton, new CommandHandler(m_Presenter.ToggleDetails));
+        m_Presenter.RegisterAction(m_copyButton, new CommandHandler(m_Presenter.LogProduct));
+        m_Presenter.RegisterAction(m_websiteLink, new CommandHandler(m_Presenter.OpenHomepage));
+        m_Presenter.RegisterAction(m_upgradeLink, new CommandHandler(m_Presenter.OpenSupportPage));
+    }
+
+    public string GetMessage()
+    {
+        return m_message.Text;
+    }
+
+    public void SetMessage(string value)
+    {
+        m_message.Text = value;
+    }
+
+    public string GetDetail()
+    {
+        return m_reference.Text;
+    }
+
+    public void SetDetail(string value)
+    {
+        m_reference.Text = value;
+    }
+    
+    public string GetDetailsText()
+    {
+        return m_exception.Text;
+    }
+
+    public void SetDetailsText(string value)
+    {
+        m_exception.Text = value;
+    }
+
+    public bool IsDetailsVisible()
+    {
+        return m_detailsPanel.Visible;
+    }
+
+    public void SetDetailsVisible(bool value)
+    {
+        m_detailsPanel.Visible = value;
+    }
+
+    public Image GetIcon()
+    {
+        return (m_errorPicture.Image);
+    }
+
+    public void SetIcon(Image value)
+    {
+        m_errorPicture.Image = value;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+        base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+    /// <summary>
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MessageDialog));
+        this.m_message = new System.Windows.Forms.Label();
+        this.m_detailsButton = new System.Windows.Forms.Button();
+        this.m_copyButton = new System.Windows.Forms.Button();
+        this.m_reference = new System.Windows.Forms.Label();
+        this.m_errorPicture = new System.Windows.Forms.PictureBox();
+        this.m_dismissButton = new System.Windows.Forms.Button();
+        this.m_pnlButtons = new System.Windows.Forms.Panel();
+        this.m_pnlTop = new System.Windows.Forms.Panel();
+        this.m_errorMsgLabel = new System.Windows.Forms.Label();
+        this.m_pnlButtomLeft = new System.Windows.Forms.Panel();
+        this.m_pnlBottom = new System.Windows.Forms.Panel();
+        this.mm_bottomLine = new System.Windows.Forms.Label();
+        this.m_websiteLink = new System.Windows.Forms.LinkLabel();
+        this.m_upgradeLink = new System.Windows.Forms.LinkLabel();
+        this.m_detailsPanel = new System.Windows.Forms.Panel();
+        this.m_hotSupportLabel = new System.Windows.Forms.Label();
+        this.m_exception = new System.Windows.Forms.TextBox();
+        ((System.ComponentModel.ISupportInitialize)(this.m_errorPicture)).BeginInit();
+        this.m_pnlButtons.SuspendLayout();
+        this.m_pnlTop.SuspendLayout();
+        this.m_pnlButtomLeft.SuspendLayout();
+        this.m_detailsPanel.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // m_message
+        // 
+        resources.ApplyResources(this.m_message, "m_message");
+        this.m_message.AutoEllipsis = true;
+        this.m_message.Name = "m_message";
+        // 
+        // m_detailsButton
+        // 
+        resources.ApplyResources(this.m_detailsButton, "m_detailsButton");
+        this.m_detailsButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        this.m_detailsButton.Name = "m_detailsButton";
+        this.m_detailsButton.UseVisualStyleBackColor = true;
+        // 
+        // m_copyButton
+        // 
+        resources.ApplyResources(this.m_copyButton, "m_copyButton");
+        this.m_copyButton.Name = "m_copyButton";
+        this.m_copyButton.UseVisualStyleBackColor = true;
+        // 
+        // m_reference
+        // 
+        resources.ApplyResources(this.m_reference, "m_reference");
+        this.m_reference.AutoEllipsis = true;
+        this.m_reference.Name = "m_reference";
+        // 
+        // m_errorPicture
+        // 
+        resources.ApplyResources(this.m_errorPicture, "m_errorPicture");
+        this.m_errorPicture.Name = "m_errorPicture";
+        this.m_errorPicture.TabStop = false;
+        // 
+        // m_dismissButton
+        // 
+        resources.ApplyResources(this.m_dismissButton, "m_dismissButton");
+        this.m_dismissButton.Name = "m_dismissButton";
+        this.m_dismissButton.UseVisualStyleBackColor = true;
+        // 
+        // m_pnlButtons
+        // 
+        resources.ApplyResources(this.m_pnlButtons, "m_pnlButtons");
+        this.m_pnlButtons.Controls.Add(this.m_pnlTop);
+        this.m_pnlButtons.Controls.Add(this.m_dismissButton);
+        this.m_pnlButtons.Controls.Add(this.m_reference);
+        this.m_pnlButtons.Name = "m_pnlButtons";
+        // 
+        // m_pnlTop
+        // 
+        resources.ApplyResources(this.m_pnlTop, "m_pnlTop");
+        this.m_pnlTop.BackColor = System.Drawing.Color.White;
+        this.m_pnlTop.Controls.Add(this.m_errorMsgLabel);
+        this.m_pnlTop.Controls.Add(this.m_errorPicture);
+        this.m_pnlTop.Controls.Add(this.m_message);
+        this.m_pnlTop.Name = "m_pnlTop";
+        // 
+        // m_errorMsgLabel
+        // 
+        resources.ApplyResources(this.m_errorMsgLabel, "m_errorMsgLabel");
+        this.m_errorMsgLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+        this.m_errorMsgLabel.Name = "m_errorMsgLabel";
+        // 
+        // m_pnlButtomLeft
+        // 
+        resources.ApplyResources(this.m_pnlButtomLeft, "m_pnlButtomLeft");
+        this.m_pnlButtomLeft.Controls.Add(this.m_pnlBottom);
+        this.m_pnlButtomLeft.Controls.Add(this.mm_bottomLine);
+        this.m_pnlButtomLeft.Controls.Add(this.m_upgradeLink);
+        this.m_pnlButtomLeft.Controls.Add(this.m_detailsButton);
+        this.m_pnlButtomLeft.Controls.Add(this.m_copyButton);
+        this.m_pnlButtomLeft.Controls.Add(this.m_websiteLink);
+        this.m_pnlButtomLeft.Name = "m_pnlButtomLeft";
+        // 
+        // m_pnlBottom
+        // 
+        resources.ApplyResources(this.m_pnlBottom, "m_pnlBottom");
+        this.m_pnlBottom.BackColor = System.Drawing.Color.Blue;
+        this.m_pnlBottom.Name = "m_pnlBottom";
+        // 
+        // mm_bottomLine
+        // 
+        resources.ApplyResources(this.mm_bottomLine, "mm_bottomLine");
+        this.mm_bottomLine.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+        this.mm_bottomLine.Name = "mm_bottomLine";
+        // 
+        // m_websiteLink
+        // 
+        resources.ApplyResources(this.m_websiteLink, "m_websiteLink");
+        this.m_websiteLink.LinkColor = System.Drawing.Color.Blue;
+        this.m_websiteLink.Name = "m_websiteLink";
+        this.m_websiteLink.TabStop = true;
+        // 
+        // m_upgradeLink
+        // 
+        resources.ApplyResources(this.m_upgradeLink, "m_upgradeLink");
+        this.m_upgradeLink.LinkColor = System.Drawing.Color.Blue;
+        this.m_upgradeLink.Name = "m_upgradeLink";
+        this.m_upgradeLink.TabStop = true;
+        // 
+        // m_detailsPanel
+        // 
+        resources.ApplyResources(this.m_detailsPanel, "m_detailsPanel");
+        this.m_detailsPanel.Controls.Add(this.m_hotSupportLabel);
+        this.m_detailsPanel.Controls.Add(this.m_exception);
+        this.m_detailsPanel.Name = "m_detailsPanel";
+        // 
+        // m_hotSupportLabel
+        // 
+        resources.ApplyResources(this.m_hotSupportLabel, "m_hotSupportLabel");
+        this.m_hotSupportLabel.Name = "m_hotSupportLabel";
+        // 
+        // m_exception
+        // 
+        resources.ApplyResources(this.m_exception, "m_exception");
+        this.m_exception.Name = "m_exception";
+        // 
+        // MessageForm
+        // 
+        resources.ApplyResources(this, "$this");
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.CancelButton = this.m_detailsButton;
+        this.Controls.Add(this.m_pnlButtomLeft);
+        this.Controls.Add(this.m_detailsPanel);
+        this.Controls.Add(this.m_pnlButtons);
+        this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+        this.MaximizeBox = false;
+        this.MinimizeBox = false;
+        this.Name = "MessageForm";
+        this.ShowIcon = false;
+        this.ShowInTaskbar = false;
+        this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+        ((System.ComponentModel.ISupportInitialize)(this.m_errorPicture)).EndInit();
+        this.m_pnlButtons.ResumeLayout(false);
+        this.m_pnlTop.ResumeLayout(false);
+        this.m_pnlButtomLeft.ResumeLayout(false);
+        this.m_pnlButtomLeft.PerformLayout();
+        this.m_detailsPanel.ResumeLayout(false);
+        this.m_detailsPanel.PerformLayout();
+        this.ResumeLayout(false);
+
+    }
+    #endregion
+    private System.Windows.Forms.Label m_message;
+    private System.Windows.Forms.Button m_detailsButton;
+    private System.Windows.Forms.Button m_copyButton;
+    private System.Windows.Forms.Label m_reference;
+    private System.Windows.Forms.PictureBox m_errorPicture;
+    private System.Windows.Forms.Button m_dismissButton;
+    private System.Windows.Forms.Panel m_pnlButtons;
+    private System.Windows.Forms.Panel m_pnlTop;
+    private System.Windows.Forms.Label m_errorMsgLabel;
+    private System.Windows.Forms.Panel m_pnlButtomLeft;
+    private System.Windows.Forms.Panel m_detailsPanel;
+    private System.Windows.Forms.TextBox m_exception;
+    private System.Windows.Forms.LinkLabel m_upgradeLink;
+    private System.Windows.Forms.LinkLabel m_websiteLink;
+    private System.Windows.Forms.Label mm_bottomLine;
+    private System.Windows.Forms.Panel m_pnlBottom;
+    private System.Windows.Forms.Label m_hotSupportLabel;
+}
+
+
+internal sealed class MessageDialogPresenter : PresenterBase<MessageDialog>
+{
+    private MessageKind m_type = MessageKind.Error;
+
+    private MessageDialogPresenter()
+    {
+        SetView(new MessageDialog());
+    }
+
+    private static MessageDialogPresenter Instance = new MessageDialogPresenter();
+
+    public static void Show(MessageKind type, string message, IWin32Window owner)
+    {
+        if (type == MessageKind.Error)
+        {
+            Instance.GetView().SetMessage(UiResources.TextResource058());
+            Instance.GetView().SetDetail(UiResources.TextResource059());
+            Instance.GetView().SetIcon(SystemIcons.Error.ToBitmap());
+            Instance.GetView().SetDetailsVisible(false);
+            Instance.GetView().ShowInTaskbar = true;
+        }
+        else
+        {
+            Instance.GetView().SetMessage(UiResources.TextResource048());
+            Instance.GetView().SetDetail(UiResources.TextResource050());
+            Instance.GetView().SetIcon(SystemIcons.Information.ToBitmap());
+            Instance.GetView().SetDetailsVisible(true);
+            Instance.GetView().ShowInTaskbar = false;
+        }
+
+        Instance.m_type = type;
+        Instance.GetView().SetDetailsText(message);
+        Instance.GetView().ShowDialog(owner);
+    }
+
+    public static MessageDialogPresenter GetInstance()
+    {
+        return Instance;
+    }
+    
+    public void OpenHomepage()
+    {
+        Process.Start(UiResources.TextResource045());
+    }
+    
+    public void OpenContactPage()
+    {
+        Process.Start(UiResources.TextResource103());
+    }
+
+    public void OpenSupportPage()
+    {
+        Process.Start(UiResources.TextResource051());
+    }
+
+    public void OpenForumPage()
+    {
+        Process.Start(UiResources.TextResource008());
+    }
+
+    public void ToggleDetails()
+    {
+        this.GetView().SetDetailsVisible(!this.GetView().IsDetailsVisible());
+    }
+
+    public void LogProduct()
+    {
+        Cursor original = AppBootstrap.MainForm().Cursor;
+        AppBootstrap.MainForm().Cursor = Cursors.WaitCursor;
+        AppBootstrap.MainForm().Update();
+        try
+        {
+            AutoDialer.LogService.ProductsLog log = new AutoDialer.LogService.ProductsLog();
+            try
+            {
+                log.Url = "http://lorrinor.com/d5s1/logws/productslog.asmx";
+                log.AddRecord("83f581a5-8104-44ee-aeca-ac8593fb6711",
+                    m_type == MessageKind.Error ? UiResources.TextResource095() :
+                    UiResources.TextResource049(), this.GetView().GetDetailsText());
+            }
+            finally
+            {
+                log.Dispose();
+            }
+        }
+        finally
+        {
+            AppBootstrap.MainForm().Cursor = original;
+            this.GetView().Close();
+        }
+    }
+}
+
+public abstract partial class PresenterBase<T0> where T0 : Control, IView
+{
+    private T0 view;
+    private Dictionary<Control, CommandHandler> handlers = new Dictionary<Control, CommandHandler>();
+
+    protected PresenterBase()
+    {
+    }
+
+    public T0 GetView()
+    {
+        return view;
+    }
+
+    public void SetView(T0 value)
+    {
+        view = value;
+        view.AttachPresenter<T0>(this);
+        OnUnexpectedError();
+    }
+
+    public void RegisterAction(Control c, CommandHandler a)
+    {
+        LorriNor.Library.Helpers.Guard.ArgumentNotNull(c, "c");
+        LorriNor.Library.Helpers.Guard.ArgumentNotNull(a, "a");
+
+        if (handlers.ContainsKey(c))
+        {
+            throw new ArgumentException("Delegate is already mapped to control via event");
+        }
+
+        handlers.Add(c, a);
+        c.Click += new EventHandler(InvokeRegisteredAction);
+    }
+
+    protected virtual void OnUnexpectedError()
+    {
+    }
+
+    protected virtual void OnCancelled(Exception exception)
+    {
+    }
+
+    protected virtual void OnNotImplemented(Exception exception)
+    {
+        LorriNor.Library.Helpers.Guard.ArgumentNotNull(exception, "exception");
+        MessageBox.Show(GetView(), UiResources.TextResource068(), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+    }
+
+    private void InvokeRegisteredAction(object sender, EventArgs e)
+    {
+        Control c = ((Control)(sender));
+        try
+        {
+            handlers[c]();
+        }
+        catch (OperationCanceledException ex)
+        {
+            OnCancelled(ex);
+        }
+        catch (NotImplementedException ex)
+        {
+            OnNotImplemented(ex);
+        }
+        catch (Exception ex)
+        {
+            ShowError(ex);
+        }
+    }
+}
+
+
+internal sealed class AboutDialog : Form
+{
+    private System.ComponentModel.IContainer components = null;
+
+    public AboutDialog()
+    {
+        this.InitializeComponent();
+
+        m_version.Text = AppBootstrap.BuildVersionString();
+        m_website.Text = UiResources.TextResource103();
+        m_websiteLink.Text = UiResources.TextResource045();
+
+        MessageDialogPresenter.GetInstance().RegisterAction(m_websiteLink, new CommandHandler(MessageDialogPresenter.GetInstance().OpenHomepage));
+        MessageDialogPresenter.GetInstance().RegisterAction(m_website, new CommandHandler(MessageDialogPresenter.GetInstance().OpenContactPage));
+        MessageDialogPresenter.GetInstance().RegisterAction(m_upgradeLink, new CommandHandler(MessageDialogPresenter.GetInstance().OpenSupportPage));
+    }
+
+    private string GetAssemblyCopyright()
+    {
+        object[] attr = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
+
+        if (attr.Length == 0)
+        {
+            return String.Empty;
+        }
+
+        return ((AssemblyCopyrightAttribute)attr[0]).Copyright;
+    }
+
+    private void RegisterPayment(object sender, LinkLabelLinkClickedEventArgs e)
+    {
+        this.Hide();
+        this.Close();
+
+        MessageDialogPresenter.Show(MessageKind.Unknown, String.Empty, AppBootstrap.MainForm());
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+        base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+    /// <summary>
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutDialog));
+        this.m_okButton = new System.Windows.Forms.Button();
+        this.m_hotSupportLabel = new System.Windows.Forms.Label();
+        this.m_website = new System.Windows.Forms.LinkLabel();
+        this.m_pnlButtons = new System.Windows.Forms.Panel();
+        this.m_copyright = new System.Windows.Forms.Label();
+        this.m_version = new System.Windows.Forms.Label();
+        this.m_websiteLink = new System.Windows.Forms.LinkLabel();
+        this.m_upgradeLink = new System.Windows.Forms.LinkLabel();
+        this.mm_privacyLink = new System.Windows.Forms.LinkLabel();
+        this.m_pnlButtons.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // m_okButton
+        // 
+        resources.ApplyResources(this.m_okButton, "m_okButton");
+        this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+        this.m_okButton.Name = "m_okButton";
+        this.m_okButton.UseVisualStyleBackColor = true;
+        // 
+        // m_hotSupportLabel
+        // 
+        resources.ApplyResources(this.m_hotSupportLabel, "m_hotSupportLabel");
+        this.m_hotSupportLabel.Name = "m_hotSupportLabel";
+        // 
+        // m_website
+        // 
+        resources.ApplyResources(this.m_website, "m_website");
+        this.m_website.Name = "m_website";
+        this.m_website.TabStop = true;
+        // 
+        // m_pnlButtons
+        // 
+        resources.ApplyResources(this.m_pnlButtons, "m_pnlButtons");
+        this.m_pnlButtons.Controls.Add(this.m_copyright);
+        this.m_pnlButtons.Controls.Add(this.m_okButton);
+        this.m_pnlButtons.Name = "m_pnlButtons";
+        // 
+        // m_copyright
+        // 
+        resources.ApplyResources(this.m_copyright, "m_copyright");
+        this.m_copyright.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+        this.m_copyright.Name = "m_copyright";
+        // 
+        // m_version
+        // 
+        resources.ApplyResources(this.m_version, "m_version");
+        this.m_version.Name = "m_version";
+        // 
+        // m_websiteLink
+        // 
+        resources.ApplyResources(this.m_websiteLink, "m_websiteLink");
+        this.m_websiteLink.LinkColor = System.Drawing.Color.Blue;
+        this.m_websiteLink.Name = "m_websiteLink";
+        this.m_websiteLink.TabStop = true;
+        // 
+        // m_upgradeLink
+        // 
+        resources.ApplyResources(this.m_upgradeLink, "m_upgradeLink");
+        this.m_upgradeLink.LinkColor = System.Drawing.Color.Blue;
+        this.m_upgradeLink.Name = "m_upgradeLink";
+        this.m_upgradeLink.TabStop = true;
+        // 
+        // mm_privacyLink
+        // 
+        resources.ApplyResources(this.mm_privacyLink, "mm_privacyLink");
+        this.mm_privacyLink.LinkColor = System.Drawing.Color.Blue;
+        this.mm_privacyLink.Name = "mm_privacyLink";
+        this.mm_privacyLink.TabStop = true;
+        this.mm_privacyLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.RegisterPayment);
+        // 
+        // AboutForm
+        // 
+        this.AcceptButton = this.m_okButton;
+        resources.ApplyResources(this, "$this");
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.Controls.Add(this.m_websiteLink);
+        this.Controls.Add(this.mm_privacyLink);
+        this.Controls.Add(this.m_upgradeLink);
+        this.Controls.Add(this.m_pnlButtons);
+        this.Controls.Add(this.m_website);
+        this.Controls.Add(this.m_hotSupportLabel);
+        this.Controls.Add(this.m_version);
+        this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+        this.MaximizeBox = false;
+        this.MinimizeBox = false;
+        this.Name = "AboutForm";
+        this.ShowIcon = false;
+        this.ShowInTaskbar = false;
+        this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+        this.m_pnlButtons.ResumeLayout(false);
+        this.ResumeLayout(false);
+        this.PerformLayout();
+
+    }
+    #endregion
+    private System.Windows.Forms.Button m_okButton;
+    private System.Windows.Forms.Label m_hotSupportLabel;
+    private System.Windows.Forms.LinkLabel m_website;
+    private System.Windows.Forms.Panel m_pnlButtons;
+    private System.Windows.Forms.Label m_copyright;
+    private System.Windows.Forms.Label m_version;
+    private System.Windows.Forms.LinkLabel m_websiteLink;
+    private System.Windows.Forms.LinkLabel m_upgradeLink;
+    private System.Windows.Forms.LinkLabel mm_privacyLink;
+}
+
+
+internal sealed class ArgumentValidator
+{
+    public static void RequireNotNull(object value, string name)
+    {
+        if (value == null)
+        {
+            throw new ArgumentNullException(name);
+        }
+    }
+
+    public static void RequireNonEmptyString(string value, string name)
+    {
+        RequireNotNull((object)value, name);
+
+        if (value.Length == 0)
+        {
+            throw new ArgumentException(String.Format(CultureInfo.InvariantCulture, "'{0}' cannot be an empty string.", name));
+        }
+    }
+
+    public static void RequireNonEmptyArray(Array value, string name)
+    {
+        RequireNotNull((object)value, name);
+
+        if (value.Length == 0)
+        {
+            throw new ArgumentException(String.Format(CultureInfo.InvariantCulture, "'{0}' cannot be an empty array.", name));
+        }
+    }
+}
+
+public sealed class RtpPacket
+{
+    private int m_version;
+
+    private bool m_padding;
+
+    private bool m_extension;
+
+    private int m_contributingSourceCount;
+
+    private bool m_marker;
+
+    private uint m_payloadType;
+
+    private int m_sequenceNumber;
+
+    private uint m_timestamp;
+
+    private uint m_ssrc;
+
+    private uint[] m_contributingSources;
+
+    private byte[] m_payload;
+
+    internal RtpPacket()
+    {
+        SetVersion(2);
+        SetPadding(false);
+        SetExtension(false);
+        SetCsrcCount(0);
+        SetMarker(false);
+        SetPayloadType(0u);
+        SetSequenceNumber(0);
+        SetTimestamp(0u);
+        SetSsrc(0u);
+        SetCsrcList(new uint[0]);
+        SetPayload(new byte[0]);
+    }
+
+    public int GetVersion()
+    {
+        return m_version;
+    }
+
+    internal void SetVersion(int value)
+    {
+        m_version = value;
+    }
+
+    public bool GetPadding()
+    {
+        return m_padding;
+    }
+
+    internal void SetPadding(bool value)
+    {
+        m_padding = value;
+    }
+
+    public bool GetExtension()
+    {
+        return m_extension;
+    }
+
+    internal void SetExtension(bool value)
+    {
+        m_extension = value;
+    }
+
+    public int GetCsrcCount()
+    {
+        return m_contributingSourceCount;
+    }
+
+    internal void SetCsrcCount(int value)
+    {
+        m_contributingSourceCount = value;
+    }
+
+    public bool GetMarker()
+    {
+        return m_marker;
+    }
+
+    internal void SetMarker(bool value)
+    {
+        m_marker = value;
+    }
+
+    public uint GetPayloadType()
+    {
+        return m_payloadType;
+    }
+
+    internal void SetPayloadType(uint value)
+    {
+        m_payloadType = value;
+    }
+
+    public int GetSequenceNumber()
+    {
+        return m_sequenceNumber;
+    }
+
+    internal void SetSequenceNumber(int value)
+    {
+        m_sequenceNumber = value;
+    }
+
+    public uint GetTimestamp()
+    {
+        return m_timestamp;
+    }
+
+    internal void SetTimestamp(uint value)
+    {
+        m_timestamp = value;
+    }
+
+    public uint GetSsrc()
+    {
+        return m_ssrc;
+    }
+
+    internal void SetSsrc(uint value)
+    {
+        m_ssrc = value;
+    }
+
+    public uint[] GetCsrcList()
+    {
+        return m_contributingSources;
+    }
+
+    internal void SetCsrcList(uint[] value)
+    {
+        m_contributingSources = value;
+    }
+
+    public byte[] GetPayload()
+    {
+        return m_payload;
+    }
+
+    internal void SetPayload(byte[] value)
+    {
+        m_payload = value;
+    }
+
+    public byte[] ToBytes()
+    {
+        List<byte> bytes = new List<byte>();
+
+        int csc = (GetCsrcList() == null) ? 0 : GetCsrcList().Length;
+        bytes.Add((byte)((GetVersion() << 6) | (csc & 0xF))); // set version and csrc count
+
+        bytes.Add((byte)((Convert.ToInt32(GetMarker()) << 7) | (GetPayloadType() & 0x7Fu))); // set marker and payload type
+
+        bytes.Add(((byte)((GetSequenceNumber() >> 8)))); // set seq number
+        bytes.Add(((byte)((GetSequenceNumber() & 0xFF))));
+
+        bytes.Add(((byte)(((GetTimestamp() >> 24) & 0xFF)))); // set timestamp
+        bytes.Add(((byte)(((GetTimestamp() >> 16) & 0xFF))));
+        bytes.Add(((byte)(((GetTimestamp() >> 8) & 0xFF))));
+        bytes.Add(((byte)((GetTimestamp() & 0xFF))));
+
+        bytes.Add(((byte)(((GetSsrc() >> 24) & 0xFF)))); // set ssrc
+        bytes.Add(((byte)(((GetSsrc() >> 16) & 0xFF))));
+        bytes.Add(((byte)(((GetSsrc() >> 8) & 0xFF))));
+        bytes.Add(((byte)((GetSsrc() & 0xFF))));
+
+        if (GetCsrcList() != null)
+        {
+            foreach (uint csrc in GetCsrcList())
+            {
+                int id = ((int)(csrc));
+                bytes.Add(((byte)(((id >> 24) & 0xFF))));
+                bytes.Add(((byte)(((id >> 16) & 0xFF))));
+                bytes.Add(((byte)(((id >> 8) & 0xFF))));
+                bytes.Add(((byte)((id & 0xFF))));
+            }
+        }
+
+        if (GetPayload() != null && GetPayload().Length > 0)
+        {
+            bytes.AddRange(GetPayload());
+        }
+
+        return bytes.ToArray();
+    }
+}
+
+public sealed class RtpPacketFactory
+{
+    private ushort m_sequence;
+
+    private uint m_timestamp;
+
+    private uint m_ssrc;
+
+    private int m_marker;
+
+    private System.Random m_random = new System.Random();
+
+    public RtpPacketFactory()
+    {
+        m_ssrc = GetUniqueSynchSource();
+        m_sequence = ((ushort)(m_random.Next(32767)));
+    }
+
+    private static List<uint> m_synchSources = new List<uint>();
+
+    public RtpPacket Parse(byte[] data)
+    {
+        RtpPacket packet = new RtpPacket();
+        int length = data.Length;
+
+        if (length < 12)
+        {
+            return null;
+        }
+
+        int index = 0;
+
+        packet.SetVersion(data[index] >> 6);
+        packet.SetPadding(((data[index] >> 5) & 1) == 1);
+        packet.SetExtension(((data[index] >> 4) & 1) == 1);
+        packet.SetCsrcCount(data[index++] & 0xF);
+        packet.SetMarker((data[index] >> 7) == 1);
+        packet.SetPayloadType(data[index++] & 0x7Fu);
+        packet.SetSequenceNumber((data[index++] << 8) | data[index++]);
+        packet.SetTimestamp((uint)((data[index++] << 24) | (data[index++] << 16) | (data[index++] << 8) | data[index++]));
+        packet.SetSsrc((uint)((data[index++] << 24) | (data[index++] << 16) | (data[index++] << 8) | data[index++]));
+
+        if (((packet.GetCsrcCount() * Marshal.SizeOf(typeof(int))) + index) >= length)
+        {
+            return null;
+        }
+
+        packet.SetCsrcList(new uint[packet.GetCsrcCount()]);
+        for (int i = 0; i < packet.GetCsrcCount(); i++)
+        {
+            packet.GetCsrcList()[i] = (uint)((data[index++] << 24) | (data[index++] << 16) | (data[index++] << 8) | (data[index++]));
+        }
+
+        if (packet.GetExtension())
+        {
+            if ((index + 4) > length)
+            {
+                return null;
+            }
+
+            index += 2;
+            index += ((data[index++] << 8) | data[index++]) * Marshal.SizeOf(typeof(int));
+        }
+
+        int rtpPayloadSize = (length - index);
+        if (rtpPayloadSize <= 0)
+        {
+            packet.SetPayload(new byte[0]);
+        }
+        else
+        {
+            packet.SetPayload(new byte[rtpPayloadSize]);
+            System.Array.Copy(data, index, packet.GetPayload(), 0, rtpPayloadSize);
+        }
+
+        return packet;
+    }
+
+    public RtpPacket Create(byte[] payload, uint payloadType)
+    {
+        ArgumentValidator.RequireNonEmptyArray(payload, "payload");
+        RtpPacket packet = new RtpPacket();
+        // first time should always be true so we tell the
+        // receiver it's new audio.
+        packet.SetMarker(System.Threading.Interlocked.CompareExchange(ref m_marker, 1, 0) == 0);
+        packet.SetPayloadType(payloadType);
+        packet.SetPayload(payload);
+        packet.SetTimestamp(m_timestamp = (m_timestamp + 160u));
+        packet.SetSequenceNumber(m_sequence++);
+        packet.SetSsrc(m_ssrc);
+        return packet;
+    }
+
+    public DtmfTone Decode(RtpPacket packet)
+    {
+        if (packet == null)
+        {
+            return null;
+        }
+
+        DtmfTone tone = null;
+        DtmfTone.TryParse(packet.GetPayload(), out tone);
+        return tone;
+    }
+
+    private uint GetUniqueSynchSource()
+    {
+        int attempts = 0;
+        while (attempts < 100)
+        {
+            uint guess = ((uint)(m_random.Next(32767)));
+            if (!m_synchSources.Contains(guess))
+            {
+                return guess;
+            }
+        }
+
+        throw new System.Exception("Unable to generate synchronization sources.");
+    }
+}
+
+public class ValueHeader : ConfigEntry
+{
+    private string m_value;
+
+    private string m_detail;
+
+    static ValueHeader()
+    {
+        UriRequestHandlers.Add("rtpabs", new HeaderFactory(CreateHostEndpoint));
+        UriRequestHandlers.Add("udp", new HeaderFactory(CreateCSeqHeader));
+    }
+
+    internal ValueHeader(string value)
+        : base("rtpnonabs", value)
+    {
+        SetValue(value);
+    }
+
+    internal ValueHeader(string value, string detail)
+        : base("rtpnonabs", value)
+    {
+        SetValue(value);
+        SetDetail(detail);
+    }
+
+    public override string ToHeaderString()
+    {
+        string toReturn = GetValue();
+        if (!string.IsNullOrEmpty(GetDetail()))
+        {
+            toReturn = ((toReturn + "@") + GetDetail());
+        }
+
+        return toReturn;
+    }
+
+    public string GetValue()
+    {
+        return m_value;
+    }
+
+    private void SetValue(string value)
+    {
+        m_value = value;
+    }
+
+    public string GetDetail()
+    {
+        return m_detail;
+    }
+
+    private void SetDetail(string value)
+    {
+        m_detail = value;
+    }
+
+    internal static ConfigEntry ParseHeader(string uriString)
+    {
+        ArgumentGuard2.RequireNotEmpty(uriString, "uriString");
+
+        string trimmedUri = uriString;
+
+        string[] parts = trimmedUri.Split(new char[] { ':' }, 2, StringSplitOptions.RemoveEmptyEntries);
+
+        switch (parts.Length)
+        {
+            case 1:
+                {
+                    return new ValueHeader(uriString);
+                }
+
+            case 2:
+                {
+                    string request = parts[0].Trim();
+                    string user = parts[1].Trim();
+
+                    if (!UriRequestHandlers.ContainsKey(request.ToLower()))
+                    {
+                        return new ValueHeader(request, user);
+                    }
+
+                    return UriRequestHandlers[request.ToLower()](user);
+                }
+
+            default:
+                {
+                    throw new ArgumentException();
+                }
+        }
+    }
+
+    private static ConfigEntry CreateHostEndpoint(string value)
+    {
+        return new HostEndpoint(value);
+    }
+
+    private static ConfigEntry CreateCSeqHeader(string value)
+    {
+        return new CSeqHeader(value);
+    }
+}
+
+public sealed class CSeqHeader : ValueHeader
+{
+    private int m_number;
+
+    private NetAddress m_request;
+
+    public CSeqHeader(int number, NetAddress request)
+        : base("udp")
+    {
+        ArgumentGuard2.RequireValidPort(number, "number");
+        ArgumentGuard2.RequireNotNull(request, "request");
+        SetNumber(number);
+        SetRequest(request);
+    }
+
+    internal CSeqHeader(string value)
+        : base("udp", value)
+    {
+        ArgumentGuard2.RequireNotEmpty(value, "value");
+
+        string trimmedMedium = value;
+        string[] parts = trimmedMedium.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+
+        if (parts == null || parts.Length != 4)
+        {
+            throw new ArgumentException();
+        }
+
+        SetNumber(Int32.Parse(parts[0].Trim()));
+        SetRequest(new NetAddress(parts[1].Trim(), parts[2].Trim(), parts[3].Trim()));
+    }
+
+    public int GetNumber()
+    {
+        return m_number;
+    }
+
+    private void SetNumber(int value)
+    {
+        m_number = value;
+    }
+
+    public NetAddress GetRequest()
+    {
+        return m_request;
+    }
+
+    private void SetRequest(NetAddress value)
+    {
+        m_request = value;
+    }
+
+    public override string ToHeaderString()
+    {
+        return string.Format("{0} {1} {2}", GetValue(), GetNumber(), GetRequest());
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Threading;
+using System.Windows.Forms;
+using LorriNor.Library.Helpers;
+
+internal sealed class SettingsPresenter : ViewHost<SettingsView>
+{
+	private CallSession session;
+
+	public override Type NextPageType
+	{
+		get
+		{
+			return typeof(StorageSettingsPage);
+		}
+	}
+
+	public override Type ViewType
+	{
+		get
+		{
+			return typeof(CallHandler);
+		}
+	}
+
+	public void OpenHelp()
+	{
+		string text = Environment.GetEnvironmentVariable(ResourceKeys.Get(2018016945)) + ResourceKeys.Get(2018016928);
+		if (System.IO.File.Exists(text))
+		{
+			Process.Start(text);
+			return;
+		}
+		text = Environment.GetEnvironmentVariable(ResourceKeys.Get(2018016945)) + ResourceKeys.Get(2018016863);
+		if (System.IO.File.Exists(text))
+		{
+			Process.Start(text, ResourceKeys.Get(2018016865));
+		}
+		else
+		{
+			MessageBox.Show(GetView(), UiResources.TextResource075(), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		}
+	}
+
+	public void BrowseFile()
+	{
+		OpenFileDialog openFileDialog = new OpenFileDialog();
+		try
+		{
+			openFileDialog.Filter = ResourceKeys.Get(2018004842);
+			if (DialogResult.OK == openFileDialog.ShowDialog(GetView()))
+			{
+				GetView().FilePath = openFileDialog.FileName;
+			}
+		}
+		finally
+		{
+			openFileDialog.Dispose();
+		}
+	}
+
+	public override void LoadState(bool initial)
+	{
+		if (initial)
+		{
+			GetView().FilePath = AppContext.GetContacts().GetSettings().GetFilePath();
+			GetView().TextContent = AppContext.GetContacts().GetSettings().GetTextContent();
+			GetView().FileModeSelected = AppContext.GetContacts().GetSettings().GetFileMode();
+			GetView().TextModeSelected = !GetView().FileModeSelected;
+			if (!(GetView().FileModeSelected ^ GetView().TextModeSelected))
+			{
+				GetView().TextModeSelected = false;
+				GetView().FileModeSelected = true;
+			}
+		}
+		UpdateState();
+	}
+
+	public override void SaveState()
+	{
+		UpdateState();
+		if (!string.IsNullOrEmpty(GetView().FileError))
+		{
+			throw new InvalidOperationException(GetView().FileError);
+		}
+		AppContext.GetContacts().GetSettings().SetFilePath(GetView().FilePath);
+		AppContext.GetContacts().GetSettings().SetTextContent(GetView().TextContent);
+		AppContext.GetContacts().GetSettings().SetFileMode(GetView().FileModeSelected);
+	}
+
+	public void StartCall()
+	{
+		if (!Guard.IsNullOrWhiteString(GetView().TextContent))
+		{
+			CallSession callSession = new CallSession(GetView().TextContent, GetView());
+			if (Interlocked.CompareExchange(ref session, callSession, null) == null)
+			{
+				UpdateStartButtonText();
+				session.Start(new CommandHandler(StopSession));
+			}
+			else
+			{
+				callSession.Dispose();
+				StopSession();
+			}
+			UpdateState();
+		}
+	}
+
+	public void LaunchFile()
+	{
+		Process.Start(GetView().FilePath);
+	}
+
+	protected override void OnUnexpectedError()
+	{
+		base.OnUnexpectedError();
+		GetView().Validating += OnViewValidating;
+	}
+
+	private void UpdateState()
+	{
+		GetView().FileSourcePanelEnabled = GetView().TextModeSelected;
+		GetView().TextSourcePanelEnabled = GetView().FileModeSelected;
+		if (!GetView().TextSourcePanelEnabled)
+		{
+			StopSession();
+		}
+		GetView().FileError = (GetView().TextModeSelected && !string.IsNullOrEmpty(GetView().FilePath) && !System.IO.File.Exists(GetView().FilePath)) ? UiResources.TextResource052() : string.Empty;
+		SetBusy(string.IsNullOrEmpty(GetView().FileError));
+		GetView().OpenButtonEnabled = string.IsNullOrEmpty(GetView().FileError) && !string.IsNullOrEmpty(GetView().FilePath);
+		GetView().StartButtonEnabled = !Guard.IsNullOrWhiteString(GetView().TextContent);
+		SetBusy(string.IsNullOrEmpty(GetView().FileError) && session == null);
+	}
+
+	private void StopSession()
+	{
+		CallSession callSession = Interlocked.Exchange(ref session, null);
+		callSession?.Dispose();
+		UpdateStartButtonText();
+	}
+
+	private void UpdateStartButtonText()
+	{
+		GetView().StartButtonText = (session != null) ? UiResources.TextResource082() : UiResources.TextResource081();
+	}
+
+	private void OnViewValidating(object sender, CancelEventArgs e)
+	{
+		UpdateState();
+	}
+}

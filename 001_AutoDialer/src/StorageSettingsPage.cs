@@ -1,0 +1,125 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+
+using LorriNor.Library.Helpers;
+
+internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
+{
+    private readonly string[] _voiceNames = new string[]
+    {
+        ResourceKeys.bbe(2018006266), ResourceKeys.bbe(2018011859), ResourceKeys.bbe(2018011867),
+        ResourceKeys.bbe(2018011843), ResourceKeys.bbe(2018011851), ResourceKeys.bbe(2018011891),
+        ResourceKeys.bbe(2018011899), ResourceKeys.bbe(2018011875), ResourceKeys.bbe(2018011883),
+        ResourceKeys.bbe(2018011795), ResourceKeys.bbe(2018011803), ResourceKeys.bbe(2018011779)
+    };
+
+    private readonly ConfigurationPresenter _configurationPresenter = new ConfigurationPresenter();
+
+    #region Construction
+    public StorageSettingsPage()
+    {
+    }
+    #endregion
+
+    #region Global
+    public void BrowseForFolder()
+    {
+        using (var dialog = new FolderBrowserDialog())
+        {
+            if (DialogResult.OK == dialog.ShowDialog(GetView()))
+                GetView().SetPhoneNumber(dialog.SelectedPath);
+        }
+    }
+
+    public void ResetDefaults()
+    {
+        _configurationPresenter.ShowConfiguration(GetView());
+    }
+    #endregion
+
+    #region Overrides
+    public override Type PresenterType()
+    {
+        return typeof(CampaignPresenter);
+    }
+
+    public override Type ViewType()
+    {
+        return typeof(SettingsPresenter);
+    }
+
+    public override void LoadData(bool loadSettings)
+    {
+        if (loadSettings)
+        {
+            var settings = AppContext.kb().cms();
+            var view = GetView();
+
+            view.SetPhoneNumber(settings.byh());
+            view.SetRecordCallChecked(settings.cnq());
+            view.SetRetryCount(settings.cni());
+            view.SetDialChecked(settings.byj());
+            view.SetHangUpChecked(settings.cnt());
+            view.SetSelectedVoice(settings.byi());
+            view.SetVoiceChecked(settings.cnu());
+        }
+
+        _configurationPresenter.LoadSettings();
+        UpdateState();
+    }
+
+    public override void SaveData()
+    {
+        UpdateState();
+
+        var view = GetView();
+
+        if (!string.IsNullOrEmpty(view.GetPhoneNumber()) && !Directory.Exists(view.GetPhoneNumber()))
+            Directory.CreateDirectory(view.GetPhoneNumber());
+
+        var settings = AppContext.kb().cms();
+        settings.byh(view.GetPhoneNumber());
+        settings.bye(view.GetRecordCallChecked());
+        settings.byb(view.GetRetryCount());
+        settings.byj(view.GetDialChecked());
+        settings.byh(view.GetHangUpChecked());
+        settings.byi(view.GetSelectedVoice());
+        settings.byi(view.GetVoiceChecked());
+    }
+
+    protected override void OnUnexpectedError()
+    {
+        base.OnUnexpectedError();
+
+        var view = GetView();
+        view.SetRetryRange(0, 60, 5);
+        view.AddVoices(_voiceNames);
+        view.Validating += OnViewValidating;
+    }
+    #endregion
+
+    #region Helpers
+    private void UpdateState()
+    {
+        var view = GetView();
+
+        view.SetOptionsEnabled(view.GetRetryCount() > 0);
+        view.SetDialPanelEnabled(view.GetDialChecked());
+        view.SetVoicePanelEnabled(view.GetHangUpChecked());
+        view.SetPhoneError(view.GetDialChecked() && view.GetRetryCount() > 0 && Guard.IsNullOrWhiteString(view.GetPhoneNumber())
+            ? UiResources.TextResource076()
+            : string.Empty);
+
+        SetBusy(string.IsNullOrEmpty(view.GetPhoneError()));
+    }
+    #endregion
+
+    #region Events
+    private void OnViewValidating(object sender, CancelEventArgs e)
+    {
+        UpdateState();
+    }
+    #endregion
+}
