@@ -699,35 +699,3 @@ internal sealed class AboutDialog : Form
     private System.Windows.Forms.LinkLabel m_upgradeLink;
     private System.Windows.Forms.LinkLabel mm_privacyLink;
 }
-
-
-internal sealed class ArgumentValidator
-{
-    public static void RequireNotNull(object value, string name)
-    {
-        if (value == null)
-        {
-            throw new ArgumentNullException(name);
-        }
-    }
-
-    public static void RequireNonEmptyString(string value, string name)
-    {
-        RequireNotNull((object)value, name);
-
-        if (value.Length == 0)
-        {
-            throw new ArgumentException(String.Format(CultureInfo.InvariantCulture, "'{0}' cannot be an empty string.", name));
-        }
-    }
-
-    public static void RequireNonEmptyArray(Array value, string name)
-    {
-        RequireNotNull((object)value, name);
-
-        if (value.Length == 0)
-        {
-            throw new ArgumentException(String.Format(CultureInfo.InvariantCulture, "'{0}' cannot be an empty array.", name));
-        }
-    }
-}
