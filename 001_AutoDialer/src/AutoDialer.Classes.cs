@@ -63,7 +63,7 @@ using System.Net.Sockets;
     public ValueHeader[] GetByTag(string name) {
       ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
       List<ValueHeader> filters = new List<ValueHeader>();
-      ConfigEntry[] array = GetByName("valueHeader");
+      ConfigEntry[] array = GetByName("a");
       foreach(ValueHeader vFilter in array) {
         if(name == vFilter.GetValue()) {
           filters.Add(vFilter);
@@ -94,11 +94,11 @@ using System.Net.Sockets;
     /// Initializes a new instance of the <see cref="AddressRecord"/> type.
     /// </summary>
     public AddressRecord(NetAddress address)
-      : base("addressRecord") {
+      : base("c") {
       SetAddress(address);
     }
     internal AddressRecord(string name)
-      : base("addressRecord", name) {
+      : base("c", name) {
       ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
       string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted == null || splitted.Length != 3) {
@@ -146,17 +146,17 @@ using System.Net.Sockets;
   public sealed class DialRule : ConfigEntry {
     #region Constructors
     public DialRule(int number, int[] digits)
-      : this("default", number, "none", digits) {
+      : this("audio", number, "RTP/AVP", digits) {
     }
     public DialRule(int number, MenuChoice[] choices)
-      : this("default", number, "none", choices) {
+      : this("audio", number, "RTP/AVP", choices) {
     }
     public DialRule(string label, int number, string suffix, int[] digits)
-      : base("dialingRule") {
+      : base("m") {
       LocalAssignParameters(label, number, suffix, digits);
     }
     public DialRule(string label, int number, string suffix, MenuChoice[] choices)
-      : base("dialingRule") {
+      : base("m") {
       List<int> values = new List<int>();
       foreach(MenuChoice choice in choices) {
         MenuChoice candidate = choice;
@@ -167,7 +167,7 @@ using System.Net.Sockets;
       LocalAssignParameters(label, number, suffix, values.ToArray());
     }
     internal DialRule(string name)
-      : base("dialingRule", name) {
+      : base("m", name) {
       ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
       string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted.Length < 3) {
@@ -266,12 +266,12 @@ using System.Net.Sockets;
     /// <param name="from">The starting value of the range</param>
     /// <param name="to">The ending point of the range</param>
     public NumberRange(int from, int to)
-      : base("valueFilter") {
+      : base("t") {
       SetFirst(from);
       SetSecond(to);
     }
     internal NumberRange(string name)
-      : base("valueFilter", name) {
+      : base("t", name) {
       ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
       string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted.Length!=2) {
@@ -328,7 +328,7 @@ using System.Net.Sockets;
       : this("call", DateTime.Now.Ticks.ToString(), (DateTime.Now.Ticks + 1L).ToString(), address) {
     }
     public SessionRecord(string callId, string startedAt, string endedAt, NetAddress address)
-      : base("sessionRecord") {
+      : base("o") {
       ArgumentGuard2.RequireNotEmpty(callId, "callId");
       ArgumentGuard2.RequireNotEmpty(startedAt, "startedAt");
       ArgumentGuard2.RequireNotEmpty(endedAt, "endedAt");
@@ -339,7 +339,7 @@ using System.Net.Sockets;
       SetAddress(address);
     }
     internal SessionRecord(string name)
-      : base("sessionRecord", name) {
+      : base("o", name) {
       ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
       string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted.Length < 6) {
@@ -454,13 +454,13 @@ using System.Net.Sockets;
       ArgumentGuard2.RequireNotNull(address, "address");
       string family = string.Empty;
       if(address.AddressFamily == AddressFamily.InterNetwork) {
-        family = "ipv4";
+        family = "IP4";
       } else if(address.AddressFamily == AddressFamily.InterNetworkV6) {
-        family = "ipv6";
+        family = "IP6";
       } else {
         throw new ArgumentException();
       }
-      return new NetAddress("net", family, address.ToString());
+      return new NetAddress("IN", family, address.ToString());
     }
     #endregion
     #region Properties
@@ -529,14 +529,14 @@ using System.Net.Sockets;
     public static void RequireValidatable(SipMessage2 message) {
       RequireNotNull((object)message, "validatable");
       string error = string.Empty;
-      if(!message.IsValid(ref error)) {
+      if(!message.Validate(ref error)) {
         throw string.IsNullOrEmpty(error) ? new ArgumentException() : new ArgumentException(error);
       }
     }
     public static void RequireVerifiable(SipMessage message) {
       RequireNotNull((object)message, "verifiable");
       string error = string.Empty;
-      if(!message.IsValid(ref error)) {
+      if(!message.Validate(ref error)) {
         throw string.IsNullOrEmpty(error) ? new ArgumentException() : new ArgumentException(error);
       }
     }

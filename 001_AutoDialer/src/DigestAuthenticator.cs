@@ -103,7 +103,7 @@ public static class DigestAuthenticator
         request.Headers.AddAll(new HeaderField[] { header });
         CSeqHeader2 cseq = request.CSeq;
         cseq.SetNumber(cseq.GetNumber() + 1);
-        request.Via.SetBranch(StringUtil.NewBranch());
+        request.Via.SetBranch(StringUtil.GenerateBranch());
 
         return true;
     }

@@ -37,7 +37,7 @@ public abstract class SipMessage3
         ArgumentGuard3.ArgumentValidNotNull(serializedMessage, ResourceKeys.GetString(2018005131));
 
         // Get the start line.
-        string[] lines = serializedMessage.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+        string[] lines = serializedMessage.Split(new string[] { "\r\n" }, StringSplitOptions.None);
         List<string> queueLines = new List<string>(lines);
 
         while (string.IsNullOrEmpty(queueLines[0]))
@@ -149,7 +149,7 @@ public abstract class SipMessage3
             contentTypeHeader.Text = contentType;
         }
 
-        int length = bodyText.Length;
+        int length = Encoding.UTF8.GetByteCount(bodyText);
         NumericHeader contentLengthHeader = Headers.GetRoute();
 
         if (contentLengthHeader == null)
@@ -165,15 +165,15 @@ public abstract class SipMessage3
     {
         StringBuilder resultSb = new StringBuilder();
         resultSb.Append(StartLine);
-        resultSb.Append(Environment.NewLine);
+        resultSb.Append("\r\n");
 
         foreach (HeaderField header in Headers)
         {
             resultSb.Append(header.ToString());
-            resultSb.Append(Environment.NewLine);
+            resultSb.Append("\r\n");
         }
 
-        resultSb.Append(Environment.NewLine);
+        resultSb.Append("\r\n");
         resultSb.Append(Body ?? string.Empty);
 
         return resultSb.ToString();
@@ -316,9 +316,9 @@ public abstract class SipMessage3
         serializedLines.RemoveAt(0);
 
         // Get the body text.
-        string bodyText = string.Join(Environment.NewLine, serializedLines.ToArray());
+        string bodyText = string.Join("\r\n", serializedLines.ToArray());
 
-        if (bodyText.Length != contentLenght)
+        if (Encoding.UTF8.GetByteCount(bodyText) != contentLenght)
         {
             throw new ArgumentException(ErrorMessages.InvalidSerializedHeader);
         }

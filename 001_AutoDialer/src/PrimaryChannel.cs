@@ -8,9 +8,9 @@ public sealed class PrimaryChannel : cq<SipMessage2>
         try
         {
             acl(new SipMessage2(rawMessage));
-            if (ack().cbi().Host != endPoint.Address.ToString())
+            if (Message.Via.Host != endPoint.Address.ToString())
             {
-                ack().cmb().but(endPoint.Address.ToString());
+                Message.Via.SetReceived(endPoint.Address.ToString());
             }
         }
         catch (Exception exception)

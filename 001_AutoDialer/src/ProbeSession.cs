@@ -44,14 +44,14 @@ internal sealed class ProbeSession {
     else if (SipUtil.IsAuthenticationRequired(response)) {
       HandleChallenge(response);
     }
-    if (!String.IsNullOrEmpty(response.Body())) {
-      DialogScript value = new DialogScript(response.Body());
+    if (!String.IsNullOrEmpty(response.Body)) {
+      DialogScript value = new DialogScript(response.Body);
       Interlocked.CompareExchange<DialogScript>(ref script, value, null);
     }
   }
 
   private void HandleProvisional(SipMessage response) {
-    if (response.GetStatusCode() <= SipUtil.TryingStatus) {
+    if (response.StatusCode <= SipUtil.Trying) {
       UpdateResult(ProbeState.Trying);
       return;
     }
@@ -70,10 +70,10 @@ internal sealed class ProbeSession {
     Interlocked.CompareExchange<DialogState>(ref dialog, new DialogState(request, response), null);
     dialog.UpdateFromResponse(response);
     SipMessage2 acknowledge = GetSendState().BuildRequest(ResourceKeys.GetString(2017992898));
-    acknowledge.Headers().InsertAt(0, new ViaHeader(call.GetAccount().GetTransport(), call.GetRemoteEndPoint()));
-    acknowledge.CSeq().SetNumber(response.CSeq().GetNumber());
-    acknowledge.Headers().InsertAt(1, new NumericHeader(ResourceKeys.GetString(2018000269), 70));
-    HeaderCollection headers = acknowledge.Headers();
+    acknowledge.Headers.InsertAt(0, new ViaHeader(call.GetAccount().GetTransport(), call.GetLocalEndPoint()));
+    acknowledge.CSeq.SetNumber(response.CSeq.GetNumber());
+    acknowledge.Headers.InsertAt(1, new NumericHeader(ResourceKeys.GetString(2018000269), 70));
+    HeaderCollection headers = acknowledge.Headers;
     headers.AddAll(new HeaderField[] { new NumericHeader(ResourceKeys.GetString(2018000278), 0) });
     IPEndPoint endPoint = SipEndpointResolver.GetRemoteEndPoint(acknowledge);
     call.GetAccount().BeginSend(acknowledge, endPoint, null, null);

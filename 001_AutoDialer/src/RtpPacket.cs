@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 public sealed class RtpPacket
@@ -324,18 +325,18 @@ public class ValueHeader : ConfigEntry
 
     static ValueHeader()
     {
-        UriRequestHandlers.Add("rtpabs", new HeaderFactory(CreateHostEndpoint));
+        UriRequestHandlers.Add("rtpmap", new HeaderFactory(CreateHostEndpoint));
         UriRequestHandlers.Add("udp", new HeaderFactory(CreateCSeqHeader));
     }
 
     internal ValueHeader(string value)
-        : base("rtpnonabs", value)
+        : base("a", value)
     {
         SetValue(value);
     }
 
     internal ValueHeader(string value, string detail)
-        : base("rtpnonabs", value)
+        : base("a", value)
     {
         SetValue(value);
         SetDetail(detail);
@@ -346,7 +347,7 @@ public class ValueHeader : ConfigEntry
         string toReturn = GetValue();
         if (!string.IsNullOrEmpty(GetDetail()))
         {
-            toReturn = ((toReturn + "@") + GetDetail());
+            toReturn = ((toReturn + ":") + GetDetail());
         }
 
         return toReturn;

@@ -12,18 +12,18 @@ public static class SipEndpointResolver
     {
         ArgumentGuard3.ArgumentNotNull(message, ResourceKeys.Get(2018007490));
 
-        UriHeader[] values = message.Headers.GetAll<UriHeader>(ResourceKeys.Get(2018000025));
+        UriHeader[] values = message.Headers.FindByName<UriHeader>(ResourceKeys.Get(2018000025));
 
         if (values == null || values.Length == 0)
         {
-            return message.DestinationUri;
+            return message.RequestUri;
         }
 
         if (values[0].Uri == null
             || values[0].Uri.Parameters == null
             || !values[0].Uri.Parameters.Contains(ResourceKeys.Get(2018000110)))
         {
-            return message.DestinationUri;
+            return message.RequestUri;
         }
 
         return values[0].Uri;
@@ -42,7 +42,7 @@ public static class SipEndpointResolver
 
     static IPAddress GetAddress(string hostNameOrAddress)
     {
-        if (StringUtil.IsNullOrWhiteString(hostNameOrAddress))
+        if (StringUtil.IsNullOrBlank(hostNameOrAddress))
             return null;
 
         string hostName = hostNameOrAddress.Trim();

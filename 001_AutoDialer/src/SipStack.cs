@@ -164,7 +164,7 @@ public sealed class SipStack
             this.OnRequestReceived(e);
             return;
         }
-        if (SipMethodUtil.IsAck(e.Message) && this.Dialogs.TryDispatchRequest(e.Message, source, e.RemoteEndPoint))
+        if (this.Dialogs.TryDispatchRequest(e.Message, source, e.RemoteEndPoint))
         {
             return;
         }

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+
+// The media hub of the SIP stack (SipStack.Transactions): what plays into and listens to the calls.
+// Close (also Clear) stops all of it when the program ends.
+public sealed class SessionContext
+{
+    private readonly List<IDisposable> items = new List<IDisposable>();
+
+    public void Close()
+    {
+        IDisposable[] current;
+        lock (items)
+        {
+            current = items.ToArray();
+            items.Clear();
+        }
+        foreach (IDisposable item in current)
+        {
+            try
+            {
+                item.Dispose();
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+
+    public void Clear()
+    {
+        Close();
+    }
+}

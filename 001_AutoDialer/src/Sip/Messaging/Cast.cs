@@ -1,0 +1,4 @@
+namespace Sip.Messaging
+{
+    public delegate TResult Cast<TResult>(string value);
+}

@@ -1,0 +1,5 @@
+public enum TransportKind
+{
+    Udp,
+    Tcp
+}
