@@ -26,7 +26,7 @@ using System.Windows.Forms;
     }
     #endregion
     #region Overriden Methods
-    public void StandardFormInitializer<TView>(PresenterBase<TView> presenter)
+    public void AttachPresenter<TView>(PresenterBase<TView> presenter)
         where TView : Control, AutoDialer.UI.IView {
       this._controller = (object)presenter as SplashPresenter;
 

@@ -38,9 +38,9 @@ sealed class CallListView : BaseView
         _dgvDatasourceList.DeletingRow += (s, e) => OnClosingRequested(e);
     }
 
-    public override void Bind<TView>(PresenterBase<TView> presenter)
+    public override void AttachPresenter<TView>(PresenterBase<TView> presenter)
     {
-        base.Bind(presenter);
+        base.AttachPresenter(presenter);
 
         _presenter = (CampaignPresenter)GetPresenter();
         _presenter.RegisterAction(_btnUpload, new CommandHandler(_presenter.ExportRecords));

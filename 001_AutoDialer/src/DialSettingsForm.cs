@@ -51,7 +51,7 @@ public sealed class DialSettingsForm : Form, IView
     }
 
     //======================================================================
-    public void AssignPresenter<TView>(PresenterBase<TView> presenter) where TView : Control, IView
+    public void AttachPresenter<TView>(PresenterBase<TView> presenter) where TView : Control, IView
     {
         m_Presenter = presenter as CsvImportPresenter;
         if (m_Presenter == null)

@@ -24,7 +24,7 @@ public sealed class DialerForm : Form, IView
             { this.OnValidating(new CancelEventArgs()); };
     }
 
-    void IView.SetController<TView>(PresenterBase<TView> controller)
+    void IView.AttachPresenter<TView>(PresenterBase<TView> controller)
     {
         this.controller = (object)controller as DialerPresenter;
 

@@ -20,7 +20,7 @@ internal sealed partial class InputDialog : Form, IView {
     this.inputText.Text = value;
   }
 
-  public void Attach<TView>(PresenterBase<TView> manager) where TView : Control, IView {
+  public void AttachPresenter<TView>(PresenterBase<TView> manager) where TView : Control, IView {
     this.manager = (Object)manager as MainPresenter;
     if (this.manager == null) {
       throw new ArgumentException();

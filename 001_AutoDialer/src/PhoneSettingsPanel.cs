@@ -203,9 +203,9 @@ internal sealed class PhoneSettingsPanel : BaseView
     }
 
     //======================================================================
-    public override void AssignPresenter<TView>(PresenterBase<TView> presenter)
+    public override void AttachPresenter<TView>(PresenterBase<TView> presenter)
     {
-        base.AssignPresenter(presenter);
+        base.AttachPresenter(presenter);
 
         var pr = (StorageSettingsPage)GetPresenter();
         pr.RegisterAction(m_BrowseButton, pr.BrowseForFolder);

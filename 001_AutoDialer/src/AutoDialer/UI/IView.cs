@@ -4,7 +4,7 @@ namespace AutoDialer.UI
 {
     public interface IView
     {
-        void InitializeData<TView>(PresenterBase<TView> presenter)
+        void AttachPresenter<TView>(PresenterBase<TView> presenter)
             where TView : Control, IView;
     }
 }
