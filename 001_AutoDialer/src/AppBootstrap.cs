@@ -45,10 +45,12 @@ internal static class AppBootstrap
                 bool isAutoInstallUpdate = GetFlag(keyValuePair, ResourceKeys.bbe(2018008409));
                 SetRunning(isAutoInstallUpdate);
 
+#if CAMPAIGN_PAGE
                 if (isSilentModeUpdate || keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)))
                 {
-                    shell.asu(keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)) ? keyValuePair[ResourceKeys.bbe(2018008389)] : string.Empty, keyValuePair.ContainsKey(ResourceKeys.bbe(2018008432)) ? keyValuePair[ResourceKeys.bbe(2018008432)] : string.Empty, isSilentModeUpdate);
+                    shell.PerformEdit(keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)) ? keyValuePair[ResourceKeys.bbe(2018008389)] : string.Empty, keyValuePair.ContainsKey(ResourceKeys.bbe(2018008432)) ? keyValuePair[ResourceKeys.bbe(2018008432)] : string.Empty, isSilentModeUpdate);
                 }
+#endif
             }
         }
         catch (Exception e)
@@ -56,9 +58,9 @@ internal static class AppBootstrap
             MessageBox.Show(e.Message, UiResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         Application.Run((Form)shell.GetView());
-        if (AppContext2.kz().bzy() != null && AppContext2.kz().bzy().cic() != null)
+        if (AppContext2.kz().bzy() != null && AppContext2.kz().bzy().Transactions != null)
         {
-            AppContext2.kz().bzy().cic().ccm();
+            AppContext2.kz().bzy().Transactions.Close();
         }
         FileLogger.ReInit(string.Empty);
     }

@@ -232,7 +232,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		GetView().BackEnabled = idle;
 		GetView().NextEnabled = idle;
 		GetView().RefreshEnabled = idle;
-		SetReady(idle);
+		SetBusy(idle);
 		GetView().SubmitEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
 	}
 

@@ -369,7 +369,7 @@ internal sealed class LoginForm : BaseView
 		this.errorProvider.SetError(this._headerPicture, resources.GetString(ResourceKeys.Get(2018017194)));
 		this.errorProvider.SetIconAlignment(this._headerPicture, (ErrorIconAlignment)resources.GetObject(ResourceKeys.Get(2018017093)));
 		this.errorProvider.SetIconPadding(this._headerPicture, (int)resources.GetObject(ResourceKeys.Get(2018017124)));
-		this._headerPicture.Image = UiResources.ImageResource005;
+		this._headerPicture.Image = UiResources.ImageResource005();
 		this._headerPicture.Name = ResourceKeys.Get(2018004956);
 		this._headerPicture.TabStop = false;
 		// 

@@ -5,13 +5,13 @@ using System.Diagnostics;
 using AutoDialer.UI;
 
 
-public abstract partial class PresenterBase<T>
-    where T : Control, IView
+public abstract partial class PresenterBase<T0>
+    where T0 : Control, IView
 {
     protected virtual void ShowError(Exception ex)
     {
         Guard.ArgumentNotNull(ex, "ex");
         Trace.TraceError(ex.ToString());
-        MessageBox.Show(GetView(), UiResources.TextResource047() + Environment.NewLine + Environment.NewLine + ex.Message ?? UiResources.TextResource096(), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        MessageBox.Show(GetView(), UiResources.TextResource047() + Environment.NewLine + Environment.NewLine + (ex.Message ?? UiResources.TextResource096()), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
 }

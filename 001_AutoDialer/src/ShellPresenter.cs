@@ -23,6 +23,10 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
   public void OnPageActivated() {
     if (GetViewerControl().Viewer != null) {
       GetViewerControl().Viewer.TabStop = false;
+      GetViewerControl().SaveState();
+      if (GetViewerControl().NextPageType != null) {
+        PerformDisplay(GetViewerControl().NextPageType);
+      }
       UpdateActivation(GetViewerControl().Viewer);
     }
   }
@@ -49,6 +53,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     programCodeManager.OnCommit(GetView());
   }
 
+#if CAMPAIGN_PAGE
   public void PerformEdit(String fileXM, String fileXT, Boolean initiate) {
     if (!String.IsNullOrEmpty(fileXT)) {
       AppContext.GetConfiguration().GetDialing().SetFilePath(fileXT);
@@ -66,13 +71,14 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
       }
     }
   }
+#endif
 
   protected override void OnUnexpectedError() {
     base.OnUnexpectedError();
 
     UpdateTitle();
     AppContext2.GetInstance().SetSynchronizingObject(GetView());
-    PerformDisplay(typeof(BrowseController));
+    PerformDisplay(typeof(CallHandler));
     GetView().SetLinksVisible(LicenseGate.IsLicensed());
     GetView().FormClosing += new FormClosingEventHandler(this.OnFormClosing);
     LicenseGate.AddStateListener(new EventHandler<EventArgs>(this.HandleRegisterAction));
@@ -116,7 +122,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     GetView().SetCallButtonEnabled(handler.SettingsMode != null && handler.SettingsMode());
     GetView().SetEndButtonEnabled(handler.ViewType != null);
     handler.Viewer.BringToFront();
-    handler.DisplayContent(isNew);
+    handler.LoadState(isNew);
   }
   private IPresenter GetHandler(Type type) {
     foreach (IPresenter handler in handlerCollection) {

@@ -40,17 +40,17 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
     #endregion
 
     #region Overrides
-    public override Type PresenterType()
+    public override Type NextPageType
     {
-        return typeof(CampaignPresenter);
+        get { return typeof(CampaignPresenter); }
     }
 
-    public override Type ViewType()
+    public override Type ViewType
     {
-        return typeof(SettingsPresenter);
+        get { return typeof(SettingsPresenter); }
     }
 
-    public override void LoadData(bool loadSettings)
+    public override void LoadState(bool loadSettings)
     {
         if (loadSettings)
         {
@@ -70,7 +70,7 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
         UpdateState();
     }
 
-    public override void SaveData()
+    public override void SaveState()
     {
         UpdateState();
 

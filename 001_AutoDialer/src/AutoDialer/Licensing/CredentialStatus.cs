@@ -2,6 +2,7 @@ namespace AutoDialer.Licensing
 {
     public enum CredentialStatus
     {
+        Unknown = -1,
         OK = 0,
         DIRECTION_IS_NOT_SUPPORTED = 1,
         DEMO_MODE_IS_DISABLED = 2,
