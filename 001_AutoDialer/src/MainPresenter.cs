@@ -88,7 +88,7 @@ internal sealed class MainPresenter : PresenterBase<InputDialog> {
     }
     else {
       GetView().SetLogo(LicenseGate.IsLicensed() ? SystemIcons.Warning.ToBitmap() : SystemIcons.Information.ToBitmap());
-      GetView().SetMessage(LicenseGate.IsLicensed() ? UiResources.TextResource087() : I18N.RegisterApplicationText);
+      GetView().SetMessage(LicenseGate.IsLicensed() ? UiResources.TextResource087() : ResourceStrings.RegisterApplicationText);
     }
   }
   private void OnValidating(Object sender, System.ComponentModel.CancelEventArgs e) {

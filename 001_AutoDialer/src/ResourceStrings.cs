@@ -39,4 +39,52 @@ internal sealed class ResourceStrings
     {
         resourceCulture = value;
     }
+
+    internal static string DemoAccountCreated
+    {
+        get
+        {
+            return ResourceManager.GetString("DemoAccountCreated", resourceCulture);
+        }
+    }
+
+    internal static string DemoAccountNoAnswer
+    {
+        get
+        {
+            return ResourceManager.GetString("DemoAccountNoAnswer", resourceCulture);
+        }
+    }
+
+    internal static string DemoAccountRefused
+    {
+        get
+        {
+            return ResourceManager.GetString("DemoAccountRefused", resourceCulture);
+        }
+    }
+
+    internal static string InvalidEmail
+    {
+        get
+        {
+            return ResourceManager.GetString("InvalidEmail", resourceCulture);
+        }
+    }
+
+    internal static string PasswordMismatch
+    {
+        get
+        {
+            return ResourceManager.GetString("PasswordMismatch", resourceCulture);
+        }
+    }
+
+    internal static string RegisterApplicationText
+    {
+        get
+        {
+            return ResourceManager.GetString("RegisterApplicationText", resourceCulture);
+        }
+    }
 }

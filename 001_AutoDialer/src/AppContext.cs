@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using LorriNor.Library.Helpers;
+
+// The open document and the program's configuration (AppSettings, kept in one file under the user's application data).
+internal static class AppContext
+{
+    private static AppSettings configuration;
+    private static string currentFilePath;
+    private static EventHandler<EventArgs> newDocument;
+    private static EventHandler<EventArgs> documentChanged;
+
+    public static string GetConfigurationPath()
+    {
+        return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AutoDialer"), "AutoDialer.settings.xml");
+    }
+
+    public static AppSettings GetConfiguration()
+    {
+        if (configuration == null)
+        {
+            configuration = AppSettings.Load(GetConfigurationPath());
+        }
+        return configuration;
+    }
+
+    public static AppSettings kb()
+    {
+        return GetConfiguration();
+    }
+
+    public static void SaveConfiguration()
+    {
+        GetConfiguration().Save(GetConfigurationPath());
+    }
+
+    // Opens the document named on the command line.
+    public static void kb(string path)
+    {
+        Guard.ArgumentNotNullOrWhiteString(path, "path");
+        currentFilePath = path;
+        EventHelper.Fire(newDocument, null, EventArgs.Empty);
+    }
+
+    public static string GetCurrentFilePath()
+    {
+        return currentFilePath;
+    }
+
+    public static void AddNewDocumentHandler(EventHandler<EventArgs> handler)
+    {
+        newDocument += handler;
+    }
+
+    public static void AddDocumentChangedHandler(EventHandler<EventArgs> handler)
+    {
+        documentChanged += handler;
+    }
+}
+
+// The program's settings file. A setting is a public read/write property (XmlSerializer stores it)
+// with the accessors its callers use; a missing element keeps the default set here.
+[XmlRoot("AutoDialer")]
+public sealed class AppSettings
+{
+    public AppSettings()
+    {
+        Dialing = new DialingSettings();
+        LoggingDirectory = string.Empty;
+    }
+
+    public DialingSettings Dialing { get; set; }
+
+    public bool LoggingEnabled { get; set; }
+
+    public string LoggingDirectory { get; set; }
+
+    public DialingSettings GetDialing()
+    {
+        return Dialing;
+    }
+
+    public bool IsLoggingEnabled()
+    {
+        return LoggingEnabled;
+    }
+
+    public string GetLoggingDirectory()
+    {
+        return LoggingDirectory;
+    }
+
+    public static AppSettings Load(string path)
+    {
+        if (!File.Exists(path))
+        {
+            return new AppSettings();
+        }
+        using (FileStream stream = File.OpenRead(path))
+        {
+            return (AppSettings)new XmlSerializer(typeof(AppSettings)).Deserialize(stream);
+        }
+    }
+
+    public void Save(string path)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        using (FileStream stream = File.Create(path))
+        {
+            new XmlSerializer(typeof(AppSettings)).Serialize(stream, this);
+        }
+    }
+}
+
+// The message played into each call.
+public sealed class DialingSettings
+{
+    public DialingSettings()
+    {
+        FilePath = string.Empty;
+    }
+
+    public string FilePath { get; set; }
+
+    public void SetFilePath(string value)
+    {
+        FilePath = value;
+    }
+}

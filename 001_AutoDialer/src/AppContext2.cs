@@ -1,0 +1,50 @@
+using System.ComponentModel;
+
+// The program's one dialer and SIP stack.
+internal sealed partial class AppContext2
+{
+    private static readonly AppContext2 instance = new AppContext2();
+    private readonly SipStack sipStack = new SipStack();
+    private ISynchronizeInvoke synchronizingObject;
+    private volatile bool busy;
+
+    private AppContext2()
+    {
+    }
+
+    public static AppContext2 GetInstance()
+    {
+        return instance;
+    }
+
+    public static AppContext2 kz()
+    {
+        return instance;
+    }
+
+    public SipStack GetSipStack()
+    {
+        return sipStack;
+    }
+
+    public SipStack bzy()
+    {
+        return sipStack;
+    }
+
+    public void SetSynchronizingObject(ISynchronizeInvoke value)
+    {
+        synchronizingObject = value;
+    }
+
+    // True while calls run.
+    public bool IsBusy()
+    {
+        return busy;
+    }
+
+    internal void SetBusy(bool value)
+    {
+        busy = value;
+    }
+}
