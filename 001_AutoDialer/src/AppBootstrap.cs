@@ -58,6 +58,7 @@ internal static class AppBootstrap
             MessageBox.Show(e.Message, UiResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         Application.Run((Form)shell.GetView());
+        AppContext.SaveConfiguration();
         if (AppContext2.kz().bzy() != null && AppContext2.kz().bzy().Transactions != null)
         {
             AppContext2.kz().bzy().Transactions.Close();

@@ -12,14 +12,13 @@ using LorriNor.Library.Helpers;
 // The first page: signs up for a demo account at the maker's demo-account service.
 internal sealed class CallHandler : ViewHost<LoginForm>
 {
-    private const string DemoAccountUrl = "http://lorrinor.com/d5s1/demo/account.aspx";
     private HttpRequestState pending;
 
     public void Submit()
     {
         LoginForm view = GetView();
         string form = string.Format("email={0}&phone={1}&name={2}&password={3}&machine={4}", Uri.EscapeDataString(view.EmailText), Uri.EscapeDataString(view.PhoneText), Uri.EscapeDataString(view.NameText), Uri.EscapeDataString(view.PasswordText), NetworkHelper.MachineId);
-        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(DemoAccountUrl);
+        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ResourceKeys.bbe(2018007764) + "/demo/account.aspx");
         request.Method = "POST";
         request.ContentType = "application/x-www-form-urlencoded";
         byte[] body = Encoding.UTF8.GetBytes(form);

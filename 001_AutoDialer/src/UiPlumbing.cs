@@ -1,5 +1,3 @@
-using System.Reflection;
-
 public delegate void CommandHandler();
 
 internal enum MessageKind
@@ -22,9 +20,9 @@ internal static class WinMessages
         return 0x84;
     }
 
-    // The program's version, sent with the licence check.
+    // The edition, sent with the licence check.
     public static string adc()
     {
-        return Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        return cu.ade;
     }
 }

@@ -1,0 +1,409 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+public class FrameTests
+{
+    static FrameTests()
+    {
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "autodialer-frame-tests"));
+    }
+
+    [Fact]
+    public void StartShowsTheFirstPageAndNextSavesAndMovesOn()
+    {
+        RunProgram(form =>
+        {
+            Assert.DoesNotContain(OpenForms(), f => f is ProgressForm);
+            Assert.Equal(UiResources.ProductName(), form.GetTitle());
+            Assert.IsType<LoginForm>(form.GetDialView());
+            Assert.False(Find(form, "_btnCancel").Enabled);
+            Assert.True(Find(form, "_btnDone").Enabled);
+
+            Click(form, "_btnDone");
+            PageA a = (PageA)form.GetDialView().GetPresenter();
+            Assert.True(Find(form, "_btnCancel").Enabled);
+
+            Click(form, "_btnDone");
+            Assert.Equal(1, a.Saved);
+            Assert.IsType<PageB>(form.GetDialView().GetPresenter());
+            Assert.False(Find(form, "_btnDone").Enabled);
+
+            Click(form, "_btnCancel");
+            Assert.Same(a, form.GetDialView().GetPresenter());
+        });
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void NextFollowsTheShownPageWhileItIsShown(bool ready)
+    {
+        RunProgram(form =>
+        {
+            Click(form, "_btnDone");
+            ((PageA)form.GetDialView().GetPresenter()).Ready(ready);
+            Assert.Equal(ready, Find(form, "_btnDone").Enabled);
+        });
+    }
+
+    [Fact]
+    public void ClosingIsRefusedWhileCallsRun()
+    {
+        RunProgram(form =>
+        {
+            string message = null;
+            AppContext2.GetInstance().SetBusy(true);
+            try
+            {
+                OnNextDialog(MessageBoxForm, dialog => message = MessageBoxText(dialog));
+                form.Close();
+            }
+            finally
+            {
+                AppContext2.GetInstance().SetBusy(false);
+            }
+            Assert.Equal(UiResources.TextResource072(), message);
+            Assert.True(form.Visible);
+        });
+    }
+
+    [Fact]
+    public void AnUnhandledErrorOpensTheMessageDialog()
+    {
+        RunProgram(form =>
+        {
+            MessageDialog shown = null;
+            string details = null;
+            OnNextDialog(typeof(MessageDialog), dialog => { shown = (MessageDialog)dialog; details = shown.GetDetailsText(); });
+            typeof(AppBootstrap).GetMethod("OnUnhandledException", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { null, new UnhandledExceptionEventArgs(new InvalidOperationException("boom"), false) });
+            Assert.Equal(UiResources.TextResource058(), shown.GetMessage());
+            Assert.Contains("boom", details);
+        });
+    }
+
+    [Fact]
+    public void AboutShowsTheVersionLine()
+    {
+        RunProgram(form =>
+        {
+            string version = null;
+            OnNextDialog(typeof(AboutDialog), dialog => version = Find(dialog, "m_version").Text);
+            Click(form, "_lblContent");
+            Assert.Equal(AppBootstrap.BuildVersionString(), version);
+            Assert.Contains(UiResources.ProductName(), version);
+        });
+    }
+
+    [Fact]
+    public void ARefusedKeyKeepsTheTrial()
+    {
+        using (RefusingServer server = new RefusingServer())
+        {
+            RunProgram(form =>
+            {
+                string question = null, message = null, refusal = null;
+                OnNextDialog(MessageBoxForm, box =>
+                {
+                    question = MessageBoxText(box);
+                    OnNextDialog(typeof(InputDialog), dialog =>
+                    {
+                        message = ((InputDialog)dialog).GetMessage();
+                        ((InputDialog)dialog).SetNameText("AAAA-BBBB-CCCC");
+                        OnNextDialog(MessageBoxForm, error => refusal = MessageBoxText(error));
+                        Click(dialog, "okButton");
+                    });
+                    box.DialogResult = DialogResult.Yes;
+                });
+                Click(form, "_lnkDefault");
+                Assert.Equal(UiResources.TextResource001(), question);
+                Assert.Equal(UiResources.TextResource087(), message);
+                Assert.Equal(UiResources.TextResource002(), refusal);
+                Assert.True(LicenseGate.IsLicensed());
+            });
+            Assert.Contains(server.Requests, r => r.Contains("key=AAAA-BBBB-CCCC"));
+        }
+    }
+
+    [Fact]
+    public void TheDemoAccountServiceAnswersWithARefusal()
+    {
+        using (new RefusingServer())
+        {
+            RunProgram(form =>
+            {
+                LoginForm page = (LoginForm)form.GetDialView();
+                page.EmailText = "ann@example.org";
+                page.NameText = "Ann";
+                page.PasswordText = page.ConfirmPasswordText = "secret";
+                page.RememberChecked = true;
+                Assert.True(page.SubmitEnabled);
+                string message = null;
+                OnNextDialog(MessageBoxForm, box => message = MessageBoxText(box));
+                Click(form, "submitButton");
+                Assert.False(page.InputPanelEnabled);
+                for (int i = 0; i < 100 && message == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(string.Format(ResourceStrings.DemoAccountRefused, "DEMO_MODE_IS_DISABLED"), message);
+                Assert.True(page.InputPanelEnabled);
+            });
+        }
+    }
+
+    [Theory]
+    [InlineData("ann@example.org", "secret", "secret", true, true)]
+    [InlineData("ann.example.org", "secret", "secret", true, false)]
+    [InlineData("ann@example.org", "secret", "secreT", true, false)]
+    [InlineData("ann@example.org", "secret", "secret", false, false)]
+    public void SubmitWaitsForAValidForm(string email, string password, string confirm, bool agreed, bool enabled)
+    {
+        UiThread.Start(() =>
+        {
+            LoginForm page = new CallHandler().GetView();
+            page.NameText = "Ann";
+            page.EmailText = email;
+            page.PasswordText = password;
+            page.ConfirmPasswordText = confirm;
+            page.RememberChecked = agreed;
+            Assert.Equal(enabled, page.SubmitEnabled);
+            Assert.Equal(email.Contains("@"), string.IsNullOrEmpty(page.EmailError));
+            Assert.Equal(password == confirm, string.IsNullOrEmpty(page.PasswordError));
+        }).GetAwaiter().GetResult();
+    }
+
+    [Fact]
+    public void TheSettingsAreReadBackAtTheNextStart()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "autodialer-trace");
+        RunProgram(form => AppContext.GetConfiguration().LoggingDirectory = folder);
+        Assert.Equal(folder, AppSettings.Load(AppContext.GetConfigurationPath()).GetLoggingDirectory());
+    }
+
+    // Runs AppBootstrap.Main as the program starts, with two test pages after the first page;
+    // the steps run inside the running program, which is then closed.
+    private static void RunProgram(Action<MainForm> steps)
+    {
+        MainForm previous = AppBootstrap.MainForm();
+        HandlerRegistry.Pages.Add(typeof(PageA));
+        HandlerRegistry.Pages.Add(typeof(PageB));
+        try
+        {
+            Task main = UiThread.Start(() => AppBootstrap.Main(new string[0]));
+            MainForm form = null;
+            for (int i = 0; i < 600 && !main.IsCompleted; i++, Thread.Sleep(50))
+            {
+                form = AppBootstrap.MainForm();
+                if (form != null && form != previous && form.IsHandleCreated && form.Visible)
+                {
+                    break;
+                }
+            }
+            Exception error = null;
+            form.Invoke(new Action(() =>
+            {
+                try
+                {
+                    steps(form);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                form.Close();
+            }));
+            Assert.True(main.Wait(20000));
+            if (error != null)
+            {
+                throw new Exception(error.Message, error);
+            }
+        }
+        finally
+        {
+            HandlerRegistry.Pages.Remove(typeof(PageA));
+            HandlerRegistry.Pages.Remove(typeof(PageB));
+        }
+    }
+
+    private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+
+    // Hands the next modal window of a kind to inspect, then closes it (unless inspect did).
+    private static void OnNextDialog(Type kind, Action<Form> inspect)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            foreach (Form f in OpenForms())
+            {
+                if (f.Modal && f.Visible && kind.IsInstanceOfType(f))
+                {
+                    timer.Dispose();
+                    inspect(f);
+                    if (f.DialogResult == DialogResult.None)
+                    {
+                        f.Close();
+                    }
+                    return;
+                }
+            }
+        };
+        timer.Start();
+    }
+
+    private static Form[] OpenForms()
+    {
+        Form[] forms = new Form[Application.OpenForms.Count];
+        ((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
+        return forms;
+    }
+
+    private static string MessageBoxText(Form box)
+    {
+        return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+    }
+
+    private static Control Find(Control root, string name)
+    {
+        return root.Controls.Find(name, true)[0];
+    }
+
+    private static void Click(Control root, string name)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find(root, name), new object[] { EventArgs.Empty });
+    }
+
+    internal sealed class PageView : BaseView
+    {
+    }
+
+    internal sealed class PageA : ViewHost<PageView>
+    {
+        public int Saved;
+
+        public override Type ViewType
+        {
+            get { return typeof(CallHandler); }
+        }
+
+        public override void LoadState(bool initial)
+        {
+            SetBusy(true);
+        }
+
+        public override void SaveState()
+        {
+            Saved++;
+        }
+
+        public void Ready(bool ready)
+        {
+            SetBusy(ready);
+        }
+    }
+
+    internal sealed class PageB : ViewHost<PageView>
+    {
+        public override Type ViewType
+        {
+            get { return typeof(PageA); }
+        }
+
+        public override void LoadState(bool initial)
+        {
+            SetBusy(false);
+        }
+    }
+
+    // One STA thread for every form: Mono binds a window to the thread that made it.
+    private static class UiThread
+    {
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        static UiThread()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in Work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public static Task Start(Action action)
+        {
+            TaskCompletionSource<bool> done = new TaskCompletionSource<bool>();
+            Work.Add(() =>
+            {
+                try
+                {
+                    action();
+                    done.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task;
+        }
+    }
+
+    // The maker's servers as the stand-in answers them (a refusal), reached through the HTTP proxy setting.
+    private sealed class RefusingServer : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+        public readonly ConcurrentBag<string> Requests = new ConcurrentBag<string>();
+
+        public RefusingServer()
+        {
+            listener.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                while (true)
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (NetworkStream stream = client.GetStream())
+                    {
+                        byte[] buffer = new byte[8192];
+                        string request = Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
+                        Requests.Add(request);
+                        string body = request.Contains("/demo/") ? "<account status=\"DEMO_MODE_IS_DISABLED\" />" : "<response><status>invalid</status></response>";
+                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
+                        stream.Write(reply, 0, reply.Length);
+                    }
+                }
+            }
+            catch (SocketException)
+            {
+            }
+        }
+
+        public void Dispose()
+        {
+            WebRequest.DefaultWebProxy = proxy;
+            listener.Stop();
+        }
+    }
+}
