@@ -568,9 +568,9 @@ using System.Net.Sockets;
       Preconditions.RequireNotNull(first, "inbound must not be null");
       Preconditions.RequireNotNull(second, "outbound must not be null");
 
-      UdpClient firstClient = new UdpClient(first);
+      UdpClient firstClient = Bind(first);
       try {
-        SetSecondClient(new UdpClient(second));
+        SetSecondClient(Bind(second));
       } catch {
         firstClient.Close();
         throw;
@@ -581,6 +581,13 @@ using System.Net.Sockets;
       SetSecondEndpoint(second);
     }
     #endregion
+    // Mono turns SO_REUSEADDR on, which would let two programs share a port: bind without it.
+    private static UdpClient Bind(IPEndPoint endpoint) {
+      UdpClient client = new UdpClient(endpoint.AddressFamily);
+      client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+      client.Client.Bind(endpoint);
+      return client;
+    }
     #region Properties
     public UdpClient GetFirstClient() {
       return this.firstClient;

@@ -15,6 +15,8 @@ public sealed class UdpTransport : SipTransport
         socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         try
         {
+            // Mono turns SO_REUSEADDR on, which would let two programs share the port.
+            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
             socket.Bind(new IPEndPoint(IPAddress.Any, port));
         }
         catch
