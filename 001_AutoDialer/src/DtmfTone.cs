@@ -1,17 +1,13 @@
-// A telephone event (RFC 4733): the key pressed, whether the event ended, and its duration in timestamp units.
+// A telephone event (RFC 4733): the key pressed.
 public sealed class DtmfTone
 {
     private const string Symbols = "0123456789*#ABCD";
 
     private readonly int code;
-    private readonly bool end;
-    private readonly int duration;
 
-    private DtmfTone(int code, bool end, int duration)
+    private DtmfTone(int code)
     {
         this.code = code;
-        this.end = end;
-        this.duration = duration;
     }
 
     public static bool TryParse(byte[] payload, out DtmfTone tone)
@@ -21,22 +17,12 @@ public sealed class DtmfTone
         {
             return false;
         }
-        tone = new DtmfTone(payload[0], (payload[1] & 0x80) != 0, (payload[2] << 8) | payload[3]);
+        tone = new DtmfTone(payload[0]);
         return true;
     }
 
     public char GetSymbol()
     {
         return Symbols[code];
-    }
-
-    public bool IsEnd()
-    {
-        return end;
-    }
-
-    public int GetDuration()
-    {
-        return duration;
     }
 }

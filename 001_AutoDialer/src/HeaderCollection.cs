@@ -39,11 +39,6 @@ public sealed class HeaderCollection : IEnumerable<HeaderField>
         }
     }
 
-    public int Count
-    {
-        get { return items.Count; }
-    }
-
     public TField[] FindByName<TField>(string name) where TField : HeaderField
     {
         List<TField> found = new List<TField>();

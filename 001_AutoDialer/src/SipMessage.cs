@@ -24,11 +24,6 @@ public sealed class SipMessage : SipMessage3
         get { return statusCode; }
     }
 
-    public string Reason
-    {
-        get { return reason; }
-    }
-
     protected override string StartLine
     {
         get { return "SIP/2.0 " + statusCode.ToString(CultureInfo.InvariantCulture) + " " + reason; }

@@ -24,8 +24,6 @@ public abstract class SipTransport
 
     public abstract void BeginSend(SipMessage3 message, IPEndPoint remoteEndPoint, AsyncCallback callback, object state);
 
-    public abstract void Close();
-
     protected void OnReceived(byte[] data, int count, IPEndPoint remoteEndPoint)
     {
         string text = Encoding.UTF8.GetString(data, 0, count);

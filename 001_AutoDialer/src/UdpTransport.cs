@@ -7,7 +7,6 @@ using System.Threading;
 public sealed class UdpTransport : SipTransport
 {
     private readonly Socket socket;
-    private volatile bool closed;
 
     // Binds the port on every address; throws SocketException when the port is taken.
     public UdpTransport(int port)
@@ -59,12 +58,6 @@ public sealed class UdpTransport : SipTransport
         }, state);
     }
 
-    public override void Close()
-    {
-        closed = true;
-        socket.Close();
-    }
-
     private void Receive()
     {
         byte[] buffer = new byte[65535];
@@ -76,13 +69,13 @@ public sealed class UdpTransport : SipTransport
             {
                 count = socket.ReceiveFrom(buffer, ref remote);
             }
-            catch (Exception)
+            catch (SocketException)
             {
-                if (closed)
-                {
-                    return;
-                }
                 continue;
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
             }
             try
             {

@@ -1,23 +1,16 @@
 using System;
 using System.Net;
 
-// A message received by a transport: the raw text, where it came from, and the parsed message or the parse error.
+// A message received by a transport: where it came from, and the parsed message or the parse error.
 public abstract class cq<T> : EventArgs where T : SipMessage3
 {
-    private readonly string rawMessage;
     private readonly IPEndPoint remoteEndPoint;
     private T message;
     private Exception error;
 
     protected cq(string rawMessage, IPEndPoint endPoint)
     {
-        this.rawMessage = rawMessage;
         this.remoteEndPoint = endPoint;
-    }
-
-    public string RawMessage
-    {
-        get { return rawMessage; }
     }
 
     public IPEndPoint RemoteEndPoint

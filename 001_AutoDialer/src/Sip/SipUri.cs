@@ -35,11 +35,6 @@ namespace Sip
             get { return user; }
         }
 
-        public string Host
-        {
-            get { return host; }
-        }
-
         public int Port
         {
             get { return port; }
