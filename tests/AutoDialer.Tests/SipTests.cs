@@ -79,6 +79,32 @@ public class SipTests
     }
 
     [Fact]
+    public void HangingUpWhileItRingsCancelsTheCall()
+    {
+        Process sipp = StartSipp("-sf \"" + Path.Combine(GetDataDirectory(), "SipCancelUas.xml") + "\"");
+        try
+        {
+            CallSettings account = new CallSettings("sipp");
+            account.SetDomain("127.0.0.1:5080");
+            SipCall call = Stack.Dialogs.CreateCall(account, "100");
+            call.Start();
+            Assert.True(WaitFor(delegate { return call.GetState() == SipCallState.Ringing; }, 5000));
+            call.Terminate();
+            Assert.True(WaitFor(delegate { return call.GetState() == SipCallState.Terminated; }, 5000));
+            Assert.Equal(487, call.GetStatusCode());
+            Assert.True(sipp.WaitForExit(5000));
+            Assert.Equal(0, sipp.ExitCode);
+        }
+        finally
+        {
+            if (!sipp.HasExited)
+            {
+                sipp.Kill();
+            }
+        }
+    }
+
+    [Fact]
     public void InviteAndAnswerAreReadAndWrittenAsOnTheWire()
     {
         string sdp = "v=0\r\no=alice 2890844526 2890844526 IN IP4 192.0.2.101\r\ns=Звонок\r\nc=IN IP4 192.0.2.101\r\nt=0 0\r\n" +
@@ -146,11 +172,15 @@ public class SipTests
     // SipAuthUas.xml with the challenge given (status and header name).
     private static string WriteScenario(string challenge, string header)
     {
-        string dir = Path.GetDirectoryName(new Uri(typeof(SipTests).Assembly.CodeBase).LocalPath);
-        string text = File.ReadAllText(Path.Combine(dir, "..", "..", "..", "SipAuthUas.xml"));
+        string text = File.ReadAllText(Path.Combine(GetDataDirectory(), "SipAuthUas.xml"));
         string path = Path.Combine(Path.GetTempPath(), "SipAuthUas.xml");
         File.WriteAllText(path, text.Replace("407 Proxy Authentication Required", challenge).Replace("Proxy-Authenticate:", header));
         return path;
+    }
+
+    private static string GetDataDirectory()
+    {
+        return Path.Combine(Path.GetDirectoryName(new Uri(typeof(SipTests).Assembly.CodeBase).LocalPath), "..", "..", "..");
     }
 
     private static Process StartSipp(string scenario)
