@@ -82,12 +82,10 @@ internal sealed class WorkQueueDispatcher {
           value.Invoke();
         }
         catch (Exception exception) {
-          Interlocked.Exchange(ref this.state, -1);
           if (exception != null) {
             System.IO.ErrorEventArgs e = new System.IO.ErrorEventArgs(exception.InnerException ?? exception);
             OnFailed(e);
           }
-          break;
         }
       }
     }
