@@ -1,0 +1,217 @@
+using System;
+using System.IO;
+using System.Threading;
+
+/// <summary>
+/// <see cref="OutgoingCall"/> describes one attempt to call a number: it sends the INVITE, gives up after
+/// ConnectTimeout, runs the steps on answer (wait for the greeting to end, play the message), hangs up after them
+/// or at CallTimeout, and ends as Suspended* (to be retried) or Completed*.
+/// </summary>
+internal sealed class OutgoingCall
+	: CallOperation
+{
+	readonly CampaignOptions _options;
+
+	readonly object _lock = new object ();
+
+	Timer _connectTimer;
+
+	Timer _callTimer;
+
+	StepSequence _sequence;
+
+	WaveFile _recording;
+
+	CallMonitor _recorder;
+
+	bool _answered;
+
+	bool _confirmed;
+
+	bool _timedOut;
+
+	bool _finished;
+
+	string _details;
+
+	public OutgoingCall (CallSettings settings, CallStatus status, SipCall call, int maxAttempts, CampaignOptions options)
+		: base (settings, status, call, maxAttempts)
+	{
+		if (status < CallStatus.ExecutingCalling || status >= CallStatus.SuspendedRejected || call == null)
+			throw new ArgumentOutOfRangeException ();
+
+		_options = options ?? CampaignOptions.GetDefault ();
+	}
+
+	public static OutgoingCall Create (CallSettings settings, int maxAttempts, CampaignOptions options)
+	{
+		SipCall call = new SipCall (AppContext2.GetInstance ().GetSipStack (), settings);
+
+		return new OutgoingCall (settings, CallStatus.ExecutingCalling, call, maxAttempts, options);
+	}
+
+	public static CallStatus GetStatus (SipCallState state)
+	{
+		switch (state)
+		{
+			case SipCallState.Proceeding:
+				return CallStatus.ExecutingProceeding;
+
+			case SipCallState.Ringing:
+				return CallStatus.ExecutingRingback;
+
+			case SipCallState.Connected:
+				return CallStatus.ExecutingConnect;
+
+			default:
+				return CallStatus.ExecutingCalling;
+		}
+	}
+
+	public string GetDetails ()
+	{
+		return _details;
+	}
+
+	public override void Run ()
+	{
+		CallSettings settings = GetSettings ();
+
+		_connectTimer = new Timer (ConnectTimedOut, null, settings.GetConnectTimeout (), Timeout.Infinite);
+		_callTimer = new Timer (CallTimedOut, null, settings.GetCallTimeout (), Timeout.Infinite);
+
+		GetState ().Start ();
+	}
+
+	public override void OnStatusChanged (SipCallState oldState, SipCallState newState)
+	{
+		if (newState == SipCallState.Connected)
+			Answered ();
+		else if (newState == SipCallState.Terminated)
+			Finish ();
+	}
+
+	/// <summary>A key the callee pressed (RFC 4733).</summary>
+	public override void OnMessage (string message)
+	{
+		string key = _options.GetConfirmationKey ();
+
+		if (_answered && !string.IsNullOrEmpty (key) && string.Equals (message, key, StringComparison.OrdinalIgnoreCase))
+			_confirmed = true;
+	}
+
+	protected override void Dispose3 (bool disposing)
+	{
+		lock (_lock)
+		{
+			_finished = true;
+
+			foreach (IDisposable item in new IDisposable[] { _connectTimer, _callTimer, _sequence, _recorder, _recording })
+			{
+				if (item != null)
+					item.Dispose ();
+			}
+		}
+	}
+
+	void Answered ()
+	{
+		lock (_lock)
+		{
+			if (_answered || _finished)
+				return;
+
+			_answered = true;
+			_connectTimer.Dispose ();
+
+			SipCall call = GetState ();
+			SessionContext context = AppContext2.GetInstance ().GetSipStack ().Transactions;
+			string folder = _options.GetRecordingFolder ();
+
+			if (!string.IsNullOrEmpty (folder))
+			{
+				Directory.CreateDirectory (folder);
+				_recording = new WaveFile (Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetName ()), DateTime.Now)));
+				_recorder = new CallMonitor (_recording.Write);
+				context.Register (call.GetTransport (), new CallMonitor[] { _recorder });
+			}
+
+			ExpressionRuleElement message = _options.IsFileMode ()
+				? (ExpressionRuleElement) new AudioFileStep (_options.GetMessageFile ())
+				: new TextToSpeechStep (_options.GetMessageText ());
+
+			_sequence = new StepSequence (context, new ExpressionRuleElement[] { new TimeoutStep (GetSettings ().GetPlaybackDelay (), GetSettings ().GetPollInterval ()), message }, _lock);
+			_sequence.AddCompleted (SequenceCompleted);
+			_sequence.Start (call);
+		}
+	}
+
+	void SequenceCompleted (object sender, CompletionEventArgs e)
+	{
+		if (e.GetError () != null)
+			_details = e.GetError ().Message;
+
+		Stop ();
+	}
+
+	void ConnectTimedOut (object state)
+	{
+		lock (_lock)
+		{
+			if (_answered || _finished)
+				return;
+
+			_timedOut = true;
+		}
+
+		Stop ();
+	}
+
+	void CallTimedOut (object state)
+	{
+		Stop ();
+	}
+
+	void Finish ()
+	{
+		lock (_lock)
+		{
+			if (_finished)
+				return;
+
+			_finished = true;
+		}
+
+		CallStatus status;
+		int code = GetState ().GetStatusCode ();
+
+		if (_answered)
+			status = _confirmed ? CallStatus.CompletedConfirmed : CallStatus.CompletedAnswered;
+		else if (_timedOut || code == 408 || code == 480 || code == 487)
+			status = CallStatus.SuspendedUnAnswered;
+		else if (code == 486 || code == 600 || code == 603)
+			status = CallStatus.SuspendedRejected;
+		else if (code == 404 || code == 484)
+			status = CallStatus.CompletedDirectionNotSupported;
+		else if (code == 402)
+			status = CallStatus.CompletedQuotaOverused;
+		else
+			status = CallStatus.SuspendedUnDelivered;
+
+		if (_details == null && code > 0)
+			_details = code + " " + GetState ().GetReasonPhrase ();
+
+		if (status < CallStatus.CompletedUnProcessed && GetSettings ().GetAttempts () < GetMaxAttempts ())
+			Succeed (new PendingCall (GetSettings (), status, null, GetMaxAttempts ()));
+		else
+			Succeed (new ActiveCall (GetSettings (), status < CallStatus.CompletedUnProcessed ? status + (CallStatus.CompletedRejected - CallStatus.SuspendedRejected) : status, GetState (), GetMaxAttempts ()));
+	}
+
+	static string MakeFileName (string name)
+	{
+		foreach (char c in Path.GetInvalidFileNameChars ())
+			name = name.Replace (c, '_');
+
+		return name;
+	}
+}
