@@ -1,376 +1,50 @@
-using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 
-/// <summary>
-/// <see cref="AppContext2"/> holds the program's one SIP stack and is the dialer: it calls the numbers of a campaign
-/// (at most threshold at once), retries the failed ones and reports each status change on the UI thread.
-/// </summary>
-public sealed class AppContext2
+// The program's one dialer and SIP stack.
+internal sealed partial class AppContext2
 {
-	static readonly AppContext2 _instance = new AppContext2 ();
-
-	readonly object _lock = new object ();
-
-	readonly WorkQueueDispatcher _queue = new WorkQueueDispatcher ();
-
-	readonly List<CallOperation> _waiting = new List<CallOperation> ();
-
-	readonly List<CallOperation> _running = new List<CallOperation> ();
-
-	SipStack _sipStack;
-
-	ISynchronizeInvoke _synchronizingObject;
-
-	CampaignOptions _options;
-
-	int _threshold;
-
-	bool _active;
-
-	bool _stopping;
-
-	EventHandler<EventArgs> _completed;
-
-	AppContext2 ()
-	{
-		_queue.AddFailed (delegate (object sender, System.IO.ErrorEventArgs e) { Trace.WriteLine (e.GetException ()); });
-	}
-
-	/// <summary>Raised on every status change of a number.</summary>
-	public event EventHandler<CallEventArgs> CallPhoneCompleted;
-
-	public static AppContext2 Current
-	{
-		get { return GetInstance (); }
-	}
-
-	public static AppContext2 GetInstance ()
-	{
-		return _instance;
-	}
-
-	public static AppContext2 kz ()
-	{
-		return GetInstance ();
-	}
-
-	public static AppContext2 GetDialer ()
-	{
-		return GetInstance ();
-	}
-
-	public SipStack GetSipStack ()
-	{
-		lock (_lock)
-		{
-			if (_sipStack == null)
-				_sipStack = new SipStack ();
-
-			return _sipStack;
-		}
-	}
-
-	/// <summary>The SIP stack if one was made.</summary>
-	public SipStack bzy ()
-	{
-		return _sipStack;
-	}
-
-	public void SetSynchronizingObject (ISynchronizeInvoke value)
-	{
-		_synchronizingObject = value;
-	}
-
-	public bool IsBusy ()
-	{
-		return IsActive ();
-	}
-
-	public bool IsActive ()
-	{
-		lock (_lock)
-			return _active;
-	}
-
-	public CampaignOptions GetOptions ()
-	{
-		return _options;
-	}
-
-	public void AddProgressHandler (EventHandler<CallEventArgs> handler)
-	{
-		CallPhoneCompleted += handler;
-	}
-
-	public void RemoveProgressHandler (EventHandler<CallEventArgs> handler)
-	{
-		CallPhoneCompleted -= handler;
-	}
-
-	/// <summary>The handler is called once, when the whole campaign is done.</summary>
-	public void AddCompletedHandler (EventHandler<EventArgs> handler)
-	{
-		lock (_lock)
-			_completed += handler;
-	}
-
-	public void RemoveCompletedHandler (EventHandler<EventArgs> handler)
-	{
-		lock (_lock)
-			_completed -= handler;
-	}
-
-	public void CallPhoneAsync (CallSettings[] calls, int threshold, CampaignOptions options)
-	{
-		Start (calls, threshold, options);
-	}
-
-	public void EndCallPhone (bool now)
-	{
-		Stop (now);
-	}
-
-	/// <summary>Calls each number, at most <paramref name="threshold"/> at once.</summary>
-	/// <exception cref="InvalidOperationException">A campaign is running.</exception>
-	public void Start (CallSettings[] calls, int threshold, CampaignOptions options)
-	{
-		ArgumentGuard.ThrowIfNull (calls, "calls");
-
-		lock (_lock)
-		{
-			if (_active)
-				throw new InvalidOperationException ();
-
-			_active = true;
-			_stopping = false;
-			_threshold = Math.Max (1, threshold);
-			_options = options ?? CampaignOptions.GetDefault ();
-		}
-
-		GetSipStack ();
-
-		foreach (CallSettings settings in calls)
-		{
-			settings.SetAttempts (0);
-
-			if (_options.GetAttempts () > 0)
-				settings.SetMaxRetries (_options.GetAttempts ());
-		}
-
-		_queue.EnqueuePrimary (new Action<CallSettings[]> (Begin), new object[] { calls });
-	}
-
-	/// <summary>Ends the campaign: no call is started any more; <paramref name="now"/>: running calls are hung up.</summary>
-	public void Stop (bool now)
-	{
-		_queue.EnqueuePrimary (new Action<bool> (End), new object[] { now });
-	}
-
-	#region Scheduler (runs on the work queue, one action at a time)
-
-	void Begin (CallSettings[] calls)
-	{
-		foreach (CallSettings settings in calls)
-			Add (new PendingCall (settings, CallStatus.Ready, null, settings.GetMaxRetries ()), null, null);
-
-		Pump ();
-	}
-
-	void End (bool now)
-	{
-		if (!IsActive ())
-			return;
-
-		_stopping = true;
-
-		foreach (CallOperation operation in _waiting.ToArray ())
-			Replace (operation, new PendingCall (operation.GetSettings (), operation.GetStatus (), null, operation.GetMaxAttempts ()), null, null);
-
-		foreach (CallOperation operation in _running.ToArray ())
-		{
-			if (operation.GetStatus () >= CallStatus.SuspendedRejected)
-				Replace (operation, new PendingCall (operation.GetSettings (), operation.GetStatus (), null, operation.GetMaxAttempts ()), null, null);
-			else if (now && operation.GetState () != null)
-				new ActiveCall (operation.GetSettings (), operation.GetStatus (), operation.GetState (), operation.GetMaxAttempts ()).Run ();
-		}
-
-		Pump ();
-	}
-
-	void Add (CallOperation operation, Exception error, string details)
-	{
-		if (_stopping && (operation.GetStatus () < CallStatus.ExecutingCalling || operation.GetStatus () < CallStatus.CompletedUnProcessed && operation.GetStatus () >= CallStatus.SuspendedRejected))
-			operation = new ActiveCall (operation.GetSettings (), Complete (operation.GetStatus ()), operation.GetState (), operation.GetMaxAttempts ());
-
-		Report (operation.GetSettings (), operation.GetStatus (), error, details);
-
-		if (operation.GetStatus () < CallStatus.ExecutingCalling)
-		{
-			_waiting.Add (operation);
-			return;
-		}
-
-		if (operation.GetStatus () < CallStatus.CompletedUnProcessed)
-		{
-			_running.Add (operation);
-			operation.AddCompleted (OnOperationCompleted);
-		}
-
-		operation.Run ();
-	}
-
-	void Replace (CallOperation operation, CallOperation next, Exception error, string details)
-	{
-		_waiting.Remove (operation);
-		_running.Remove (operation);
-		operation.RemoveCompleted (OnOperationCompleted);
-		operation.Dispose ();
-
-		try
-		{
-			Add (next, error, details);
-		}
-		catch (Exception ee)
-		{
-			Replace (next, new ActiveCall (next.GetSettings (), CallStatus.CompletedUnexpectedError, next.GetState (), next.GetMaxAttempts ()), ee, ee.Message);
-		}
-	}
-
-	void Pump ()
-	{
-		while (!_stopping && _waiting.Count > 0 && _running.FindAll (o => o.GetStatus () < CallStatus.SuspendedRejected).Count < _threshold)
-		{
-			CallOperation operation = _waiting[0];
-			CallSettings settings = operation.GetSettings ();
-			settings.SetAttempts (settings.GetAttempts () + 1);
-
-			try
-			{
-				Replace (operation, OutgoingCall.Create (settings, operation.GetMaxAttempts (), _options), null, null);
-			}
-			catch (Exception ee)
-			{
-				Replace (operation, new ActiveCall (settings, CallStatus.CompletedUnexpectedError, null, operation.GetMaxAttempts ()), ee, ee.Message);
-			}
-		}
-
-		lock (_lock)
-		{
-			if (!_active || _waiting.Count > 0 || _running.Count > 0)
-				return;
-
-			_active = false;
-		}
-
-		Post (delegate
-		{
-			EventHandler<EventArgs> completed;
-
-			lock (_lock)
-				completed = _completed;
-
-			if (completed != null)
-				completed (this, EventArgs.Empty);
-		});
-	}
-
-	void OnOperationCompleted (object sender, OperationResultArgs e)
-	{
-		_queue.EnqueuePrimary (new Action<CallOperation, OperationResultArgs> (Completed), new object[] { sender, e });
-	}
-
-	void Completed (CallOperation operation, OperationResultArgs e)
-	{
-		if (!_running.Contains (operation))
-			return;
-
-		CallOperation next = e.GetError () == null ? e.GetResult () : null;
-		OutgoingCall call = operation as OutgoingCall;
-		string details = call != null ? call.GetDetails () : null;
-
-		if (next == null)
-			Replace (operation, new ActiveCall (operation.GetSettings (), CallStatus.CompletedUnexpectedError, operation.GetState (), operation.GetMaxAttempts ()), e.GetError (), e.GetError ().Message);
-		else
-			Replace (operation, next, null, details);
-
-		Pump ();
-	}
-
-	internal void OnCallStateChanged (SipCall call, SipCallState oldState, SipCallState newState)
-	{
-		_queue.EnqueuePrimary (new Action<SipCall, SipCallState, SipCallState> (StateChanged), new object[] { call, oldState, newState });
-	}
-
-	internal void OnCallMessage (SipCall call, string message)
-	{
-		_queue.EnqueuePrimary (new Action<SipCall, string> (Message), new object[] { call, message });
-	}
-
-	void StateChanged (SipCall call, SipCallState oldState, SipCallState newState)
-	{
-		CallOperation operation = _running.Find (o => o.GetState () == call);
-
-		if (operation == null)
-			return;
-
-		CallStatus status = OutgoingCall.GetStatus (newState);
-
-		if (status != CallStatus.ExecutingCalling)
-			Report (operation.GetSettings (), status, null, null);
-
-		operation.OnStatusChanged (oldState, newState);
-	}
-
-	void Message (SipCall call, string message)
-	{
-		CallOperation operation = _running.Find (o => o.GetState () == call);
-
-		if (operation != null)
-			operation.OnMessage (message);
-	}
-
-	void Report (CallSettings settings, CallStatus status, Exception error, string details)
-	{
-		CallEventArgs args = new CallEventArgs (settings, status, settings.GetAttempts (), settings.GetMaxRetries (), error, details);
-
-		Post (delegate { EventDispatcher.RaiseEvent (CallPhoneCompleted, this, args); });
-	}
-
-	void Post (Action action)
-	{
-		ISynchronizeInvoke synchronizingObject = _synchronizingObject;
-
-		if (synchronizingObject != null && synchronizingObject.InvokeRequired)
-			synchronizingObject.BeginInvoke (action, null);
-		else
-			action ();
-	}
-
-	static CallStatus Complete (CallStatus status)
-	{
-		switch (status)
-		{
-			case CallStatus.Ready:
-				return CallStatus.CompletedUnProcessed;
-
-			case CallStatus.ReadyRejected:
-			case CallStatus.SuspendedRejected:
-				return CallStatus.CompletedRejected;
-
-			case CallStatus.ReadyUnAnswered:
-			case CallStatus.SuspendedUnAnswered:
-				return CallStatus.CompletedUnAnswered;
-
-			case CallStatus.ReadyUnDelivered:
-			case CallStatus.SuspendedUnDelivered:
-				return CallStatus.CompletedUnDelivered;
-
-			default:
-				return status;
-		}
-	}
-
-	#endregion
+    private static readonly AppContext2 instance = new AppContext2();
+    private readonly SipStack sipStack = new SipStack();
+    private ISynchronizeInvoke synchronizingObject;
+    private volatile bool busy;
+
+    private AppContext2()
+    {
+    }
+
+    public static AppContext2 GetInstance()
+    {
+        return instance;
+    }
+
+    public static AppContext2 kz()
+    {
+        return instance;
+    }
+
+    public SipStack GetSipStack()
+    {
+        return sipStack;
+    }
+
+    public SipStack bzy()
+    {
+        return sipStack;
+    }
+
+    public void SetSynchronizingObject(ISynchronizeInvoke value)
+    {
+        synchronizingObject = value;
+    }
+
+    // True while calls run.
+    public bool IsBusy()
+    {
+        return busy;
+    }
+
+    internal void SetBusy(bool value)
+    {
+        busy = value;
+    }
 }
