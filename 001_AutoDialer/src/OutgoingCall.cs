@@ -22,6 +22,8 @@ internal sealed class OutgoingCall
 
 	WaveFile _recording;
 
+	string _recordingPath;
+
 	CallMonitor _recorder;
 
 	bool _answered;
@@ -45,7 +47,9 @@ internal sealed class OutgoingCall
 
 	public static OutgoingCall Create (CallSettings settings, int maxAttempts, CampaignOptions options)
 	{
-		SipCall call = new SipCall (AppContext2.GetInstance ().GetSipStack (), settings);
+		SipCall call = AppContext2.GetInstance ().GetSipStack ().Dialogs.CreateCall (settings, settings.GetName ());
+		call.StateChanged += delegate (object sender, SipCallStateEventArgs e) { AppContext2.GetInstance ().OnCallStateChanged (call, e.GetOldState (), e.GetNewState ()); };
+		call.DtmfReceived += delegate (object sender, CharEventArgs e) { AppContext2.GetInstance ().OnCallMessage (call, e.GetSymbol ().ToString ()); };
 
 		return new OutgoingCall (settings, CallStatus.ExecutingCalling, call, maxAttempts, options);
 	}
@@ -131,7 +135,8 @@ internal sealed class OutgoingCall
 			if (!string.IsNullOrEmpty (folder))
 			{
 				Directory.CreateDirectory (folder);
-				_recording = new WaveFile (Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetName ()), DateTime.Now)));
+				_recordingPath = Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetName ()), DateTime.Now));
+				_recording = new WaveFile (_recordingPath);
 				_recorder = new CallMonitor (_recording.Write);
 				context.Register (call.GetTransport (), new CallMonitor[] { _recorder });
 			}
@@ -198,8 +203,8 @@ internal sealed class OutgoingCall
 		else
 			status = CallStatus.SuspendedUnDelivered;
 
-		if (_details == null && code > 0)
-			_details = code + " " + GetState ().GetReasonPhrase ();
+		if (_details == null)
+			_details = _answered ? (_recording != null ? _recordingPath : null) : code.ToString ();
 
 		if (status < CallStatus.CompletedUnProcessed && GetSettings ().GetAttempts () < GetMaxAttempts ())
 			Succeed (new PendingCall (GetSettings (), status, null, GetMaxAttempts ()));

@@ -31,4 +31,19 @@ public sealed class SessionContext
     {
         Close();
     }
+
+    // Sends the audio of the source to the monitors; Close disposes the source.
+    internal void Register(bs source, CallMonitor[] monitors)
+    {
+        ArgumentGuard.ThrowIfNullArguments(source, this);
+        lock (items)
+        {
+            items.RemoveAll(item => item is bs && ((bs)item).ccp());
+            if (!items.Contains(source))
+            {
+                items.Add(source);
+            }
+        }
+        source.Connect(monitors);
+    }
 }

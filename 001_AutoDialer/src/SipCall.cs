@@ -376,4 +376,37 @@ public sealed class SipCall : IDisposable
             return ((IPEndPoint)socket.LocalEndPoint).Address;
         }
     }
+
+    private CallMonitor session;
+    private bs received;
+
+    // The media sink: audio sent to the far end.
+    internal CallMonitor GetSession()
+    {
+        lock (sync)
+        {
+            return session ?? (session = new CallMonitor(SendAudio));
+        }
+    }
+
+    // The media source: audio received from the far end.
+    internal bs GetTransport()
+    {
+        lock (sync)
+        {
+            if (received == null)
+            {
+                received = new bs();
+                RtpReceived += delegate (object sender, RtpPacket packet)
+                {
+                    int type = (int)packet.GetPayloadType();
+                    if (type == MenuChoice.Pcmu.GetNumber() || type == MenuChoice.Pcma.GetNumber())
+                    {
+                        received.Write(G711.Decode(packet.GetPayload(), type));
+                    }
+                };
+            }
+            return received;
+        }
+    }
 }
