@@ -61,7 +61,7 @@ public class EngineTests
     }
 
     [Fact]
-    public void StopNowHangsUpTheRunningCall()
+    public void StopNowHangsUpTheRunningCallConfirmedByTheKeyPressed()
     {
         string message = Path.Combine(Path.GetTempPath(), "engine-message.wav");
         using (WaveFile file = new WaveFile(message))
@@ -71,13 +71,14 @@ public class EngineTests
                 tone[i] = (short)(8000 * Math.Sin(i * 0.3));
             file.Write(tone);
         }
-        Process answer = StartSipp("-sn uas", 5090, 6200, 1);
+        Process answer = StartSipp(Scenario("confirm.xml"), 5090, 6200, 1);
         UiThread ui = new UiThread();
         try
         {
             CallSettings[] calls = { Number("100", 5090), Number("200", 5092) };
             CampaignOptions options = new CampaignOptions();
             options.SetMessageFile(message);
+            options.SetConfirmationKey("5");
             Stopwatch watch = Stopwatch.StartNew();
 
             List<CallEventArgs> events = Run(calls, options, ui, delegate(CallEventArgs e)
@@ -87,7 +88,7 @@ public class EngineTests
             });
 
             Assert.True(watch.ElapsedMilliseconds < 10000);
-            Assert.Equal(CallStatus.CompletedAnswered, events.Last(e => e.GetSettings() == calls[0]).GetStatus());
+            Assert.Equal(CallStatus.CompletedConfirmed, events.Last(e => e.GetSettings() == calls[0]).GetStatus());
             Assert.Equal(new[] { CallStatus.Ready, CallStatus.CompletedUnProcessed }, Statuses(events, calls[1]));
             Assert.True(answer.WaitForExit(5000));
             Assert.Equal(0, answer.ExitCode);
