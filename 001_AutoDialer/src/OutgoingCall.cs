@@ -36,6 +36,8 @@ internal sealed class OutgoingCall
 
 	string _details;
 
+	Exception _error;
+
 	public OutgoingCall (CallSettings settings, CallStatus status, SipCall call, int maxAttempts, CampaignOptions options)
 		: base (settings, status, call, maxAttempts)
 	{
@@ -128,33 +130,41 @@ internal sealed class OutgoingCall
 			_answered = true;
 			_connectTimer.Dispose ();
 
-			SipCall call = GetState ();
-			SessionContext context = AppContext2.GetInstance ().GetSipStack ().Transactions;
-			string folder = _options.GetRecordingFolder ();
-
-			if (!string.IsNullOrEmpty (folder))
+			try
 			{
-				Directory.CreateDirectory (folder);
-				_recordingPath = Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetName ()), DateTime.Now));
-				_recording = new WaveFile (_recordingPath);
-				_recorder = new CallMonitor (_recording.Write);
-				context.Register (call.GetTransport (), new CallMonitor[] { _recorder });
+				SipCall call = GetState ();
+				SessionContext context = AppContext2.GetInstance ().GetSipStack ().Transactions;
+				string folder = _options.GetRecordingFolder ();
+
+				if (!string.IsNullOrEmpty (folder))
+				{
+					Directory.CreateDirectory (folder);
+					_recordingPath = Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetName ()), DateTime.Now));
+					_recording = new WaveFile (_recordingPath);
+					_recorder = new CallMonitor (_recording.Write);
+					context.Register (call.GetTransport (), new CallMonitor[] { _recorder });
+				}
+
+				ExpressionRuleElement message = _options.IsFileMode ()
+					? (ExpressionRuleElement) new AudioFileStep (_options.GetMessageFile ())
+					: new TextToSpeechStep (_options.GetMessageText ());
+
+				_sequence = new StepSequence (context, new ExpressionRuleElement[] { new TimeoutStep (GetSettings ().GetPlaybackDelay (), GetSettings ().GetPollInterval ()), message }, _lock);
+				_sequence.AddCompleted (SequenceCompleted);
+				_sequence.Start (call);
 			}
-
-			ExpressionRuleElement message = _options.IsFileMode ()
-				? (ExpressionRuleElement) new AudioFileStep (_options.GetMessageFile ())
-				: new TextToSpeechStep (_options.GetMessageText ());
-
-			_sequence = new StepSequence (context, new ExpressionRuleElement[] { new TimeoutStep (GetSettings ().GetPlaybackDelay (), GetSettings ().GetPollInterval ()), message }, _lock);
-			_sequence.AddCompleted (SequenceCompleted);
-			_sequence.Start (call);
+			catch (Exception ee)
+			{
+				_error = ee;
+				Stop ();
+			}
 		}
 	}
 
 	void SequenceCompleted (object sender, CompletionEventArgs e)
 	{
 		if (e.GetError () != null)
-			_details = e.GetError ().Message;
+			_error = e.GetError ();
 
 		Stop ();
 	}
@@ -190,7 +200,9 @@ internal sealed class OutgoingCall
 		CallStatus status;
 		int code = GetState ().GetStatusCode ();
 
-		if (_answered)
+		if (_error != null)
+			status = CallStatus.CompletedUnexpectedError;
+		else if (_answered)
 			status = _confirmed ? CallStatus.CompletedConfirmed : CallStatus.CompletedAnswered;
 		else if (_timedOut || code == 408 || code == 480 || code == 487)
 			status = CallStatus.SuspendedUnAnswered;
@@ -203,7 +215,9 @@ internal sealed class OutgoingCall
 		else
 			status = CallStatus.SuspendedUnDelivered;
 
-		if (_details == null)
+		if (_error != null)
+			_details = _error.Message;
+		else
 			_details = _answered ? (_recording != null ? _recordingPath : null) : code.ToString ();
 
 		if (status < CallStatus.CompletedUnProcessed && GetSettings ().GetAttempts () < GetMaxAttempts ())

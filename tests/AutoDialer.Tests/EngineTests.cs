@@ -102,6 +102,33 @@ public class EngineTests
     }
 
     [Fact]
+    public void MessageThatCannotBePlayedHangsUpAtOnce()
+    {
+        string message = Path.Combine(Path.GetTempPath(), "engine-message.txt");
+        File.WriteAllText(message, "not a wave file");
+        Process answer = StartSipp("-sn uas", 5090, 6200, 1);
+        UiThread ui = new UiThread();
+        try
+        {
+            CallSettings[] calls = { Number("100", 5090) };
+            CampaignOptions options = new CampaignOptions();
+            options.SetMessageFile(message);
+
+            List<CallEventArgs> events = Run(calls, options, ui, null);
+
+            Assert.Equal(CallStatus.CompletedUnexpectedError, events.Last().GetStatus());
+            Assert.True(answer.WaitForExit(5000));
+            Assert.Equal(0, answer.ExitCode);
+        }
+        finally
+        {
+            ui.Dispose();
+            Kill(answer);
+            File.Delete(message);
+        }
+    }
+
+    [Fact]
     public void SilenceDetectorPassesOnlyAfterTheVoiceHasStoppedLongEnough()
     {
         ExpressionConditionIf detector = new ExpressionConditionIf(new SessionContext(), 500, 400, false);
