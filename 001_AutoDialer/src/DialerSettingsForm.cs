@@ -30,7 +30,7 @@ internal sealed class DialerSettingsForm : Form, IView
         this.lvRecords.SelectedIndexChanged += (sender, e) => this.OnValidating(new CancelEventArgs());
     }
 
-    public void BindTo<TView>(PresenterBase<TView> presenter) where TView : Control, IView
+    public void AttachPresenter<TView>(PresenterBase<TView> presenter) where TView : Control, IView
     {
         this.presenter = presenter as ProviderSettingsDialog;
 

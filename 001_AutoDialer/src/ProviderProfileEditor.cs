@@ -39,7 +39,7 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
         GetView().SetAnswerText(providerProfileProxy != null ? providerProfileProxy.GetOutboundServerAddress() : string.Empty);
         GetView().SetPrefix(providerProfileProxy != null ? providerProfileProxy.GetStunServerAddress() : string.Empty);
         GetView().SetRetryCount(providerProfileProxy != null ? providerProfileProxy.GetStunServerPort() : 0);
-        GetView().SetMaxLines(Math.Min((providerProfileProxy != null ? providerProfileProxy.GetProviderPort() : 1), 1));
+        GetView().SetMaxLines(Math.Max(Math.Min((providerProfileProxy != null ? providerProfileProxy.GetProviderPort() : 1), 1), 1));
 
         OnFormValidating();
         if (GetView().ShowDialog(owner) == DialogResult.OK)

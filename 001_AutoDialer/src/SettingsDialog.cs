@@ -58,7 +58,7 @@ internal sealed class SettingsDialog: Form, IView
       checkBoxAlwaysDisconnect.CheckedChanged += new System.EventHandler(checkBoxAlwaysDisconnect_CheckedChanged);
 		}
 
-    public void WireEvents<TView>( PresenterBase<TView> view ) where TView : Control, IView
+    public void AttachPresenter<TView>( PresenterBase<TView> view ) where TView : Control, IView
     {
       m_presenter = (object)view as ProviderProfileEditor;
     }
