@@ -98,6 +98,7 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         using (SaveFileDialog dialog = new SaveFileDialog())
         {
             dialog.FileName = GetView().GetPrefix();
+            dialog.Filter = ResourceKeys.Get(2018010811);
             dialog.OverwritePrompt = false;
             if (dialog.ShowDialog(GetView()) == DialogResult.OK)
                 GetView().SetPrefix(dialog.FileName);
@@ -118,6 +119,7 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
     {
         using (OpenFileDialog dialog = new OpenFileDialog())
         {
+            dialog.Filter = ResourceKeys.Get(2018010691);
             dialog.Multiselect = true;
             if (dialog.ShowDialog(GetView()) != DialogResult.OK)
                 return;

@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using AutoDialer.Data;
+using LorriNor.Library.ProviderManagement;
+using Xunit;
+
+public class SettingsTests : IDisposable
+{
+    private readonly string home = Path.Combine(Path.GetTempPath(), "autodialer-settings-" + Guid.NewGuid().ToString("N"));
+    private Exception failure;
+
+    public SettingsTests()
+    {
+        Directory.CreateDirectory(home);
+        Restart();
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(home, true);
+    }
+
+    private void Restart()
+    {
+        TODO_POINT_AND_RELOAD(home);
+    }
+
+    // Runs act on the form of type T once it is shown (from inside its modal loop).
+    private void OnShown<T>(Action<T> act) where T : Form
+    {
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            T form = null;
+            foreach (Form open in Application.OpenForms)
+                if (open is T && open.Visible)
+                    form = (T)open;
+            if (form == null)
+                return;
+            timer.Dispose();
+            try { act(form); }
+            catch (Exception ex) { failure = failure ?? ex; form.Close(); }
+        };
+        timer.Start();
+    }
+
+    private static void Ok(Form form)
+    {
+        ((Button)form.AcceptButton).PerformClick();
+    }
+
+    [Fact]
+    public void ProviderAddedAndEditedIsReadBackAfterRestart()
+    {
+        ConfigurationPresenter presenter = new ConfigurationPresenter();
+        string shownOnEdit = null;
+        OnShown<DialerSettingsForm>(form =>
+        {
+            OnShown<SettingsDialog>(d => { d.SetHost("127.0.0.1"); d.SetPort("5080"); d.SetUser("alice"); d.SetPassword("secret"); Ok(d); });
+            presenter.AddProfile();
+            OnShown<SettingsDialog>(d => { shownOnEdit = d.GetHost() + ":" + d.GetPort() + ":" + d.GetUser(); d.SetPrefix("9"); d.SetAutoAnswer(true); d.SetAnswerText("127.0.0.1:5090"); Ok(d); });
+            presenter.EditProfile();
+            Ok(form);
+        });
+        presenter.ShowConfiguration(null);
+        Assert.Null(failure);
+        Assert.Equal("127.0.0.1:5080:alice", shownOnEdit);
+
+        Restart();
+        ProviderSection stored = Assert.Single(AppContext.GetConfiguration().GetDialer().Providers);
+        Assert.Equal(new object[] { "127.0.0.1", 5080, "alice", "secret", "9", "127.0.0.1", 5090, 1 },
+            new object[] { stored.Domain, stored.Port, stored.Login, stored.Password, stored.Prefix, stored.ProxyDomain, stored.ProxyPort, stored.Capacity });
+
+        new ConfigurationPresenter().LoadSettings();
+        ProviderInfo line = AppContext.GetProviderManager().GetProviderInfo();
+        Assert.Equal("127.0.0.1:5080", line.Domain);
+        Assert.Equal("alice", line.Credential.UserName);
+        Assert.Equal("127.0.0.1:5090", line.Proxy);
+        Assert.Null(AppContext.GetProviderManager().GetProviderInfo());
+    }
+
+    [Theory]
+    [InlineData("", "", "", false, "", false)]
+    [InlineData("127.0.0.1", "", "", false, "", true)]
+    [InlineData("127.0.0.1", "alice", "", false, "", false)]
+    [InlineData("127.0.0.1", "", "secret", false, "", false)]
+    [InlineData("127.0.0.1", "alice", "secret", false, "", true)]
+    [InlineData("127.0.0.1", "", "", true, "proxy.example:5070", true)]
+    [InlineData("127.0.0.1", "", "", true, "bad proxy", false)]
+    [InlineData("127.0.0.1", "", "", false, "bad proxy", true)]
+    public void EditorAcceptsOnlyAValidProfile(string host, string user, string password, bool useProxy, string proxy, bool accepted)
+    {
+        ProviderProfileEditor editor = new ProviderProfileEditor();
+        ProviderProfileProxy profile = new ProviderProfileProxy(null);
+        bool okEnabled = !accepted;
+        OnShown<SettingsDialog>(d =>
+        {
+            d.SetHost(host); d.SetUser(user); d.SetPassword(password); d.SetAutoAnswer(useProxy); d.SetAnswerText(proxy);
+            okEnabled = d.IsOkEnabled();
+            Ok(d);
+            if (d.Visible) d.Close();
+        });
+        bool saved = editor.ValidateProfile(null, ref profile, false);
+        Assert.Null(failure);
+        Assert.Equal(accepted, okEnabled);
+        Assert.Equal(accepted, saved);
+    }
+
+    [Fact]
+    public void GeneralAndLogTabsAreSavedAndCancelLeavesThem()
+    {
+        string log = Path.Combine(home, "calls.csv");
+        ConfigurationPresenter presenter = new ConfigurationPresenter();
+        bool okWithoutFile = true;
+        OnShown<DialerSettingsForm>(f =>
+        {
+            f.SetAttemptCount(5); f.SetRetryOnBusy(true); f.SetAutoDial(true);
+            okWithoutFile = f.GetOkEnabled();
+            f.SetPrefix(log);
+            Ok(f);
+        });
+        presenter.ShowConfiguration(null);
+        OnShown<DialerSettingsForm>(f => { f.SetAttemptCount(9); f.SetAutoDial(false); f.Close(); });
+        presenter.ShowConfiguration(null);
+        Assert.Null(failure);
+        Assert.False(okWithoutFile);
+
+        Restart();
+        DialerSettings s = AppContext.GetConfiguration().GetDialer();
+        Assert.Equal(new object[] { 5, true, true, log }, new object[] { s.Attempts, s.RetryOnBusy, s.CallLogEnabled, s.CallLogFile });
+    }
+}
