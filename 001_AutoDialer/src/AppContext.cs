@@ -2,11 +2,13 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using LorriNor.Library.Helpers;
+using LorriNor.Library.ProviderManagement;
 
 // The open document and the program's configuration (AppSettings, kept in one file under the user's application data).
 internal static class AppContext
 {
     private static AppSettings configuration;
+    private static ProviderManager providerManager;
     private static string currentFilePath;
     private static EventHandler<EventArgs> newDocument;
     private static EventHandler<EventArgs> documentChanged;
@@ -23,6 +25,17 @@ internal static class AppContext
             configuration = AppSettings.Load(GetConfigurationPath());
         }
         return configuration;
+    }
+
+    // The provider lines of the stored profiles, read at the first use and after each change.
+    public static ProviderManager GetProviderManager()
+    {
+        if (providerManager == null)
+        {
+            providerManager = new ProviderManager();
+            providerManager.Update(GetConfiguration().GetDialer().GetProfiles());
+        }
+        return providerManager;
     }
 
     public static AppSettings kb()
@@ -67,6 +80,7 @@ public sealed class AppSettings
     public AppSettings()
     {
         Dialing = new DialingSettings();
+        Dialer = new DialerSettings();
         LoggingDirectory = string.Empty;
     }
 
@@ -75,6 +89,13 @@ public sealed class AppSettings
     public bool LoggingEnabled { get; set; }
 
     public string LoggingDirectory { get; set; }
+
+    public DialerSettings Dialer { get; set; }
+
+    public DialerSettings GetDialer()
+    {
+        return Dialer;
+    }
 
     public DialingSettings GetDialing()
     {

@@ -1,6 +1,8 @@
+using System;
+using AutoDialer.Data;
 using LorriNor.Library.ProviderManagement;
 
-// The dialer settings and the SIP provider profiles, kept in the program's configuration.
+// The dialer settings and the SIP provider profiles (AppSettings.Dialer; the trace log folder is AppSettings.LoggingDirectory).
 public class DialerSettings
 {
     public int Attempts = 3;
@@ -12,8 +14,6 @@ public class DialerSettings
     public string CallLogFile;
     public bool CallLogOverwrite;
     public bool CallLogEmptyLines;
-    public bool TraceEnabled;
-    public string TraceFolder;
     public bool ListsEnabled;
     public string[] ListFiles = new string[0];
     public bool Mute;
@@ -24,4 +24,9 @@ public class DialerSettings
     public int Wait;
     public string Greeting;
     public ProviderSection[] Providers = new ProviderSection[0];
+
+    public ProviderProfile[] GetProfiles()
+    {
+        return Array.ConvertAll(Providers ?? new ProviderSection[0], ProviderProfileProxy.ToProfile);
+    }
 }

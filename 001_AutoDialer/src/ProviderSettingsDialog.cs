@@ -18,7 +18,8 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
 
     public void ShowConfiguration(IWin32Window owner)
     {
-        DialerSettings s = AppContext.GetConfiguration().GetDialer();
+        AppSettings c = AppContext.GetConfiguration();
+        DialerSettings s = c.GetDialer();
         DialerSettingsForm v = GetView();
         v.SetAttemptRange(1, 10, s.Attempts);
         v.SetDelayRange(1, 10, s.Delay);
@@ -29,8 +30,8 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         v.SetPrefix(s.CallLogFile ?? string.Empty);
         v.SetPrefixAuto(s.CallLogOverwrite);
         v.SetPrefixEnabled(s.CallLogEmptyLines);
-        v.SetUseCallingCard(s.TraceEnabled);
-        v.SetNumber(s.TraceFolder ?? string.Empty);
+        v.SetUseCallingCard(c.IsLoggingEnabled());
+        v.SetNumber(c.GetLoggingDirectory() ?? string.Empty);
         v.SetUseBlacklist(s.ListsEnabled);
         v.SetListItems(s.ListFiles);
         v.SetMuteOption(s.Mute);
@@ -54,8 +55,8 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         s.CallLogFile = v.GetPrefix();
         s.CallLogOverwrite = v.GetPrefixAuto();
         s.CallLogEmptyLines = v.GetPrefixEnabled();
-        s.TraceEnabled = v.GetUseCallingCard();
-        s.TraceFolder = v.GetNumber();
+        c.LoggingEnabled = v.GetUseCallingCard();
+        c.LoggingDirectory = v.GetNumber();
         s.ListsEnabled = v.GetUseBlacklist();
         s.ListFiles = v.GetListItems();
         s.Mute = v.GetMuteOption();
@@ -72,9 +73,9 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
 
     public void LoadSettings()
     {
-        DialerSettings s = AppContext.GetConfiguration().GetDialer();
-        FileLogger.ReInit(s.TraceEnabled ? s.TraceFolder : string.Empty);
-        AppContext.GetProviderManager().Update(Array.ConvertAll(s.Providers ?? new ProviderSection[0], ProviderProfileProxy.ToProfile));
+        AppSettings c = AppContext.GetConfiguration();
+        FileLogger.ReInit(c.IsLoggingEnabled() ? c.GetLoggingDirectory() : string.Empty);
+        AppContext.GetProviderManager().Update(c.GetDialer().GetProfiles());
     }
 
     public void RefreshFieldStates()

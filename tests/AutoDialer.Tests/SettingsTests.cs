@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using AutoDialer.Data;
 using LorriNor.Library.ProviderManagement;
@@ -8,22 +9,28 @@ using Xunit;
 public class SettingsTests : IDisposable
 {
     private readonly string home = Path.Combine(Path.GetTempPath(), "autodialer-settings-" + Guid.NewGuid().ToString("N"));
+    private readonly string previousHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     private Exception failure;
 
     public SettingsTests()
     {
-        Directory.CreateDirectory(home);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
         Restart();
     }
 
     public void Dispose()
     {
-        Directory.Delete(home, true);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previousHome);
+        Restart();
+        if (Directory.Exists(home))
+            Directory.Delete(home, true);
     }
 
-    private void Restart()
+    // What a new start does: the settings file is read again at the first use.
+    private static void Restart()
     {
-        TODO_POINT_AND_RELOAD(home);
+        foreach (string name in new[] { "configuration", "providerManager" })
+            typeof(AppContext).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     // Runs act on the form of type T once it is shown (from inside its modal loop).
