@@ -345,7 +345,7 @@ internal sealed class DialerSettingsForm : Form, IView
         this.nudAttemptCount = new System.Windows.Forms.NumericUpDown();
         this.nudDelaySeconds = new System.Windows.Forms.NumericUpDown();
         this.nudTimeoutSeconds = new System.Windows.Forms.NumericUpDown();
-        this.tcSettings = new System.Windows.Forms.TabControl();
+        this.tcSettings = new ErrorTabControl();
         this.tpLog = new System.Windows.Forms.TabPage();
         this.pLog = new System.Windows.Forms.Panel();
         this.btnRemove = new System.Windows.Forms.Button();

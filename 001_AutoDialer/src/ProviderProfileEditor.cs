@@ -42,6 +42,7 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
         GetView().SetMaxLines(Math.Max(Math.Min((providerProfileProxy != null ? providerProfileProxy.GetProviderPort() : 1), 1), 1));
 
         OnFormValidating();
+        GetView().DialogResult = DialogResult.None;
         if (GetView().ShowDialog(owner) == DialogResult.OK)
         {
             providerProfileProxy.SetProfileName(GetView().GetHost());

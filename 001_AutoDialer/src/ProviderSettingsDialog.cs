@@ -43,6 +43,7 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         v.SetGreeting(s.Greeting ?? string.Empty);
         v.SetCallRecords(Array.ConvertAll(s.Providers ?? new ProviderSection[0], p => new ProviderProfileProxy(p).ToDetails()));
         RefreshFieldStates();
+        v.DialogResult = DialogResult.None;
         if (v.ShowDialog(owner) != DialogResult.OK)
             return;
 

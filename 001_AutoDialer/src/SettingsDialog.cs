@@ -387,7 +387,7 @@ internal sealed class SettingsDialog: Form, IView
 		{
       this.components = new System.ComponentModel.Container();
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsDialog));
-      this.tabConnections = new System.Windows.Forms.TabControl();
+      this.tabConnections = new ErrorTabControl();
       this.tabConnections_TAPI = new System.Windows.Forms.TabPage();
       this.panelTapi = new System.Windows.Forms.Panel();
       this.label6 = new System.Windows.Forms.Label();

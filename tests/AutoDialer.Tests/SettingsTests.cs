@@ -64,6 +64,9 @@ public class SettingsTests : IDisposable
         string shownOnEdit = null;
         OnShown<DialerSettingsForm>(form =>
         {
+            foreach (Control c in form.Controls)
+                if (c is TabControl)
+                    ((TabControl)c).SelectedIndex = ((TabControl)c).TabCount - 1;
             OnShown<SettingsDialog>(d => { d.SetHost("127.0.0.1"); d.SetPort("5080"); d.SetUser("alice"); d.SetPassword("secret"); Ok(d); });
             presenter.AddProfile();
             OnShown<SettingsDialog>(d => { shownOnEdit = d.GetHost() + ":" + d.GetPort() + ":" + d.GetUser(); d.SetPrefix("9"); d.SetAutoAnswer(true); d.SetAnswerText("127.0.0.1:5090"); Ok(d); });
@@ -94,8 +97,8 @@ public class SettingsTests : IDisposable
     [InlineData("127.0.0.1", "", "secret", false, "", false)]
     [InlineData("127.0.0.1", "alice", "secret", false, "", true)]
     [InlineData("127.0.0.1", "", "", true, "proxy.example:5070", true)]
-    [InlineData("127.0.0.1", "", "", true, "bad proxy", false)]
-    [InlineData("127.0.0.1", "", "", false, "bad proxy", true)]
+    [InlineData("127.0.0.1", "", "", true, "proxy.example:x", false)]
+    [InlineData("127.0.0.1", "", "", false, "proxy.example:x", true)]
     public void EditorAcceptsOnlyAValidProfile(string host, string user, string password, bool useProxy, string proxy, bool accepted)
     {
         ProviderProfileEditor editor = new ProviderProfileEditor();
