@@ -1,4 +1,3 @@
-using System;
 using LorriNor.Library.CommonEntities;
 using LorriNor.Library.ProviderManagement;
 
@@ -12,7 +11,7 @@ namespace AutoDialer.Data
 
         public ProviderProfileProxy(ProviderSection value)
         {
-            section = Copy(value ?? new ProviderSection { Capacity = 1 });
+            section = Copy(value ?? new ProviderSection());
             useProxy = !string.IsNullOrEmpty(section.ProxyDomain);
         }
 
@@ -68,7 +67,7 @@ namespace AutoDialer.Data
             ProviderInfo info = new ProviderInfo(JoinPort(s.Domain, s.Port), string.IsNullOrEmpty(user) ? Consts.Username : user,
                 string.IsNullOrEmpty(s.Login) ? null : new Credential(s.Login, s.Password, null),
                 s.Prefix, string.IsNullOrEmpty(s.ProxyDomain) ? null : JoinPort(s.ProxyDomain, s.ProxyPort), s.DisplayName);
-            return new ProviderProfile(info, Math.Max(s.Capacity, 1), s.ProviderName);
+            return new ProviderProfile(info, s.Capacity, s.ProviderName);
         }
 
         private static string JoinPort(string host, int port)
