@@ -280,7 +280,7 @@ sealed class CallListView : BaseView
         errorProvider.SetError(_imgToolbar, resources.GetString(ResourceKeys.Get(2018015281)));
         errorProvider.SetIconAlignment(_imgToolbar, (ErrorIconAlignment)resources.GetObject(ResourceKeys.Get(2018015273)));
         errorProvider.SetIconPadding(_imgToolbar, (int)resources.GetObject(ResourceKeys.Get(2018015689)));
-        _imgToolbar.Image = (Image)UiResources.ImageResource005;
+        _imgToolbar.Image = (Image)UiResources.ImageResource005();
         _imgToolbar.Name = ResourceKeys.Get(2018015263);
         _imgToolbar.TabStop = false;
 
@@ -343,7 +343,7 @@ sealed class CallListView : BaseView
         errorProvider.SetError(_imgStatus, resources.GetString(ResourceKeys.Get(2018010527)));
         errorProvider.SetIconAlignment(_imgStatus, (ErrorIconAlignment)resources.GetObject(ResourceKeys.Get(2018010556)));
         errorProvider.SetIconPadding(_imgStatus, (int)resources.GetObject(ResourceKeys.Get(2018010437)));
-        _imgStatus.Image = (Image)UiResources.ImageResource001;
+        _imgStatus.Image = (Image)UiResources.ImageResource001();
         _imgStatus.Name = ResourceKeys.Get(2018010596);
         _imgStatus.TabStop = false;
 

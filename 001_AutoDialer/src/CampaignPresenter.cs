@@ -165,9 +165,9 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		List<DataRow> list = new List<DataRow>();
 		foreach (int index in GetView().GetSelectedRowIndexes())
 		{
-			if (AppContext.GetContacts().Rows.Count > index)
+			if (AppContext.GetContacts().DefaultView.Count > index)
 			{
-				list.Add(AppContext.GetContacts().Rows[index]);
+				list.Add(AppContext.GetContacts().DefaultView[index].Row);
 			}
 		}
 		GetView().DataSource = null;

@@ -189,7 +189,7 @@ public sealed class DialerForm : Form, IView
         //
         // pingAlert
         //
-        this.pingAlert.Image = (Image)UiResources.ImageResource001;
+        this.pingAlert.Image = (Image)UiResources.ImageResource001();
         this.pingAlert.Location = new Point(321, 48);
         this.pingAlert.Name = "pingAlert";
         this.pingAlert.Size = new Size(76, 10);

@@ -88,7 +88,7 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
         if (status >= 768)
         {
             this.GetView().StatusText = String.Format(
-                "{0}\r\n{1}", UiResources.TextResource041, statusCode);
+                "{0}\r\n{1}", UiResources.TextResource041(), statusCode);
 
             AppContext2.Current.CallPhoneCompleted
                 -= this.OnCommandCompleted;
@@ -124,7 +124,7 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
             this.GetView().Number);
 
         this.GetView().ButtonText = this.IsCalling
-            ? UiResources.TextResource055 : UiResources.TextResource065;
+            ? UiResources.TextResource055() : UiResources.TextResource065();
 
         this.GetView().LogoVisible = this.IsCalling;
         this.GetView().NumberEnabled = !this.IsCalling;

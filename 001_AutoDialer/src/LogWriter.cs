@@ -29,7 +29,7 @@ sealed partial class LogWriter
 
             if (writeHeader)
             {
-                string header = string.Format(UiResources.TextResource010, this._csvDataSeparator);
+                string header = string.Format(UiResources.TextResource010(), this._csvDataSeparator);
 
                 this._stream.WriteLine(header);
             }

@@ -84,9 +84,9 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
         settings.bye(view.GetRecordCallChecked());
         settings.byb(view.GetRetryCount());
         settings.byj(view.GetDialChecked());
-        settings.byh(view.GetHangUpChecked());
+        settings.SetHangUp(view.GetHangUpChecked());
         settings.byi(view.GetSelectedVoice());
-        settings.byi(view.GetVoiceChecked());
+        settings.SetKeyEnabled(view.GetVoiceChecked());
     }
 
     protected override void OnUnexpectedError()
