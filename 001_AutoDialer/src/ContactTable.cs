@@ -9,11 +9,8 @@ using LorriNor.Library.Helpers;
 /// <summary>The call list: phone, name and status of each number; it is the document a user saves and opens.</summary>
 internal sealed class ContactTable : DataTable, IEnumerable<ContactRow>
 {
-    readonly ContactSettings _settings;
-
-    public ContactTable(ContactSettings settings) : base("Contacts")
+    public ContactTable() : base("Contacts")
     {
-        _settings = settings ?? new ContactSettings();
         Columns.Add(ResourceKeys.Get(2018005312), typeof(string));
         Columns.Add(ResourceKeys.Get(2018005422), typeof(string));
         Columns.Add(ResourceKeys.Get(2018005363), typeof(string));
@@ -21,15 +18,15 @@ internal sealed class ContactTable : DataTable, IEnumerable<ContactRow>
 
     public DataColumn GetPhoneColumn() { return Columns[0]; }
 
-    public ContactSettings GetSettings() { return _settings; }
+    public DialingSettings GetSettings() { return AppContext.GetConfiguration().GetDialing(); }
 
-    public bool IsLogEnabled() { return _settings.LogEnabled; }
+    public bool IsLogEnabled() { return AppContext.GetConfiguration().GetDialer().CallLogEnabled; }
 
-    public string GetLogPath() { return _settings.LogPath; }
+    public string GetLogPath() { return AppContext.GetConfiguration().GetDialer().CallLogFile; }
 
-    public bool IsLogOverwrite() { return _settings.LogOverwrite; }
+    public bool IsLogOverwrite() { return AppContext.GetConfiguration().GetDialer().CallLogOverwrite; }
 
-    public bool GetLogOption() { return _settings.LogOption; }
+    public bool GetLogOption() { return AppContext.GetConfiguration().GetDialer().CallLogEmptyLines; }
 
     public bool ContainsPhone(string phone)
     {
@@ -77,7 +74,7 @@ internal sealed class ContactTable : DataTable, IEnumerable<ContactRow>
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new ContactRow(builder); }
 
-    protected override DataTable CreateInstance() { return new ContactTable(_settings); }
+    protected override DataTable CreateInstance() { return new ContactTable(); }
 }
 
 internal sealed class ContactRow : DataRow
@@ -93,27 +90,4 @@ internal sealed class ContactRow : DataRow
     public void SetName(string value) { this[1] = value; }
 
     public void SetStatus(string value) { this[2] = value; }
-}
-
-/// <summary>The message a campaign plays (a WAV file or a text) and its call log; kept in the program's settings file.</summary>
-public sealed class ContactSettings
-{
-    public string FilePath { get; set; }
-    public string TextContent { get; set; }
-    public bool FileMode { get; set; } = true;
-    public bool LogEnabled { get; set; }
-    public string LogPath { get; set; }
-    public bool LogOverwrite { get; set; }
-    public bool LogOption { get; set; } = true;
-
-    public string GetFilePath() { return FilePath ?? string.Empty; }
-    public void SetFilePath(string value) { FilePath = value; }
-    public string GetTextContent() { return TextContent ?? string.Empty; }
-    public void SetTextContent(string value) { TextContent = value; }
-    public bool GetFileMode() { return FileMode; }
-    public void SetFileMode(bool value) { FileMode = value; }
-    public void SetLogEnabled(bool value) { LogEnabled = value; }
-    public void SetLogPath(string value) { LogPath = value; }
-    public void SetLogOverwrite(bool value) { LogOverwrite = value; }
-    public void SetLogOption(bool value) { LogOption = value; }
 }

@@ -10,7 +10,7 @@ internal sealed class ProviderPicker
 {
     public CallSettings[] SelectCalls(IWin32Window owner)
     {
-        ProviderManager manager = AppContext.GetProviders();
+        ProviderManager manager = AppContext.GetProviderManager();
         List<ProviderInfo> lines = new List<ProviderInfo>();
         for (ProviderInfo line = manager.GetProviderInfo(); line != null; line = manager.GetProviderInfo())
             lines.Add(line);
@@ -39,7 +39,6 @@ internal sealed class ProviderPicker
                 call.SetPassword(line.Credential.Password);
                 call.SetAuthRealm(line.Credential.Realm);
             }
-            call.SetAttempts(AppContext.kb().cms().cni());
             call.SetEnabled(true);
             call.SetTag(row);
             calls.Add(call);
