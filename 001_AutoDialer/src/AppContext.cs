@@ -12,6 +12,8 @@ internal static class AppContext
     private static string currentFilePath;
     private static EventHandler<EventArgs> newDocument;
     private static EventHandler<EventArgs> documentChanged;
+    private static ContactTable contacts;
+    private static EventHandler<EventArgs> contactsChanged;
 
     public static string GetConfigurationPath()
     {
@@ -52,8 +54,37 @@ internal static class AppContext
     public static void kb(string path)
     {
         Guard.ArgumentNotNullOrWhiteString(path, "path");
+        ContactTable table = new ContactTable();
+        if (File.Exists(path))
+        {
+            table.Load(path);
+        }
+        contacts = table;
         currentFilePath = path;
+        EventHelper.Fire(contactsChanged, null, EventArgs.Empty);
         EventHelper.Fire(newDocument, null, EventArgs.Empty);
+    }
+
+    // The call list (the document).
+    public static ContactTable GetContacts()
+    {
+        if (contacts == null)
+        {
+            contacts = new ContactTable();
+        }
+        return contacts;
+    }
+
+    public static void SaveContacts(string path)
+    {
+        GetContacts().Save(path);
+        currentFilePath = path;
+        EventHelper.Fire(documentChanged, null, EventArgs.Empty);
+    }
+
+    public static void AddContactsChanged(EventHandler<EventArgs> handler)
+    {
+        contactsChanged += handler;
     }
 
     public static string GetCurrentFilePath()
@@ -95,6 +126,13 @@ public sealed class AppSettings
     public DialerSettings GetDialer()
     {
         return Dialer;
+    }
+
+    public OptionSettings Options { get; set; } = new OptionSettings();
+
+    public OptionSettings cms()
+    {
+        return Options;
     }
 
     public DialingSettings GetDialing()
@@ -148,4 +186,15 @@ public sealed class DialingSettings
     {
         FilePath = value;
     }
+
+    public string TextContent { get; set; }
+
+    // The view's fileModeRadioButton, which enables the text panel: true = speak TextContent.
+    public bool FileMode { get; set; }
+
+    public string GetFilePath() { return FilePath ?? string.Empty; }
+    public string GetTextContent() { return TextContent ?? string.Empty; }
+    public void SetTextContent(string value) { TextContent = value; }
+    public bool GetFileMode() { return FileMode; }
+    public void SetFileMode(bool value) { FileMode = value; }
 }

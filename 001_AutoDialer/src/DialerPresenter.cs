@@ -35,7 +35,8 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
             String phoneNumber = this.GetView().Number;
             if (Guard.IsNullOrWhiteString(phoneNumber)) return;
 
-            CallSettings call = new CallSettings(phoneNumber);
+            CallSettings call = ProviderPicker.SelectCall(phoneNumber, this.GetView());
+            if (call == null) return;
 
             if (Interlocked.CompareExchange(ref this.call, call, null) != null)
             {

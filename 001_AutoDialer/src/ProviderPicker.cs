@@ -10,6 +10,29 @@ internal sealed class ProviderPicker
 {
     public CallSettings[] SelectCalls(IWin32Window owner)
     {
+        List<ProviderInfo> lines = GetLines(owner);
+        List<CallSettings> calls = new List<CallSettings>();
+        foreach (ContactRow row in AppContext.GetContacts())
+        {
+            if (lines.Count == 0 || row.RowState == DataRowState.Deleted || row.HasErrors || Guard.IsNullOrWhiteString(row.GetPhone()))
+                continue;
+            CallSettings call = CreateCall(row.GetPhone(), lines[calls.Count % lines.Count]);
+            call.SetTag(row);
+            calls.Add(call);
+        }
+        return calls.ToArray();
+    }
+
+    // The test call's account: the first provider line; null (after the message) when no provider is set.
+    public static CallSettings SelectCall(string phone, IWin32Window owner)
+    {
+        List<ProviderInfo> lines = GetLines(owner);
+        return lines.Count == 0 ? null : CreateCall(phone, lines[0]);
+    }
+
+    static List<ProviderInfo> GetLines(IWin32Window owner)
+    {
+        ApplyOptions();
         ProviderManager manager = AppContext.GetProviderManager();
         List<ProviderInfo> lines = new List<ProviderInfo>();
         for (ProviderInfo line = manager.GetProviderInfo(); line != null; line = manager.GetProviderInfo())
@@ -17,32 +40,36 @@ internal sealed class ProviderPicker
         foreach (ProviderInfo line in lines)
             manager.ReleaseProviderInfo(line);
         if (lines.Count == 0)
-        {
             MessageBox.Show(owner, UiResources.TextResource057(), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            return new CallSettings[0];
-        }
-        List<CallSettings> calls = new List<CallSettings>();
-        foreach (ContactRow row in AppContext.GetContacts())
+        return lines;
+    }
+
+    static CallSettings CreateCall(string phone, ProviderInfo line)
+    {
+        CallSettings call = new CallSettings(PhoneNumberUtils.NormalizePhoneNumber(phone, line.Prefix));
+        call.SetDomain(line.Domain);
+        call.SetProxy(line.Proxy);
+        call.SetUsername(Guard.IsNullOrWhiteString(line.UserName) && line.Credential != null ? line.Credential.UserName : line.UserName);
+        if (line.Credential != null)
         {
-            if (row.RowState == DataRowState.Deleted || row.HasErrors || Guard.IsNullOrWhiteString(row.GetPhone()))
-                continue;
-            ProviderInfo line = lines[calls.Count % lines.Count];
-            string number = PhoneNumberUtils.NormalizePhoneNumber(row.GetPhone(), line.Prefix);
-            if (number.Length == 0)
-                continue;
-            CallSettings call = new CallSettings(number);
-            call.SetDomain(line.Domain);
-            call.SetProxy(line.Proxy);
-            call.SetUsername(Guard.IsNullOrWhiteString(line.UserName) && line.Credential != null ? line.Credential.UserName : line.UserName);
-            if (line.Credential != null)
-            {
-                call.SetPassword(line.Credential.Password);
-                call.SetAuthRealm(line.Credential.Realm);
-            }
-            call.SetEnabled(true);
-            call.SetTag(row);
-            calls.Add(call);
+            call.SetPassword(line.Credential.Password);
+            call.SetAuthRealm(line.Credential.Realm);
         }
-        return calls.ToArray();
+        call.SetEnabled(true);
+        return call;
+    }
+
+    // What the dialer does in each answered call, from the message and options pages' settings.
+    static void ApplyOptions()
+    {
+        CampaignOptions options = CampaignOptions.GetDefault();
+        DialingSettings message = AppContext.GetConfiguration().GetDialing();
+        OptionSettings settings = AppContext.kb().cms();
+        options.SetFileMode(!message.GetFileMode());
+        options.SetMessageFile(message.GetFilePath());
+        options.SetMessageText(message.GetTextContent());
+        options.SetAttempts(settings.cni());
+        options.SetRecordingFolder(settings.byj() ? settings.byh() : null);
+        options.SetConfirmationKey(settings.cnt() ? settings.byi() : null);
     }
 }
