@@ -45,12 +45,10 @@ internal static class AppBootstrap
                 bool isAutoInstallUpdate = GetFlag(keyValuePair, ResourceKeys.bbe(2018008409));
                 SetRunning(isAutoInstallUpdate);
 
-#if CAMPAIGN_PAGE
                 if (isSilentModeUpdate || keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)))
                 {
                     shell.PerformEdit(keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)) ? keyValuePair[ResourceKeys.bbe(2018008389)] : string.Empty, keyValuePair.ContainsKey(ResourceKeys.bbe(2018008432)) ? keyValuePair[ResourceKeys.bbe(2018008432)] : string.Empty, isSilentModeUpdate);
                 }
-#endif
             }
         }
         catch (Exception e)

@@ -47,6 +47,7 @@ sealed class CallListView : BaseView
         _presenter.RegisterAction(_btnDownload, new CommandHandler(_presenter.ImportFile));
         _presenter.RegisterAction(_btnStart, new CommandHandler(_presenter.StartCampaign));
         _presenter.RegisterAction(_btnReload, new CommandHandler(_presenter.OpenReport));
+        _dgvDatasourceList.RowHeaderMouseDoubleClick += (s, e) => _presenter.TestCall(Convert.ToString(_dgvDatasourceList.Rows[e.RowIndex].Cells[0].Value));
     }
 
     public object DataSource

@@ -18,6 +18,8 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 
 	private readonly CallStatusConverter statusConverter = new CallStatusConverter();
 
+	private readonly DialerPresenter dialer = new DialerPresenter();
+
 	public override Type ViewType
 	{
 		get
@@ -104,6 +106,15 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		AppContext.GetContacts().AcceptChanges();
 		GetView().SubmitEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
 		GetView().DataSource = AppContext.GetContacts();
+	}
+
+	public void TestCall(string phone)
+	{
+		if (!AppContext2.GetDialer().IsActive())
+		{
+			dialer.GetView().Number = phone;
+			dialer.ShowFor(GetView());
+		}
 	}
 
 	public void OpenReport()

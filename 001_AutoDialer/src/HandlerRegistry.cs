@@ -7,6 +7,9 @@ internal static class HandlerRegistry
     internal static readonly List<Type> Pages = new List<Type>
     {
         typeof(CallHandler),
+        typeof(SettingsPresenter),
+        typeof(StorageSettingsPage),
+        typeof(CampaignPresenter),
     };
 
     public static IPresenter[] CreateHandlers()

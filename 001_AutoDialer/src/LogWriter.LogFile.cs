@@ -19,7 +19,7 @@ partial class LogWriter
             Submit(settings, contact.GetPhone(), contact.GetName(), status, details);
         }
 
-        // One line a call: the first status of a call starts its clock, its final status (>= 768) writes the line.
+        // One line a call (the header's columns): the first status of a call gives its time, its final status (>= 768) writes the line.
         public void Submit(CallSettings settings, string phone, string name, CallStatus status, string details)
         {
             DateTime start;
@@ -31,8 +31,7 @@ partial class LogWriter
                 return;
             }
             _lastWorkItemResultCache.Remove(settings);
-            string[] fields = { start.ToString(), ((int)(DateTime.Now - start).TotalSeconds).ToString(), phone, name,
-                new CallStatusConverter().ConvertToString(status), details };
+            string[] fields = { start.ToString(), phone, name, new CallStatusConverter().ConvertToString(status), details };
             for (int i = 0; i < fields.Length; i++)
             {
                 string f = fields[i] ?? string.Empty;

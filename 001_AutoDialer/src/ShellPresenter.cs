@@ -53,7 +53,6 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     programCodeManager.OnCommit(GetView());
   }
 
-#if CAMPAIGN_PAGE
   public void PerformEdit(String fileXM, String fileXT, Boolean initiate) {
     if (!String.IsNullOrEmpty(fileXT)) {
       AppContext.GetConfiguration().GetDialing().SetFilePath(fileXT);
@@ -71,7 +70,6 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
       }
     }
   }
-#endif
 
   protected override void OnUnexpectedError() {
     base.OnUnexpectedError();
