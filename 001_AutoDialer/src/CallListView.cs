@@ -47,13 +47,19 @@ sealed class CallListView : BaseView
         _presenter.RegisterAction(_btnDownload, new CommandHandler(_presenter.ImportFile));
         _presenter.RegisterAction(_btnStart, new CommandHandler(_presenter.StartCampaign));
         _presenter.RegisterAction(_btnReload, new CommandHandler(_presenter.OpenReport));
-        _dgvDatasourceList.RowHeaderMouseDoubleClick += (s, e) => _presenter.TestCall(Convert.ToString(_dgvDatasourceList.Rows[e.RowIndex].Cells[0].Value));
+        _dgvDatasourceList.MouseDoubleClick += (s, e) =>
+        {
+            DataGridView.HitTestInfo hit = _dgvDatasourceList.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+                _presenter.TestCall(Convert.ToString(_dgvDatasourceList.Rows[hit.RowIndex].Cells[0].Value));
+        };
     }
 
     public object DataSource
     {
         get { return _bindingSource.DataSource; }
-        set { _bindingSource.DataSource = value; }
+        // Unbound and bound again: Mono's grid neither rebinds its columns nor survives a null list while bound.
+        set { _dgvDatasourceList.DataSource = null; _bindingSource.DataSource = value; _dgvDatasourceList.DataSource = _bindingSource; }
     }
 
     #region Buttons

@@ -1,13 +1,13 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
 using LorriNor.Library.Helpers;
 
-/// <summary>The call list: phone, name and status of each number; it is the document a user saves and opens.</summary>
-internal sealed class ContactTable : DataTable, IEnumerable<ContactRow>
+/// <summary>The call list: phone, name and status of each number; it is the document a user saves and opens.
+/// foreach gives its rows as ContactRow (a GetEnumerator, not IEnumerable: bound grids must see the columns).</summary>
+internal sealed class ContactTable : DataTable
 {
     public ContactTable() : base("Contacts")
     {
@@ -67,8 +67,6 @@ internal sealed class ContactTable : DataTable, IEnumerable<ContactRow>
         foreach (DataRow row in Rows)
             yield return (ContactRow)row;
     }
-
-    IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
     protected override Type GetRowType() { return typeof(ContactRow); }
 

@@ -19,10 +19,12 @@ partial class LogWriter
             Submit(settings, contact.GetPhone(), contact.GetName(), status, details);
         }
 
-        // One line a call (the header's columns): the first status of a call gives its time, its final status (>= 768) writes the line.
+        // One line a call (the header's columns): its first dialling gives its time, its final status (>= 768) writes the line.
         public void Submit(CallSettings settings, string phone, string name, CallStatus status, string details)
         {
             DateTime start;
+            if (status < CallStatus.ExecutingCalling)
+                return;
             if (!_lastWorkItemResultCache.TryGetValue(settings, out start))
                 start = DateTime.Now;
             if ((int)status < 768)

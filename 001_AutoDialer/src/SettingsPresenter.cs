@@ -98,7 +98,7 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 			if (Interlocked.CompareExchange(ref session, callSession, null) == null)
 			{
 				UpdateStartButtonText();
-				session.Start(new CommandHandler(StopSession));
+				session.Start(delegate { StopSession(); UpdateState(); });
 			}
 			else
 			{
