@@ -47,12 +47,19 @@ sealed class CallListView : BaseView
         _presenter.RegisterAction(_btnDownload, new CommandHandler(_presenter.ImportFile));
         _presenter.RegisterAction(_btnStart, new CommandHandler(_presenter.StartCampaign));
         _presenter.RegisterAction(_btnReload, new CommandHandler(_presenter.OpenReport));
+        _dgvDatasourceList.MouseDoubleClick += (s, e) =>
+        {
+            DataGridView.HitTestInfo hit = _dgvDatasourceList.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+                _presenter.TestCall(Convert.ToString(_dgvDatasourceList.Rows[hit.RowIndex].Cells[0].Value));
+        };
     }
 
     public object DataSource
     {
         get { return _bindingSource.DataSource; }
-        set { _bindingSource.DataSource = value; }
+        // Unbound and bound again: Mono's grid neither rebinds its columns nor survives a null list while bound.
+        set { _dgvDatasourceList.DataSource = null; _bindingSource.DataSource = value; _dgvDatasourceList.DataSource = _bindingSource; }
     }
 
     #region Buttons
@@ -280,7 +287,7 @@ sealed class CallListView : BaseView
         errorProvider.SetError(_imgToolbar, resources.GetString(ResourceKeys.Get(2018015281)));
         errorProvider.SetIconAlignment(_imgToolbar, (ErrorIconAlignment)resources.GetObject(ResourceKeys.Get(2018015273)));
         errorProvider.SetIconPadding(_imgToolbar, (int)resources.GetObject(ResourceKeys.Get(2018015689)));
-        _imgToolbar.Image = (Image)UiResources.ImageResource005;
+        _imgToolbar.Image = (Image)UiResources.ImageResource005();
         _imgToolbar.Name = ResourceKeys.Get(2018015263);
         _imgToolbar.TabStop = false;
 
@@ -343,7 +350,7 @@ sealed class CallListView : BaseView
         errorProvider.SetError(_imgStatus, resources.GetString(ResourceKeys.Get(2018010527)));
         errorProvider.SetIconAlignment(_imgStatus, (ErrorIconAlignment)resources.GetObject(ResourceKeys.Get(2018010556)));
         errorProvider.SetIconPadding(_imgStatus, (int)resources.GetObject(ResourceKeys.Get(2018010437)));
-        _imgStatus.Image = (Image)UiResources.ImageResource001;
+        _imgStatus.Image = (Image)UiResources.ImageResource001();
         _imgStatus.Name = ResourceKeys.Get(2018010596);
         _imgStatus.TabStop = false;
 

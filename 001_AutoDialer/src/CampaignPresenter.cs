@@ -18,6 +18,8 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 
 	private readonly CallStatusConverter statusConverter = new CallStatusConverter();
 
+	private readonly DialerPresenter dialer = new DialerPresenter();
+
 	public override Type ViewType
 	{
 		get
@@ -106,6 +108,15 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		GetView().DataSource = AppContext.GetContacts();
 	}
 
+	public void TestCall(string phone)
+	{
+		if (!AppContext2.GetDialer().IsActive())
+		{
+			dialer.GetView().Number = phone;
+			dialer.ShowFor(GetView());
+		}
+	}
+
 	public void OpenReport()
 	{
 		string text = resultLogger.GetReportPath();
@@ -165,9 +176,9 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		List<DataRow> list = new List<DataRow>();
 		foreach (int index in GetView().GetSelectedRowIndexes())
 		{
-			if (AppContext.GetContacts().Rows.Count > index)
+			if (AppContext.GetContacts().DefaultView.Count > index)
 			{
-				list.Add(AppContext.GetContacts().Rows[index]);
+				list.Add(AppContext.GetContacts().DefaultView[index].Row);
 			}
 		}
 		GetView().DataSource = null;
