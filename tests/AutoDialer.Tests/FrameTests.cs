@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -66,6 +67,7 @@ public class FrameTests
             {
                 OnNextDialog(MessageBoxForm, dialog => message = MessageBoxText(dialog));
                 form.Close();
+                Pump(() => message != null);
             }
             finally
             {
@@ -111,24 +113,19 @@ public class FrameTests
         {
             RunProgram(form =>
             {
-                string question = null, message = null, refusal = null;
-                OnNextDialog(MessageBoxForm, box =>
+                string message = null, refusal = null;
+                OnNextDialog(typeof(InputDialog), dialog =>
                 {
-                    question = MessageBoxText(box);
-                    OnNextDialog(typeof(InputDialog), dialog =>
-                    {
-                        message = ((InputDialog)dialog).GetMessage();
-                        ((InputDialog)dialog).SetNameText("AAAA-BBBB-CCCC");
-                        OnNextDialog(MessageBoxForm, error => refusal = MessageBoxText(error));
-                        Click(dialog, "okButton");
-                    });
-                    box.DialogResult = DialogResult.Yes;
+                    message = ((InputDialog)dialog).GetMessage();
+                    ((InputDialog)dialog).SetNameText("AAAA-BBBB-CCCC");
+                    OnNextDialog(MessageBoxForm, error => refusal = MessageBoxText(error));
+                    Click(dialog, "okButton");
                 });
                 Click(form, "_lnkDefault");
-                Assert.Equal(UiResources.TextResource001(), question);
                 Assert.Equal(UiResources.TextResource087(), message);
                 Assert.Equal(UiResources.TextResource002(), refusal);
                 Assert.True(LicenseGate.IsLicensed());
+                Assert.Equal(string.Empty, LicenseGate.ReadRegistryValue(ResourceKeys.bbe(2018007992)));
             });
             Assert.Contains(server.Requests, r => r.Contains("key=AAAA-BBBB-CCCC"));
         }
@@ -151,11 +148,7 @@ public class FrameTests
                 OnNextDialog(MessageBoxForm, box => message = MessageBoxText(box));
                 Click(form, "submitButton");
                 Assert.False(page.InputPanelEnabled);
-                for (int i = 0; i < 100 && message == null; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
+                Pump(() => message != null);
                 Assert.Equal(string.Format(ResourceStrings.DemoAccountRefused, "DEMO_MODE_IS_DISABLED"), message);
                 Assert.True(page.InputPanelEnabled);
             });
@@ -221,6 +214,9 @@ public class FrameTests
                 {
                     error = e;
                 }
+                // A dialog left with an owner breaks Mono's finalizers when the test domain unloads.
+                Dialogs.ForEach(d => d.Owner = null);
+                Dialogs.Clear();
                 form.Close();
             }));
             Assert.True(main.Wait(20000));
@@ -236,6 +232,7 @@ public class FrameTests
         }
     }
 
+    private static readonly List<Form> Dialogs = new List<Form>();
     private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
 
     // Hands the next modal window of a kind to inspect, then closes it (unless inspect did).
@@ -249,6 +246,7 @@ public class FrameTests
                 if (f.Modal && f.Visible && kind.IsInstanceOfType(f))
                 {
                     timer.Dispose();
+                    Dialogs.Add(f);
                     inspect(f);
                     if (f.DialogResult == DialogResult.None)
                     {
@@ -259,6 +257,16 @@ public class FrameTests
             }
         };
         timer.Start();
+    }
+
+    // Mono closes a form and answers a web request through the message loop.
+    private static void Pump(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(25);
+        }
     }
 
     private static Form[] OpenForms()
