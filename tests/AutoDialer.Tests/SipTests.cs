@@ -20,11 +20,12 @@ public class SipTests
     [InlineData("407 Proxy Authentication Required", "Proxy-Authenticate:", "secret", 200)]
     public void CallToSippEndsAsTheProviderAnswers(string challenge, string header, string password, int status)
     {
-        Process sipp = StartSipp(challenge == null ? "-sn uas" : "-sf \"" + WriteScenario(challenge, header) + "\"");
+        int port = FreePort();
+        Process sipp = StartSipp(challenge == null ? "-sn uas" : "-sf \"" + WriteScenario(challenge, header) + "\"", port);
         try
         {
             CallSettings account = new CallSettings("sipp");
-            account.SetDomain("127.0.0.1:5080");
+            account.SetDomain("127.0.0.1:" + port);
             account.SetUsername("alice");
             account.SetPassword(password);
             account.SetAuthRealm(challenge == null ? null : "sipp.test");
@@ -81,11 +82,12 @@ public class SipTests
     [Fact]
     public void HangingUpWhileItRingsCancelsTheCall()
     {
-        Process sipp = StartSipp("-sf \"" + Path.Combine(GetDataDirectory(), "SipCancelUas.xml") + "\"");
+        int port = FreePort();
+        Process sipp = StartSipp("-sf \"" + Path.Combine(GetDataDirectory(), "SipCancelUas.xml") + "\"", port);
         try
         {
             CallSettings account = new CallSettings("sipp");
-            account.SetDomain("127.0.0.1:5080");
+            account.SetDomain("127.0.0.1:" + port);
             SipCall call = Stack.Dialogs.CreateCall(account, "100");
             call.Start();
             Assert.True(WaitFor(delegate { return call.GetState() == SipCallState.Ringing; }, 5000));
@@ -183,10 +185,19 @@ public class SipTests
         return Path.Combine(Path.GetDirectoryName(new Uri(typeof(SipTests).Assembly.CodeBase).LocalPath), "..", "..", "..");
     }
 
-    private static Process StartSipp(string scenario)
+    // A free UDP port off 5060 (other programs on this machine may run sipp on its usual ports).
+    private static int FreePort()
     {
-        ProcessStartInfo info = new ProcessStartInfo("sipp", scenario +
-            " -i 127.0.0.1 -p 5080 -m 1 -mp 6100 -rtp_echo -nostdin -timeout 30s -timeout_error");
+        using (System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+        {
+            return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+        }
+    }
+
+    private static Process StartSipp(string scenario, int port)
+    {
+        ProcessStartInfo info = new ProcessStartInfo("sipp", scenario + " -i 127.0.0.1 -p " + port + " -mp " + FreePort() +
+            " -m 1 -rtp_echo -nostdin -timeout 30s -timeout_error");
         info.UseShellExecute = false;
         info.RedirectStandardOutput = true;
         info.RedirectStandardError = true;
