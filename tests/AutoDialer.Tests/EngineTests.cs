@@ -14,13 +14,14 @@ public class EngineTests
     public void CampaignCallsEachNumberRetriesAndEndsWithItsStatus()
     {
         string folder = Path.Combine(Path.GetTempPath(), "engine-recordings-" + Guid.NewGuid().ToString("N"));
-        Process answer = StartSipp("-sn uas", 5090, 6200, 1);
-        Process busy = StartSipp(Scenario("busy.xml"), 5092, 6300, 2);
-        Process ringing = StartSipp(Scenario("noanswer.xml"), 5094, 6400, 2);
+        int[] ports = { FreePort(), FreePort(), FreePort() };
+        Process answer = StartSipp("-sn uas", ports[0], 1);
+        Process busy = StartSipp(Scenario("busy.xml"), ports[1], 2);
+        Process ringing = StartSipp(Scenario("noanswer.xml"), ports[2], 2);
         UiThread ui = new UiThread();
         try
         {
-            CallSettings[] calls = { Number("100", 5090), Number("200", 5092), Number("300", 5094) };
+            CallSettings[] calls = { Number("100", ports[0]), Number("200", ports[1]), Number("300", ports[2]) };
             calls[2].SetConnectTimeout(1500);
             CampaignOptions options = new CampaignOptions();
             options.SetFileMode(false);
@@ -71,11 +72,12 @@ public class EngineTests
                 tone[i] = (short)(8000 * Math.Sin(i * 0.3));
             file.Write(tone);
         }
-        Process answer = StartSipp(Scenario("confirm.xml"), 5090, 6200, 1);
+        int port = FreePort();
+        Process answer = StartSipp(Scenario("confirm.xml"), port, 1);
         UiThread ui = new UiThread();
         try
         {
-            CallSettings[] calls = { Number("100", 5090), Number("200", 5092) };
+            CallSettings[] calls = { Number("100", port), Number("200", FreePort()) };
             CampaignOptions options = new CampaignOptions();
             options.SetMessageFile(message);
             options.SetConfirmationKey("5");
@@ -106,11 +108,12 @@ public class EngineTests
     {
         string message = Path.Combine(Path.GetTempPath(), "engine-message.txt");
         File.WriteAllText(message, "not a wave file");
-        Process answer = StartSipp("-sn uas", 5090, 6200, 1);
+        int port = FreePort();
+        Process answer = StartSipp("-sn uas", port, 1);
         UiThread ui = new UiThread();
         try
         {
-            CallSettings[] calls = { Number("100", 5090) };
+            CallSettings[] calls = { Number("100", port) };
             CampaignOptions options = new CampaignOptions();
             options.SetMessageFile(message);
 
@@ -229,10 +232,17 @@ public class EngineTests
         return "-sf \"" + Path.GetFullPath(Path.Combine(dir, "..", "..", "..", "Sipp", name)) + "\"";
     }
 
-    private static Process StartSipp(string scenario, int port, int mediaPort, int calls)
+    // A free UDP port (other programs on this machine may run sipp on its usual ports).
+    private static int FreePort()
+    {
+        using (System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+            return ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
+    }
+
+    private static Process StartSipp(string scenario, int port, int calls)
     {
         ProcessStartInfo info = new ProcessStartInfo("sipp", string.Format(
-            "{0} -i 127.0.0.1 -p {1} -m {2} -mp {3} -rtp_echo -nostdin -timeout 60s -timeout_error", scenario, port, calls, mediaPort));
+            "{0} -i 127.0.0.1 -p {1} -m {2} -mp {3} -rtp_echo -nostdin -timeout 60s -timeout_error", scenario, port, calls, FreePort()));
         info.WorkingDirectory = Path.GetTempPath();
         info.UseShellExecute = false;
         info.RedirectStandardOutput = true;
