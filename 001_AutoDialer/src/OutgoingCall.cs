@@ -112,6 +112,9 @@ internal sealed class OutgoingCall
 		{
 			_finished = true;
 
+			if (_answered)
+				GetState ().GetTransport ().Dispose ();
+
 			foreach (IDisposable item in new IDisposable[] { _connectTimer, _callTimer, _sequence, _recorder, _recording })
 			{
 				if (item != null)
