@@ -5,6 +5,7 @@ using System.IO;
 internal sealed class ResultLogger
 {
     LogWriter.LogFile _report;
+    string _path;
 
     public void Reset()
     {
@@ -12,6 +13,7 @@ internal sealed class ResultLogger
             _report.Dispose();
         string name = string.Format("{0}-{1:yyyyMMdd-HHmmss}.csv", UiResources.ProductName(), DateTime.Now);
         _report = new LogWriter.LogFile(Path.Combine(Path.GetTempPath(), name), FileMode.Create, true);
+        _path = _report.GetFilename();
     }
 
     public void Add(CallSettings settings, string phone, CallStatus status, string name, string details)
@@ -20,8 +22,12 @@ internal sealed class ResultLogger
             _report.Submit(settings, phone, name, status, details);
     }
 
+    // Ends the report (the page asks for it only between runs) and gives its file.
     public string GetReportPath()
     {
-        return _report == null ? null : _report.GetFilename();
+        if (_report != null)
+            _report.Dispose();
+        _report = null;
+        return _path;
     }
 }

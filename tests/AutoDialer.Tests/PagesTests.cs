@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LorriNor.Library.ProviderManagement;
+using Xunit;
+
+// The wizard's pages and the campaign, with the settings file in a temp folder and sipp on 127.0.0.1 as the provider.
+public class PagesTests : IDisposable
+{
+    private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
+    private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+    private readonly string home = Path.Combine(Path.GetTempPath(), "autodialer-pages-" + Guid.NewGuid().ToString("N"));
+    private readonly string previousHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+    private readonly List<string> messages = new List<string>();
+    private System.Windows.Forms.Timer answering;
+
+    static PagesTests()
+    {
+        Thread thread = new Thread(() => { foreach (Action action in UiWork.GetConsumingEnumerable()) action(); });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
+    public PagesTests()
+    {
+        Directory.CreateDirectory(home);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        Restart();
+    }
+
+    public void Dispose()
+    {
+        OnUi(() =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Dispose();
+            if (answering != null)
+                answering.Dispose();
+            AppContext2.GetInstance().SetSynchronizingObject(null);
+            return 0;
+        });
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previousHome);
+        Restart();
+        Directory.Delete(home, true);
+    }
+
+    [Theory]
+    [InlineData(true, "5551002001|Ann", "5551002002|Bob", "+15551002003|Cid")]
+    [InlineData(false, "(555) 100-2001|", "555.100.2002|", "555-100-2001|", "+1 555 100 2003|")]
+    public void ImportReadsTheChosenColumnsFromTheFirstDataRow(bool options, params string[] expected)
+    {
+        string[][] rows = OnUi(() =>
+        {
+            if (AppBootstrap.MainForm() == null)
+                typeof(AppBootstrap).GetMethod("SetMainForm", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new MainForm() });
+            CsvImportPresenter importer = new CsvImportPresenter();
+            OnShown<DialSettingsForm>(form =>
+            {
+                form.SetStartValue(2);
+                form.SetCountValue(2);
+                Check(form, "m_RangeCheckBox", options);
+                form.SetEndValue(1);
+                Check(form, "m_AutoDialCheckBox", options);
+                Check(form, "m_ReverseCheckBox", options);
+                form.DialogResult = DialogResult.OK;
+            });
+            return importer.ImportCsv(Data("pages-contacts.csv"), null);
+        });
+        Assert.Equal(expected, rows.Select(r => r[0] + "|" + r[1]));
+    }
+
+    [Fact]
+    public void ACampaignLeavesEachRowsStatusAndALogLine()
+    {
+        string log = Path.Combine(home, "calls.csv");
+        Process sipp = StartSipp(5180, 6500, 2);
+        try
+        {
+            SetProvider(5180, null);
+            DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
+            dialer.CallLogEnabled = dialer.CallLogEmptyLines = true;
+            dialer.CallLogFile = log;
+            AppContext.GetConfiguration().GetDialing().SetFileMode(true);
+            AppContext.GetConfiguration().GetDialing().SetTextContent("Hello.");
+            string[] statuses = OnUi(() =>
+            {
+                CampaignPresenter campaign = Show(new CampaignPresenter());
+                campaign.ImportRows(new[] { new[] { "100", "Ann" }, new[] { "200", "Bob" } });
+                AnswerMessageBoxes();
+                campaign.StartCampaign();
+                WaitFor(() => messages.Contains(UiResources.TextResource013()));
+                return Column(2);
+            });
+            Assert.Equal(new[] { UiResources.TextResource004(), UiResources.TextResource004() }, statuses);
+            string[] lines = File.ReadAllLines(log);
+            Assert.Equal(3, lines.Length);
+            Assert.Contains(",100,Ann," + UiResources.TextResource004() + ",", lines[1]);
+            Assert.True(sipp.WaitForExit(10000));
+            Assert.Equal(0, sipp.ExitCode);
+        }
+        finally
+        {
+            Kill(sipp);
+        }
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void SelectCallsGivesACallPerCallableRowOnTheProvidersLines(bool provider)
+    {
+        if (provider)
+            SetProvider(5080, "9");
+        CallSettings[] calls = OnUi(() =>
+        {
+            ImportRows(new[] { "(555) 100-2001", "", "  ", "555 100 2001", "555.100.2002" });
+            AnswerMessageBoxes();
+            CallSettings[] result = new ProviderPicker().SelectCalls(null);
+            WaitFor(() => provider || messages.Count > 0);
+            return result;
+        });
+        if (!provider)
+        {
+            Assert.Empty(calls);
+            Assert.Equal(new[] { UiResources.TextResource057() }, messages);
+            return;
+        }
+        Assert.Equal(new[] { "95551002001", "95551002001", "95551002002" }, calls.Select(c => c.GetName()));
+        Assert.Equal(new[] { 0, 3, 4 }, calls.Select(c => AppContext.GetContacts().Rows.IndexOf((ContactRow)c.GetTag())));
+        Assert.All(calls, c => Assert.Equal("127.0.0.1:5080", c.GetDomain()));
+        Assert.All(calls, c => Assert.Equal("alice", c.GetUsername()));
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void ASavedListOpensAgain()
+    {
+        string path = Path.Combine(home, "list.csv");
+        ImportRows(new[] { "100", "200" });
+        ((ContactRow)AppContext.GetContacts().Rows[0]).SetName("Smith, \"Jo\"");
+        ((ContactRow)AppContext.GetContacts().Rows[1]).SetStatus(UiResources.TextResource004());
+        AppContext.SaveContacts(path);
+        Restart();
+        bool replaced = false;
+        AppContext.AddContactsChanged((s, e) => replaced = true);
+        OnUi(() => { AppContext.kb(path); return 0; });
+        Assert.True(replaced);
+        Assert.Equal(path, AppContext.GetCurrentFilePath());
+        Assert.Equal(new[] { "100", "200" }, Column(0));
+        Assert.Equal(new[] { "Smith, \"Jo\"", "" }, Column(1));
+        Assert.Equal(new[] { "", UiResources.TextResource004() }, Column(2));
+    }
+
+    [Fact]
+    public void DeletingARowOfTheSortedListRemovesThatRow()
+    {
+        string[] left = OnUi(() =>
+        {
+            CampaignPresenter campaign = Show(new CampaignPresenter());
+            campaign.ImportRows(new[] { new[] { "100", "Ann" }, new[] { "200", "Bob" }, new[] { "300", "Cid" } });
+            DataGridView grid = (DataGridView)campaign.GetView().Controls.Find(ResourceKeys.Get(2018009765), true)[0];
+            grid.Sort(grid.Columns[1], ListSortDirection.Descending);
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+            return Column(1);
+        });
+        Assert.Equal(new[] { "Ann", "Bob" }, left);
+    }
+
+    [Fact]
+    public void BatchModeImportsCallsAndWritesTheReport()
+    {
+        string csv = Path.Combine(home, "numbers.csv");
+        string message = Path.Combine(home, "message.wav");
+        File.WriteAllText(csv, "100,Ann\n200,Bob\n");
+        using (WaveFile file = new WaveFile(message))
+            file.Write(new short[8000]);
+        Process sipp = StartSipp(5182, 6600, 2);
+        try
+        {
+            SetProvider(5182, null);
+            AppContext.SaveConfiguration();
+            Restart();
+            string report = null;
+            ManualResetEvent ended = new ManualResetEvent(false);
+            UiWork.Add(() =>
+            {
+                AnswerMessageBoxes();
+                AppBootstrap.Main(new[] { "url=" + Path.Combine(home, "list.csv"), "csv=" + csv, "message=" + message, "start" });
+                ended.Set();
+            });
+            WaitFor(() => messages.Contains(UiResources.TextResource013()) || messages.Contains(UiResources.TextResource094()));
+            MainForm form = AppBootstrap.MainForm();
+            form.Invoke(new Action(() =>
+            {
+                object logger = typeof(CampaignPresenter).GetField("resultLogger", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.GetDialView().GetPresenter());
+                report = ((ResultLogger)logger).GetReportPath();
+                form.Close();
+            }));
+            Assert.True(ended.WaitOne(20000));
+            Assert.Equal(message, AppContext.GetConfiguration().GetDialing().GetFilePath());
+            string[] lines = File.ReadAllLines(report);
+            Assert.Equal(3, lines.Length);
+            Assert.Contains(",200,Bob," + UiResources.TextResource004() + ",", lines[2]);
+        }
+        finally
+        {
+            Kill(sipp);
+        }
+    }
+
+    // The phones (0), names (1) or statuses (2) of the call list.
+    private static string[] Column(int index)
+    {
+        return AppContext.GetContacts().Rows.Cast<DataRow>().Select(r => r[index] as string).ToArray();
+    }
+
+    private static void Restart()
+    {
+        foreach (string name in new[] { "configuration", "providerManager", "contacts" })
+            typeof(AppContext).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    private static void SetProvider(int port, string prefix)
+    {
+        AppContext.GetConfiguration().GetDialer().Providers = new[]
+        {
+            new ProviderSection { ProviderName = "sipp", Capacity = 2, Domain = "127.0.0.1", Port = port, UserName = "alice", Prefix = prefix }
+        };
+        typeof(AppContext).GetField("providerManager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    private static void ImportRows(string[] phones)
+    {
+        foreach (string phone in phones)
+        {
+            ContactRow row = (ContactRow)AppContext.GetContacts().NewRow();
+            row.SetPhone(phone);
+            AppContext.GetContacts().Rows.Add(row);
+        }
+    }
+
+    private static T Show<T>(T page) where T : IPresenter
+    {
+        Form form = new Form();
+        form.Controls.Add(page.Viewer);
+        form.Show();
+        AppContext2.GetInstance().SetSynchronizingObject(form);
+        page.LoadState(true);
+        return page;
+    }
+
+    private static string Data(string name)
+    {
+        string dir = Path.GetDirectoryName(new Uri(typeof(PagesTests).Assembly.CodeBase).LocalPath);
+        return Path.GetFullPath(Path.Combine(dir, "..", "..", "..", name));
+    }
+
+    private static void Check(Form form, string field, bool value)
+    {
+        ((CheckBox)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = value;
+    }
+
+    private static T OnUi<T>(Func<T> work)
+    {
+        T result = default(T);
+        Exception error = null;
+        using (ManualResetEvent done = new ManualResetEvent(false))
+        {
+            UiWork.Add(() =>
+            {
+                try { result = work(); }
+                catch (Exception e) { error = e; }
+                done.Set();
+            });
+            Assert.True(done.WaitOne(90000));
+        }
+        if (error != null)
+            throw new Exception(error.Message, error);
+        return result;
+    }
+
+    // Runs act on the form of type T once it is shown (from inside its modal loop).
+    private static void OnShown<T>(Action<T> act) where T : Form
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += delegate
+        {
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (form == null)
+                return;
+            timer.Dispose();
+            act(form);
+        };
+        timer.Start();
+    }
+
+    // Answers each message box with OK and keeps its text.
+    private void AnswerMessageBoxes()
+    {
+        answering = new System.Windows.Forms.Timer { Interval = 50 };
+        answering.Tick += delegate
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => MessageBoxForm.IsInstanceOfType(f) && f.Visible).ToArray())
+            {
+                lock (messages)
+                    messages.Add((string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                box.DialogResult = DialogResult.OK;
+            }
+        };
+        answering.Start();
+    }
+
+    // Waits (pumping the messages when on the UI thread) until done, for a minute at most.
+    private void WaitFor(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!Locked(done) && watch.ElapsedMilliseconds < 60000)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        Assert.True(Locked(done));
+    }
+
+    private bool Locked(Func<bool> done)
+    {
+        lock (messages)
+            return done();
+    }
+
+    private static Process StartSipp(int port, int mediaPort, int calls)
+    {
+        ProcessStartInfo info = new ProcessStartInfo("sipp", string.Format(
+            "-sn uas -i 127.0.0.1 -p {0} -m {1} -mp {2} -rtp_echo -nostdin -timeout 60s -timeout_error", port, calls, mediaPort));
+        info.WorkingDirectory = Path.GetTempPath();
+        info.UseShellExecute = false;
+        info.RedirectStandardOutput = info.RedirectStandardError = true;
+        Process process = Process.Start(info);
+        process.OutputDataReceived += delegate { };
+        process.ErrorDataReceived += delegate { };
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        Thread.Sleep(300);
+        return process;
+    }
+
+    private static void Kill(Process process)
+    {
+        if (!process.HasExited)
+            process.Kill();
+        process.Dispose();
+    }
+}
