@@ -189,8 +189,8 @@ public class FrameTests
     private static void RunProgram(Action<MainForm> steps)
     {
         MainForm previous = AppBootstrap.MainForm();
-        HandlerRegistry.Pages.Add(typeof(PageA));
-        HandlerRegistry.Pages.Add(typeof(PageB));
+        HandlerRegistry.Pages.Insert(1, typeof(PageA));
+        HandlerRegistry.Pages.Insert(2, typeof(PageB));
         try
         {
             Task main = UiThread.Start(() => AppBootstrap.Main(new string[0]));
@@ -334,7 +334,7 @@ public class FrameTests
     }
 
     // One STA thread for every form: Mono binds a window to the thread that made it.
-    private static class UiThread
+    internal static class UiThread
     {
         private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -8,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using LorriNor.Library.ProviderManagement;
 using Xunit;
@@ -15,20 +15,11 @@ using Xunit;
 // The wizard's pages and the campaign, with the settings file in a temp folder and sipp on 127.0.0.1 as the provider.
 public class PagesTests : IDisposable
 {
-    private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
     private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
     private readonly string home = Path.Combine(Path.GetTempPath(), "autodialer-pages-" + Guid.NewGuid().ToString("N"));
     private readonly string previousHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     private readonly List<string> messages = new List<string>();
     private System.Windows.Forms.Timer answering;
-
-    static PagesTests()
-    {
-        Thread thread = new Thread(() => { foreach (Action action in UiWork.GetConsumingEnumerable()) action(); });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.IsBackground = true;
-        thread.Start();
-    }
 
     public PagesTests()
     {
@@ -192,14 +183,12 @@ public class PagesTests : IDisposable
             AppContext.SaveConfiguration();
             Restart();
             string report = null;
-            ManualResetEvent ended = new ManualResetEvent(false);
-            UiWork.Add(() =>
+            Task main = FrameTests.UiThread.Start(() =>
             {
                 AnswerMessageBoxes();
                 AppBootstrap.Main(new[] { "url=" + Path.Combine(home, "list.csv"), "csv=" + csv, "message=" + message, "start" });
-                ended.Set();
             });
-            WaitFor(() => messages.Contains(UiResources.TextResource013()) || messages.Contains(UiResources.TextResource094()));
+            WaitFor(() => messages.Contains(UiResources.TextResource013()));
             MainForm form = AppBootstrap.MainForm();
             form.Invoke(new Action(() =>
             {
@@ -207,7 +196,7 @@ public class PagesTests : IDisposable
                 report = ((ResultLogger)logger).GetReportPath();
                 form.Close();
             }));
-            Assert.True(ended.WaitOne(20000));
+            Assert.True(main.Wait(20000));
             Assert.Equal(message, AppContext.GetConfiguration().GetDialing().GetFilePath());
             string[] lines = File.ReadAllLines(report);
             Assert.Equal(3, lines.Length);
@@ -227,7 +216,7 @@ public class PagesTests : IDisposable
 
     private static void Restart()
     {
-        foreach (string name in new[] { "configuration", "providerManager", "contacts" })
+        foreach (string name in new[] { "configuration", "providerManager", "contacts", "currentFilePath" })
             typeof(AppContext).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
@@ -271,22 +260,11 @@ public class PagesTests : IDisposable
         ((CheckBox)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = value;
     }
 
+    // Runs work on the UI thread of every test (Mono's windows belong to the thread that made them).
     private static T OnUi<T>(Func<T> work)
     {
         T result = default(T);
-        Exception error = null;
-        using (ManualResetEvent done = new ManualResetEvent(false))
-        {
-            UiWork.Add(() =>
-            {
-                try { result = work(); }
-                catch (Exception e) { error = e; }
-                done.Set();
-            });
-            Assert.True(done.WaitOne(90000));
-        }
-        if (error != null)
-            throw new Exception(error.Message, error);
+        Assert.True(FrameTests.UiThread.Start(() => result = work()).Wait(90000));
         return result;
     }
 
