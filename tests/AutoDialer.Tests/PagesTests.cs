@@ -73,10 +73,11 @@ public class PagesTests : IDisposable
     public void ACampaignLeavesEachRowsStatusAndALogLine()
     {
         string log = Path.Combine(home, "calls.csv");
-        Process sipp = StartSipp(5180, 6500, 2);
+        int port;
+        Process sipp = StartSipp(2, out port);
         try
         {
-            SetProvider(5180, null);
+            SetProvider(port, null);
             DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
             dialer.CallLogEnabled = dialer.CallLogEmptyLines = true;
             dialer.CallLogFile = log;
@@ -176,10 +177,11 @@ public class PagesTests : IDisposable
         File.WriteAllText(csv, "100,Ann\n200,Bob\n");
         using (WaveFile file = new WaveFile(message))
             file.Write(new short[8000]);
-        Process sipp = StartSipp(5182, 6600, 2);
+        int port;
+        Process sipp = StartSipp(2, out port);
         try
         {
-            SetProvider(5182, null);
+            SetProvider(port, null);
             AppContext.SaveConfiguration();
             Restart();
             string report = null;
@@ -317,10 +319,11 @@ public class PagesTests : IDisposable
             return done();
     }
 
-    private static Process StartSipp(int port, int mediaPort, int calls)
+    private static Process StartSipp(int calls, out int port)
     {
+        port = FreePort();
         ProcessStartInfo info = new ProcessStartInfo("sipp", string.Format(
-            "-sn uas -i 127.0.0.1 -p {0} -m {1} -mp {2} -rtp_echo -nostdin -timeout 60s -timeout_error", port, calls, mediaPort));
+            "-sn uas -i 127.0.0.1 -p {0} -m {1} -mp {2} -rtp_echo -nostdin -timeout 60s -timeout_error", port, calls, FreePort()));
         info.WorkingDirectory = Path.GetTempPath();
         info.UseShellExecute = false;
         info.RedirectStandardOutput = info.RedirectStandardError = true;
@@ -331,6 +334,12 @@ public class PagesTests : IDisposable
         process.BeginErrorReadLine();
         Thread.Sleep(300);
         return process;
+    }
+
+    private static int FreePort()
+    {
+        using (System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+            return ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
     }
 
     private static void Kill(Process process)
