@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -8,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using LorriNor.Library.ProviderManagement;
 using Xunit;
@@ -15,20 +15,11 @@ using Xunit;
 // The wizard's pages and the campaign, with the settings file in a temp folder and sipp on 127.0.0.1 as the provider.
 public class PagesTests : IDisposable
 {
-    private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
     private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
     private readonly string home = Path.Combine(Path.GetTempPath(), "autodialer-pages-" + Guid.NewGuid().ToString("N"));
     private readonly string previousHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     private readonly List<string> messages = new List<string>();
     private System.Windows.Forms.Timer answering;
-
-    static PagesTests()
-    {
-        Thread thread = new Thread(() => { foreach (Action action in UiWork.GetConsumingEnumerable()) action(); });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.IsBackground = true;
-        thread.Start();
-    }
 
     public PagesTests()
     {
@@ -82,10 +73,11 @@ public class PagesTests : IDisposable
     public void ACampaignLeavesEachRowsStatusAndALogLine()
     {
         string log = Path.Combine(home, "calls.csv");
-        Process sipp = StartSipp(5180, 6500, 2);
+        int port;
+        Process sipp = StartSipp(2, out port);
         try
         {
-            SetProvider(5180, null);
+            SetProvider(port, null);
             DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
             dialer.CallLogEnabled = dialer.CallLogEmptyLines = true;
             dialer.CallLogFile = log;
@@ -185,21 +177,20 @@ public class PagesTests : IDisposable
         File.WriteAllText(csv, "100,Ann\n200,Bob\n");
         using (WaveFile file = new WaveFile(message))
             file.Write(new short[8000]);
-        Process sipp = StartSipp(5182, 6600, 2);
+        int port;
+        Process sipp = StartSipp(2, out port);
         try
         {
-            SetProvider(5182, null);
+            SetProvider(port, null);
             AppContext.SaveConfiguration();
             Restart();
             string report = null;
-            ManualResetEvent ended = new ManualResetEvent(false);
-            UiWork.Add(() =>
+            Task main = FrameTests.UiThread.Start(() =>
             {
                 AnswerMessageBoxes();
                 AppBootstrap.Main(new[] { "url=" + Path.Combine(home, "list.csv"), "csv=" + csv, "message=" + message, "start" });
-                ended.Set();
             });
-            WaitFor(() => messages.Contains(UiResources.TextResource013()) || messages.Contains(UiResources.TextResource094()));
+            WaitFor(() => messages.Contains(UiResources.TextResource013()));
             MainForm form = AppBootstrap.MainForm();
             form.Invoke(new Action(() =>
             {
@@ -207,7 +198,7 @@ public class PagesTests : IDisposable
                 report = ((ResultLogger)logger).GetReportPath();
                 form.Close();
             }));
-            Assert.True(ended.WaitOne(20000));
+            Assert.True(main.Wait(20000));
             Assert.Equal(message, AppContext.GetConfiguration().GetDialing().GetFilePath());
             string[] lines = File.ReadAllLines(report);
             Assert.Equal(3, lines.Length);
@@ -227,7 +218,7 @@ public class PagesTests : IDisposable
 
     private static void Restart()
     {
-        foreach (string name in new[] { "configuration", "providerManager", "contacts" })
+        foreach (string name in new[] { "configuration", "providerManager", "contacts", "currentFilePath" })
             typeof(AppContext).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
@@ -271,22 +262,11 @@ public class PagesTests : IDisposable
         ((CheckBox)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = value;
     }
 
+    // Runs work on the UI thread of every test (Mono's windows belong to the thread that made them).
     private static T OnUi<T>(Func<T> work)
     {
         T result = default(T);
-        Exception error = null;
-        using (ManualResetEvent done = new ManualResetEvent(false))
-        {
-            UiWork.Add(() =>
-            {
-                try { result = work(); }
-                catch (Exception e) { error = e; }
-                done.Set();
-            });
-            Assert.True(done.WaitOne(90000));
-        }
-        if (error != null)
-            throw new Exception(error.Message, error);
+        Assert.True(FrameTests.UiThread.Start(() => result = work()).Wait(90000));
         return result;
     }
 
@@ -339,10 +319,11 @@ public class PagesTests : IDisposable
             return done();
     }
 
-    private static Process StartSipp(int port, int mediaPort, int calls)
+    private static Process StartSipp(int calls, out int port)
     {
+        port = FreePort();
         ProcessStartInfo info = new ProcessStartInfo("sipp", string.Format(
-            "-sn uas -i 127.0.0.1 -p {0} -m {1} -mp {2} -rtp_echo -nostdin -timeout 60s -timeout_error", port, calls, mediaPort));
+            "-sn uas -i 127.0.0.1 -p {0} -m {1} -mp {2} -rtp_echo -nostdin -timeout 60s -timeout_error", port, calls, FreePort()));
         info.WorkingDirectory = Path.GetTempPath();
         info.UseShellExecute = false;
         info.RedirectStandardOutput = info.RedirectStandardError = true;
@@ -353,6 +334,12 @@ public class PagesTests : IDisposable
         process.BeginErrorReadLine();
         Thread.Sleep(300);
         return process;
+    }
+
+    private static int FreePort()
+    {
+        using (System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+            return ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
     }
 
     private static void Kill(Process process)
