@@ -196,9 +196,14 @@ public class PagesTests : IDisposable
             {
                 object logger = typeof(CampaignPresenter).GetField("resultLogger", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.GetDialView().GetPresenter());
                 report = ((ResultLogger)logger).GetReportPath();
-                form.Close();
             }));
-            Assert.True(main.Wait(20000));
+            // Mono ignores a close while the message box's modal loop still runs: ask again until it ends.
+            for (int i = 0; i < 10 && !main.Wait(0); i++)
+            {
+                form.BeginInvoke(new Action(form.Close));
+                main.Wait(2000);
+            }
+            Assert.True(main.Wait(0));
             Assert.Equal(message, AppContext.GetConfiguration().GetDialing().GetFilePath());
             string[] lines = File.ReadAllLines(report);
             Assert.Equal(3, lines.Length);
