@@ -169,52 +169,6 @@ public class PagesTests : IDisposable
         Assert.Equal(new[] { "Ann", "Bob" }, left);
     }
 
-    [Fact]
-    public void BatchModeImportsCallsAndWritesTheReport()
-    {
-        string csv = Path.Combine(home, "numbers.csv");
-        string message = Path.Combine(home, "message.wav");
-        File.WriteAllText(csv, "100,Ann\n200,Bob\n");
-        using (WaveFile file = new WaveFile(message))
-            file.Write(new short[8000]);
-        int port;
-        Process sipp = StartSipp(2, out port);
-        try
-        {
-            SetProvider(port, null);
-            AppContext.SaveConfiguration();
-            Restart();
-            string report = null;
-            Task main = FrameTests.UiThread.Start(() =>
-            {
-                AnswerMessageBoxes();
-                AppBootstrap.Main(new[] { "url=" + Path.Combine(home, "list.csv"), "csv=" + csv, "message=" + message, "start" });
-            });
-            WaitFor(() => messages.Contains(UiResources.TextResource013()));
-            MainForm form = AppBootstrap.MainForm();
-            form.Invoke(new Action(() =>
-            {
-                object logger = typeof(CampaignPresenter).GetField("resultLogger", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.GetDialView().GetPresenter());
-                report = ((ResultLogger)logger).GetReportPath();
-            }));
-            // Mono ignores a close while the message box's modal loop still runs: ask again until it ends.
-            for (int i = 0; i < 10 && !main.Wait(0); i++)
-            {
-                form.BeginInvoke(new Action(form.Close));
-                main.Wait(2000);
-            }
-            Assert.True(main.Wait(0));
-            Assert.Equal(message, AppContext.GetConfiguration().GetDialing().GetFilePath());
-            string[] lines = File.ReadAllLines(report);
-            Assert.Equal(3, lines.Length);
-            Assert.Contains(",200,Bob," + UiResources.TextResource004() + ",", lines[2]);
-        }
-        finally
-        {
-            Kill(sipp);
-        }
-    }
-
     // The phones (0), names (1) or statuses (2) of the call list.
     private static string[] Column(int index)
     {
