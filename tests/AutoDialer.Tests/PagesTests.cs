@@ -169,6 +169,35 @@ public class PagesTests : IDisposable
         Assert.Equal(new[] { "Ann", "Bob" }, left);
     }
 
+    [Fact]
+    public void BatchModeImportsCallsAndWritesTheReport()
+    {
+        string csv = Path.Combine(home, "numbers.csv");
+        string message = Path.Combine(home, "message.wav");
+        File.WriteAllText(csv, "100,Ann\n200,Bob\n");
+        using (WaveFile file = new WaveFile(message))
+            file.Write(new short[8000]);
+        int port;
+        Process sipp = StartSipp(2, out port);
+        try
+        {
+            SetProvider(port, null);
+            AppContext.SaveConfiguration();
+            // The arguments are taken in lower case: home's path is.
+            string shown = ChildProgram.Run(home, string.Format("url={0} csv={1} message={2} start exit", Path.Combine(home, "list.csv"), csv, message));
+            Assert.Contains(UiResources.TextResource086(), shown);
+            Assert.DoesNotContain(UiResources.TextResource013(), shown);
+            string[] lines = File.ReadAllLines(Directory.GetFiles(home, UiResources.ProductName() + "-*.csv").Single());
+            Assert.Equal(3, lines.Length);
+            Assert.Contains(",200,Bob," + UiResources.TextResource004() + ",", lines[2]);
+            Assert.True(sipp.WaitForExit(10000));
+        }
+        finally
+        {
+            Kill(sipp);
+        }
+    }
+
     // The phones (0), names (1) or statuses (2) of the call list.
     private static string[] Column(int index)
     {
