@@ -16,6 +16,9 @@ public class FrameTests
     static FrameTests()
     {
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "autodialer-frame-tests"));
+        // The proxy setting is read at its first use; in a test domain Mono's System.Web (the SOAP proxies)
+        // hides the domain's config from a later first read.
+        Assert.NotNull(WebRequest.DefaultWebProxy);
     }
 
     [Fact]
@@ -109,9 +112,9 @@ public class FrameTests
     [Fact]
     public void ARefusedKeyKeepsTheTrial()
     {
-        using (RefusingServer server = new RefusingServer())
+        RunProgram(form =>
         {
-            RunProgram(form =>
+            using (MakerStandIn server = new MakerStandIn())
             {
                 string message = null, refusal = null;
                 OnNextDialog(typeof(InputDialog), dialog =>
@@ -126,20 +129,56 @@ public class FrameTests
                 Assert.Equal(UiResources.TextResource002(), refusal);
                 Assert.True(LicenseGate.IsLicensed());
                 Assert.Equal(string.Empty, LicenseGate.ReadRegistryValue(ResourceKeys.bbe(2018007992)));
-            });
-            Assert.Contains(server.Requests, r => r.Contains("key=AAAA-BBBB-CCCC"));
+                Assert.True(server.Printed("/license/check.aspx?key=AAAA-BBBB-CCCC"));
+            }
+        });
+    }
+
+    [Fact]
+    public void ATrialStartIsRefusedByTheLaunchCheck()
+    {
+        string home = Path.Combine(Path.GetTempPath(), "autodialer-frame-tests");
+        using (MakerStandIn server = new MakerStandIn())
+        {
+            Assert.Contains(UiResources.TextResource064(), ChildProgram.Run(home, string.Empty));
+            Assert.True(server.Printed("/services/application.asmx"));
         }
     }
 
     [Fact]
-    public void TheDemoAccountServiceAnswersWithARefusal()
+    public void AFeedbackReportReachesTheMaker()
     {
-        using (new RefusingServer())
+        RunProgram(form =>
         {
-            RunProgram(form =>
+            using (MakerStandIn server = new MakerStandIn())
+            {
+                OnNextDialog(typeof(AboutDialog), about =>
+                {
+                    OnNextDialog(typeof(MessageDialog), dialog =>
+                    {
+                        ((MessageDialog)dialog).SetDetailsText("Calls drop after a minute");
+                        Click(dialog, "m_copyButton");
+                    });
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find(about, "mm_privacyLink"), new object[] { new LinkLabelLinkClickedEventArgs(null) });
+                });
+                Click(form, "_lblContent");
+                Assert.True(server.Printed("AddRecord: 83f581a5-8104-44ee-aeca-ac8593fb6711 | " + UiResources.TextResource049() + " | Calls drop after a minute"));
+            }
+        });
+    }
+
+    [Theory]
+    [InlineData("", "PHONE_IS_NOT_SPECIFIED")]
+    [InlineData("5551002001", "DEMO_MODE_IS_DISABLED")]
+    public void TheDemoSignUpShowsTheStatusTheServiceAnswers(string phone, string status)
+    {
+        RunProgram(form =>
+        {
+            using (new MakerStandIn())
             {
                 LoginForm page = (LoginForm)form.GetDialView();
                 page.EmailText = "ann@example.org";
+                page.PhoneText = phone;
                 page.NameText = "Ann";
                 page.PasswordText = page.ConfirmPasswordText = "secret";
                 page.RememberChecked = true;
@@ -149,10 +188,10 @@ public class FrameTests
                 Click(form, "submitButton");
                 Assert.False(page.InputPanelEnabled);
                 Pump(() => message != null);
-                Assert.Equal(string.Format(ResourceStrings.DemoAccountRefused, "DEMO_MODE_IS_DISABLED"), message);
+                Assert.Equal(string.Format(ResourceStrings.DemoAccountRefused, status), message);
                 Assert.True(page.InputPanelEnabled);
-            });
-        }
+            }
+        });
     }
 
     [Theory]
@@ -368,50 +407,6 @@ public class FrameTests
                 }
             });
             return done.Task;
-        }
-    }
-
-    // The maker's servers as the stand-in answers them (a refusal), reached through the HTTP proxy setting.
-    private sealed class RefusingServer : IDisposable
-    {
-        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        private readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
-        public readonly ConcurrentBag<string> Requests = new ConcurrentBag<string>();
-
-        public RefusingServer()
-        {
-            listener.Start();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        private void Serve()
-        {
-            try
-            {
-                while (true)
-                {
-                    using (TcpClient client = listener.AcceptTcpClient())
-                    using (NetworkStream stream = client.GetStream())
-                    {
-                        byte[] buffer = new byte[8192];
-                        string request = Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
-                        Requests.Add(request);
-                        string body = request.Contains("/demo/") ? "<account status=\"DEMO_MODE_IS_DISABLED\" />" : "<response><status>invalid</status></response>";
-                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
-                        stream.Write(reply, 0, reply.Length);
-                    }
-                }
-            }
-            catch (SocketException)
-            {
-            }
-        }
-
-        public void Dispose()
-        {
-            WebRequest.DefaultWebProxy = proxy;
-            listener.Stop();
         }
     }
 }
