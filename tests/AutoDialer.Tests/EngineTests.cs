@@ -14,10 +14,10 @@ public class EngineTests
     public void CampaignCallsEachNumberRetriesAndEndsWithItsStatus()
     {
         string folder = Path.Combine(Path.GetTempPath(), "engine-recordings-" + Guid.NewGuid().ToString("N"));
-        int[] ports = { FreePort(), FreePort(), FreePort() };
-        Process answer = StartSipp("-sn uas", ports[0], 1);
-        Process busy = StartSipp(Scenario("busy.xml"), ports[1], 2);
-        Process ringing = StartSipp(Scenario("noanswer.xml"), ports[2], 2);
+        int[] ports = { Sipp.FreePort(), Sipp.FreePort(), Sipp.FreePort() };
+        Process answer = Sipp.Start("-sn uas", ports[0], 1);
+        Process busy = Sipp.Start(Scenario("busy.xml"), ports[1], 2);
+        Process ringing = Sipp.Start(Scenario("noanswer.xml"), ports[2], 2);
         UiThread ui = new UiThread();
         try
         {
@@ -55,7 +55,7 @@ public class EngineTests
         finally
         {
             ui.Dispose();
-            Kill(answer, busy, ringing);
+            Sipp.Kill(answer, busy, ringing);
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
         }
@@ -72,12 +72,12 @@ public class EngineTests
                 tone[i] = (short)(8000 * Math.Sin(i * 0.3));
             file.Write(tone);
         }
-        int port = FreePort();
-        Process answer = StartSipp(Scenario("confirm.xml"), port, 1);
+        int port = Sipp.FreePort();
+        Process answer = Sipp.Start(Scenario("confirm.xml"), port, 1);
         UiThread ui = new UiThread();
         try
         {
-            CallSettings[] calls = { Number("100", port), Number("200", FreePort()) };
+            CallSettings[] calls = { Number("100", port), Number("200", Sipp.FreePort()) };
             CampaignOptions options = new CampaignOptions();
             options.SetMessageFile(message);
             options.SetConfirmationKey("5");
@@ -98,7 +98,7 @@ public class EngineTests
         finally
         {
             ui.Dispose();
-            Kill(answer);
+            Sipp.Kill(answer);
             File.Delete(message);
         }
     }
@@ -108,8 +108,8 @@ public class EngineTests
     {
         string message = Path.Combine(Path.GetTempPath(), "engine-message.txt");
         File.WriteAllText(message, "not a wave file");
-        int port = FreePort();
-        Process answer = StartSipp("-sn uas", port, 1);
+        int port = Sipp.FreePort();
+        Process answer = Sipp.Start("-sn uas", port, 1);
         UiThread ui = new UiThread();
         try
         {
@@ -126,7 +126,7 @@ public class EngineTests
         finally
         {
             ui.Dispose();
-            Kill(answer);
+            Sipp.Kill(answer);
             File.Delete(message);
         }
     }
@@ -230,40 +230,6 @@ public class EngineTests
     {
         string dir = Path.GetDirectoryName(new Uri(typeof(EngineTests).Assembly.CodeBase).LocalPath);
         return "-sf \"" + Path.GetFullPath(Path.Combine(dir, "..", "..", "..", "Sipp", name)) + "\"";
-    }
-
-    // A free UDP port (other programs on this machine may run sipp on its usual ports).
-    private static int FreePort()
-    {
-        using (System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
-            return ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
-    }
-
-    private static Process StartSipp(string scenario, int port, int calls)
-    {
-        ProcessStartInfo info = new ProcessStartInfo("sipp", string.Format(
-            "{0} -i 127.0.0.1 -p {1} -m {2} -mp {3} -rtp_echo -nostdin -timeout 60s -timeout_error", scenario, port, calls, FreePort()));
-        info.WorkingDirectory = Path.GetTempPath();
-        info.UseShellExecute = false;
-        info.RedirectStandardOutput = true;
-        info.RedirectStandardError = true;
-        Process process = Process.Start(info);
-        process.OutputDataReceived += delegate { };
-        process.ErrorDataReceived += delegate { };
-        process.BeginOutputReadLine();
-        process.BeginErrorReadLine();
-        Thread.Sleep(300);
-        return process;
-    }
-
-    private static void Kill(params Process[] processes)
-    {
-        foreach (Process process in processes)
-        {
-            if (!process.HasExited)
-                process.Kill();
-            process.Dispose();
-        }
     }
 
     // A UI thread: runs what is posted to it one after the other, as a form's message loop does.

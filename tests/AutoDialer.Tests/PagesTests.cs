@@ -73,8 +73,8 @@ public class PagesTests : IDisposable
     public void ACampaignLeavesEachRowsStatusAndALogLine()
     {
         string log = Path.Combine(home, "calls.csv");
-        int port;
-        Process sipp = StartSipp(2, out port);
+        int port = Sipp.FreePort();
+        Process sipp = Sipp.Start("-sn uas", port, 2);
         try
         {
             SetProvider(port, null);
@@ -101,7 +101,7 @@ public class PagesTests : IDisposable
         }
         finally
         {
-            Kill(sipp);
+            Sipp.Kill(sipp);
         }
     }
 
@@ -177,8 +177,8 @@ public class PagesTests : IDisposable
         File.WriteAllText(csv, "100,Ann\n200,Bob\n");
         using (WaveFile file = new WaveFile(message))
             file.Write(new short[8000]);
-        int port;
-        Process sipp = StartSipp(2, out port);
+        int port = Sipp.FreePort();
+        Process sipp = Sipp.Start("-sn uas", port, 2);
         try
         {
             SetProvider(port, null);
@@ -194,7 +194,7 @@ public class PagesTests : IDisposable
         }
         finally
         {
-            Kill(sipp);
+            Sipp.Kill(sipp);
         }
     }
 
@@ -305,35 +305,5 @@ public class PagesTests : IDisposable
     {
         lock (messages)
             return done();
-    }
-
-    private static Process StartSipp(int calls, out int port)
-    {
-        port = FreePort();
-        ProcessStartInfo info = new ProcessStartInfo("sipp", string.Format(
-            "-sn uas -i 127.0.0.1 -p {0} -m {1} -mp {2} -rtp_echo -nostdin -timeout 60s -timeout_error", port, calls, FreePort()));
-        info.WorkingDirectory = Path.GetTempPath();
-        info.UseShellExecute = false;
-        info.RedirectStandardOutput = info.RedirectStandardError = true;
-        Process process = Process.Start(info);
-        process.OutputDataReceived += delegate { };
-        process.ErrorDataReceived += delegate { };
-        process.BeginOutputReadLine();
-        process.BeginErrorReadLine();
-        Thread.Sleep(300);
-        return process;
-    }
-
-    private static int FreePort()
-    {
-        using (System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
-            return ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
-    }
-
-    private static void Kill(Process process)
-    {
-        if (!process.HasExited)
-            process.Kill();
-        process.Dispose();
     }
 }

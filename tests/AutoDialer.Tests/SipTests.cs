@@ -20,8 +20,8 @@ public class SipTests
     [InlineData("407 Proxy Authentication Required", "Proxy-Authenticate:", "secret", 200)]
     public void CallToSippEndsAsTheProviderAnswers(string challenge, string header, string password, int status)
     {
-        int port = FreePort();
-        Process sipp = StartSipp(challenge == null ? "-sn uas" : "-sf \"" + WriteScenario(challenge, header) + "\"", port);
+        int port = Sipp.FreePort();
+        Process sipp = Sipp.Start(challenge == null ? "-sn uas" : "-sf \"" + WriteScenario(challenge, header) + "\"", port, 1);
         try
         {
             CallSettings account = new CallSettings("sipp");
@@ -82,8 +82,8 @@ public class SipTests
     [Fact]
     public void HangingUpWhileItRingsCancelsTheCall()
     {
-        int port = FreePort();
-        Process sipp = StartSipp("-sf \"" + Path.Combine(GetDataDirectory(), "SipCancelUas.xml") + "\"", port);
+        int port = Sipp.FreePort();
+        Process sipp = Sipp.Start("-sf \"" + Path.Combine(GetDataDirectory(), "SipCancelUas.xml") + "\"", port, 1);
         try
         {
             CallSettings account = new CallSettings("sipp");
@@ -183,31 +183,6 @@ public class SipTests
     private static string GetDataDirectory()
     {
         return Path.Combine(Path.GetDirectoryName(new Uri(typeof(SipTests).Assembly.CodeBase).LocalPath), "..", "..", "..");
-    }
-
-    // A free UDP port off 5060 (other programs on this machine may run sipp on its usual ports).
-    private static int FreePort()
-    {
-        using (System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-        {
-            return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-        }
-    }
-
-    private static Process StartSipp(string scenario, int port)
-    {
-        ProcessStartInfo info = new ProcessStartInfo("sipp", scenario + " -i 127.0.0.1 -p " + port + " -mp " + FreePort() +
-            " -m 1 -rtp_echo -nostdin -timeout 30s -timeout_error");
-        info.UseShellExecute = false;
-        info.RedirectStandardOutput = true;
-        info.RedirectStandardError = true;
-        Process process = Process.Start(info);
-        process.OutputDataReceived += delegate { };
-        process.ErrorDataReceived += delegate { };
-        process.BeginOutputReadLine();
-        process.BeginErrorReadLine();
-        Thread.Sleep(300);
-        return process;
     }
 
     private static bool WaitFor(Func<bool> condition, int milliseconds)
