@@ -33,6 +33,7 @@ public sealed class CallSettings
 	int _callTimeout = 180000;
 	int _playbackDelay = 2000;
 	int _pollInterval = 1000;
+	int _retryDelay = 3000;
 
 	#endregion
 
@@ -152,6 +153,22 @@ public sealed class CallSettings
 			throw new ArgumentOutOfRangeException ();
 
 		_playbackDelay = value;
+	}
+
+	/// <summary>
+	/// Пауза перед повторным вызовом номера, мс.
+	/// </summary>
+	public int GetRetryDelay ()
+	{
+		return _retryDelay;
+	}
+
+	public void SetRetryDelay (int value)
+	{
+		if (value < 0)
+			throw new ArgumentOutOfRangeException ();
+
+		_retryDelay = value;
 	}
 
 	public int GetPollInterval ()

@@ -21,7 +21,7 @@ public class DialerSettings
     public bool PlayMessage;
     public string MessageText;
     public int RepeatCount = 1;
-    public int Wait;
+    public int Wait = 2;
     public string Greeting;
     public ProviderSection[] Providers = new ProviderSection[0];
 

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+
+using LorriNor.Library.Helpers;
 
 /// <summary>
 /// <see cref="OutgoingCall"/> describes one attempt to call a number: it sends the INVITE, gives up after
@@ -103,7 +106,12 @@ internal sealed class OutgoingCall
 		string key = _options.GetConfirmationKey ();
 
 		if (_answered && !string.IsNullOrEmpty (key) && string.Equals (message, key, StringComparison.OrdinalIgnoreCase))
+		{
 			_confirmed = true;
+
+			if (_options.IsHangUpOnKey ())
+				Stop ();
+		}
 	}
 
 	protected override void Dispose3 (bool disposing)
@@ -148,11 +156,21 @@ internal sealed class OutgoingCall
 					context.Register (call.GetTransport (), new CallMonitor[] { _recorder });
 				}
 
-				ExpressionRuleElement message = _options.IsFileMode ()
-					? (ExpressionRuleElement) new AudioFileStep (_options.GetMessageFile ())
-					: new TextToSpeechStep (_options.GetMessageText ());
+				List<ExpressionRuleElement> steps = new List<ExpressionRuleElement> { new TimeoutStep (GetSettings ().GetPlaybackDelay (), GetSettings ().GetPollInterval ()) };
 
-				_sequence = new StepSequence (context, new ExpressionRuleElement[] { new TimeoutStep (GetSettings ().GetPlaybackDelay (), GetSettings ().GetPollInterval ()), message }, _lock);
+				if (!Guard.IsNullOrWhiteString (_options.GetGreeting ()))
+					steps.Add (new TextToSpeechStep (_options.GetGreeting ()));
+
+				for (int i = 0; i < _options.GetRepeatCount (); i++)
+					steps.Add (_options.IsFileMode ()
+						? (ExpressionRuleElement) new AudioFileStep (_options.GetMessageFile ())
+						: new TextToSpeechStep (_options.GetMessageText ()));
+
+				if (!Guard.IsNullOrWhiteString (_options.GetExtraMessage ()))
+					steps.Add (new TextToSpeechStep (_options.GetExtraMessage ()));
+
+				call.SetVolume (_options.GetVolume ());
+				_sequence = new StepSequence (context, steps.ToArray (), _lock);
 				_sequence.AddCompleted (SequenceCompleted);
 				_sequence.Start (call);
 			}
@@ -223,7 +241,7 @@ internal sealed class OutgoingCall
 		else
 			_details = _answered ? (_recording != null ? _recordingPath : null) : code.ToString ();
 
-		if (status < CallStatus.CompletedUnProcessed && GetSettings ().GetAttempts () < GetMaxAttempts ())
+		if (status < CallStatus.CompletedUnProcessed && GetSettings ().GetAttempts () < GetMaxAttempts () && (status != CallStatus.SuspendedRejected || _options.IsRetryOnBusy ()))
 			Succeed (new PendingCall (GetSettings (), status, null, GetMaxAttempts ()));
 		else
 			Succeed (new ActiveCall (GetSettings (), status < CallStatus.CompletedUnProcessed ? status + (CallStatus.CompletedRejected - CallStatus.SuspendedRejected) : status, GetState (), GetMaxAttempts ()));

@@ -8,8 +8,6 @@ using System.Threading;
 internal sealed class PendingCall
 	: CallOperation
 {
-	const int RetryDelay = 3000;
-
 	Timer _timer;
 
 	public PendingCall (CallSettings settings, CallStatus status, SipCall call, int maxAttempts)
@@ -22,7 +20,7 @@ internal sealed class PendingCall
 	public override void Run ()
 	{
 		if (GetStatus () >= CallStatus.SuspendedRejected)
-			_timer = new Timer (Retry, null, RetryDelay, Timeout.Infinite);
+			_timer = new Timer (Retry, null, GetSettings ().GetRetryDelay (), Timeout.Infinite);
 	}
 
 	protected override void Dispose3 (bool disposing)

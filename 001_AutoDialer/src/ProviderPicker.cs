@@ -11,10 +11,12 @@ internal sealed class ProviderPicker
     public CallSettings[] SelectCalls(IWin32Window owner)
     {
         List<ProviderInfo> lines = GetLines(owner);
+        HashSet<string> blocked = GetBlockedNumbers(AppContext.GetConfiguration().GetDialer());
         List<CallSettings> calls = new List<CallSettings>();
         foreach (ContactRow row in AppContext.GetContacts())
         {
-            if (lines.Count == 0 || row.RowState == DataRowState.Deleted || row.HasErrors || Guard.IsNullOrWhiteString(row.GetPhone()))
+            if (lines.Count == 0 || row.RowState == DataRowState.Deleted || row.HasErrors || Guard.IsNullOrWhiteString(row.GetPhone())
+                || blocked.Contains(PhoneNumberUtils.NormalizePhoneNumber(row.GetPhone())))
                 continue;
             CallSettings call = CreateCall(row.GetPhone(), lines[calls.Count % lines.Count]);
             call.SetTag(row);
@@ -55,8 +57,25 @@ internal sealed class ProviderPicker
             call.SetPassword(line.Credential.Password);
             call.SetAuthRealm(line.Credential.Realm);
         }
+        DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
+        call.SetMaxRetries(dialer.Attempts);
+        call.SetRetryDelay(dialer.Delay * 1000);
+        call.SetConnectTimeout(dialer.Timeout * 1000);
+        call.SetPlaybackDelay(dialer.Wait * 1000);
         call.SetEnabled(true);
         return call;
+    }
+
+    // The numbers of the blocked-number files (one a line, or the first field of a CSV row) when they are in use.
+    static HashSet<string> GetBlockedNumbers(DialerSettings dialer)
+    {
+        HashSet<string> numbers = new HashSet<string>();
+        if (dialer.ListsEnabled)
+            foreach (string file in dialer.ListFiles)
+                foreach (string[] fields in CSVHelper.ReadData(file))
+                    if (!Guard.IsNullOrWhiteString(fields[0]))
+                        numbers.Add(PhoneNumberUtils.NormalizePhoneNumber(fields[0]));
+        return numbers;
     }
 
     // What the dialer does in each answered call, from the message and options pages' settings.
@@ -65,11 +84,18 @@ internal sealed class ProviderPicker
         CampaignOptions options = CampaignOptions.GetDefault();
         DialingSettings message = AppContext.GetConfiguration().GetDialing();
         OptionSettings settings = AppContext.kb().cms();
+        DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
         options.SetFileMode(!message.GetFileMode());
         options.SetMessageFile(message.GetFilePath());
         options.SetMessageText(message.GetTextContent());
         options.SetAttempts(settings.cni());
-        options.SetRecordingFolder(settings.byj() ? settings.byh() : null);
+        options.SetRecordingFolder(settings.byj() && settings.cnq() ? settings.byh() : null);
         options.SetConfirmationKey(settings.cnt() ? settings.byi() : null);
+        options.SetHangUpOnKey(settings.cnu());
+        options.SetRetryOnBusy(dialer.RetryOnBusy);
+        options.SetVolume(dialer.Mute ? 0 : dialer.Volume);
+        options.SetRepeatCount(dialer.RepeatCount);
+        options.SetGreeting(dialer.Greeting);
+        options.SetExtraMessage(dialer.PlayMessage ? dialer.MessageText : null);
     }
 }

@@ -28,8 +28,8 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         v.SetSilentMode(s.SilentMode);
         v.SetAutoDial(s.CallLogEnabled);
         v.SetPrefix(s.CallLogFile ?? string.Empty);
-        v.SetPrefixAuto(s.CallLogOverwrite);
-        v.SetPrefixEnabled(s.CallLogEmptyLines);
+        v.SetPrefixAuto(s.CallLogEmptyLines);
+        v.SetPrefixEnabled(s.CallLogOverwrite);
         v.SetUseCallingCard(c.IsLoggingEnabled());
         v.SetNumber(c.GetLoggingDirectory() ?? string.Empty);
         v.SetUseBlacklist(s.ListsEnabled);
@@ -39,7 +39,7 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         v.SetPlayMessage(s.PlayMessage);
         v.SetMessageText(s.MessageText ?? string.Empty);
         v.SetRepeatRange(1, 5, s.RepeatCount);
-        v.SetWaitRange(0, 60, s.Wait);
+        v.SetWaitRange(0, 10, s.Wait);
         v.SetGreeting(s.Greeting ?? string.Empty);
         v.SetCallRecords(Array.ConvertAll(s.Providers ?? new ProviderSection[0], p => new ProviderProfileProxy(p).ToDetails()));
         RefreshFieldStates();
@@ -54,8 +54,8 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         s.SilentMode = v.GetSilentMode();
         s.CallLogEnabled = v.GetAutoDial();
         s.CallLogFile = v.GetPrefix();
-        s.CallLogOverwrite = v.GetPrefixAuto();
-        s.CallLogEmptyLines = v.GetPrefixEnabled();
+        s.CallLogOverwrite = v.GetPrefixEnabled();
+        s.CallLogEmptyLines = v.GetPrefixAuto();
         c.LoggingEnabled = v.GetUseCallingCard();
         c.LoggingDirectory = v.GetNumber();
         s.ListsEnabled = v.GetUseBlacklist();
@@ -90,7 +90,7 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
         v.SetNumberError(v.GetUseCallingCard() && v.GetNumber().Trim().Length == 0 ? UiResources.TextResource044() : string.Empty);
         v.SetListPanelEnabled(v.GetUseBlacklist());
         v.SetVolumePanelEnabled(!v.GetMuteOption());
-        v.SetVolumeValueText(v.GetVolume() * 100 / Math.Max(v.GetVolumeMaximum(), 1) + "%");
+        v.SetVolumeValueText(v.GetVolume() * 100 + "%");
         v.SetExportEnabled(v.GetSelectedLogIndex() >= 0);
         v.SetOkEnabled(string.IsNullOrEmpty(v.GetMessageError()) && string.IsNullOrEmpty(v.GetPrefixError()) && string.IsNullOrEmpty(v.GetNumberError()));
     }

@@ -25,6 +25,7 @@ public sealed class SipCall : IDisposable
     private volatile bool mediaClosed;
     private IPEndPoint mediaEndPoint;
     private int payloadType;
+    private int volume = 1;
     private int eventType = -1;
     private long lastEvent = -1;
     private Timer removal;
@@ -152,6 +153,10 @@ public sealed class SipCall : IDisposable
         {
             return;
         }
+        if (volume != 1)
+        {
+            samples = Array.ConvertAll(samples, sample => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, sample * volume)));
+        }
         byte[] data = packets.Create(G711.Encode(samples, payloadType), (uint)payloadType).ToBytes();
         try
         {
@@ -160,6 +165,12 @@ public sealed class SipCall : IDisposable
         catch (Exception)
         {
         }
+    }
+
+    // The factor the samples sent are scaled by: 0 silent, 1 as they are.
+    public void SetVolume(int value)
+    {
+        volume = value;
     }
 
     public void Dispose()

@@ -218,7 +218,7 @@ public class EngineTests
         return call;
     }
 
-    private static double Loudest(short[] samples)
+    internal static double Loudest(short[] samples)
     {
         double loudest = 0;
         for (int i = 0; i + 160 <= samples.Length; i += 160)
@@ -226,7 +226,7 @@ public class EngineTests
         return loudest;
     }
 
-    private static string Scenario(string name)
+    internal static string Scenario(string name)
     {
         string dir = Path.GetDirectoryName(new Uri(typeof(EngineTests).Assembly.CodeBase).LocalPath);
         return "-sf \"" + Path.GetFullPath(Path.Combine(dir, "..", "..", "..", "Sipp", name)) + "\"";

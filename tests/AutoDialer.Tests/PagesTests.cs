@@ -105,6 +105,105 @@ public class PagesTests : IDisposable
         }
     }
 
+    // The General and Blocked numbers tabs as the dialog saves them, two runs against a busy callee: the attempts per
+    // number, a busy number called again or not, and a number of a blocked list (written another way) not called at all.
+    [Fact]
+    public void TheDialerSettingsDecideWhichNumbersAreCalledHowOften()
+    {
+        string blocked = Path.Combine(home, "blocked.csv");
+        File.WriteAllText(blocked, "\"(300) 1\",Cid\n");
+        DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
+        dialer.Delay = 1;
+        dialer.ListsEnabled = true;
+        dialer.ListFiles = new[] { blocked };
+        AppContext.kb().cms().byb(0);
+        CampaignPresenter campaign = OnUi(() => Show(new CampaignPresenter()));
+        OnUi(() => { campaign.ImportRows(new[] { new[] { "100", "Ann" }, new[] { "300-1", "Cid" }, new[] { "200", "Bob" } }); AnswerMessageBoxes(); return 0; });
+        List<string> called = new List<string>();
+        EventHandler<CallEventArgs> calling = (sender, e) => { if (e.GetStatus() == CallStatus.ExecutingCalling) called.Add(e.GetSettings().GetName()); };
+        AppContext2.GetDialer().AddProgressHandler(calling);
+        try
+        {
+            foreach (int invites in new[] { 1, 2 })
+            {
+                dialer.RetryOnBusy = invites > 1;
+                dialer.Attempts = invites > 1 ? invites : 3;
+                called.Clear();
+                int port = Sipp.FreePort();
+                SetProvider(port, null);
+                Process sipp = Sipp.Start(EngineTests.Scenario("busy.xml"), port, 2 * invites);
+                try
+                {
+                    string[] statuses = OnUi(() =>
+                    {
+                        messages.Clear();
+                        campaign.StartCampaign();
+                        WaitFor(() => messages.Contains(UiResources.TextResource013()));
+                        return Column(2);
+                    });
+                    Assert.Equal(Enumerable.Repeat("100", invites).Concat(Enumerable.Repeat("200", invites)), called.OrderBy(n => n));
+                    string rejected = new CallStatusConverter().ConvertToString(CallStatus.CompletedRejected);
+                    Assert.Equal(new[] { rejected, null, rejected }, statuses);
+                    Assert.True(sipp.WaitForExit(10000));
+                    Assert.Equal(0, sipp.ExitCode);
+                }
+                finally
+                {
+                    Sipp.Kill(sipp);
+                }
+            }
+        }
+        finally
+        {
+            AppContext2.GetDialer().RemoveProgressHandler(calling);
+        }
+    }
+
+    // The Sound and Message tabs and the Call options page: a tone played twice at double volume, echoed by the
+    // callee into the recording that the folder and "Record the voice" ask for.
+    [Fact]
+    public void TheMessageIsPlayedAndRecordedAsTheSettingsSay()
+    {
+        string folder = Path.Combine(home, "records");
+        string message = Path.Combine(home, "tone.wav");
+        using (WaveFile file = new WaveFile(message))
+            file.Write(Enumerable.Range(0, 2400).Select(i => (short)(3000 * Math.Sin(i * 0.3))).ToArray());
+        int port = Sipp.FreePort();
+        Process sipp = Sipp.Start("-sn uas", port, 1);
+        try
+        {
+            SetProvider(port, null);
+            DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
+            dialer.Volume = 2;
+            dialer.RepeatCount = 2;
+            dialer.Wait = 0;
+            AppContext.GetConfiguration().GetDialing().SetFileMode(false);
+            AppContext.GetConfiguration().GetDialing().SetFilePath(message);
+            OptionSettings options = AppContext.kb().cms();
+            options.byj(true);
+            options.bye(true);
+            options.byh(folder);
+            string[] statuses = OnUi(() =>
+            {
+                CampaignPresenter campaign = Show(new CampaignPresenter());
+                campaign.ImportRows(new[] { new[] { "100", "Ann" } });
+                AnswerMessageBoxes();
+                campaign.StartCampaign();
+                WaitFor(() => messages.Contains(UiResources.TextResource013()));
+                return Column(2);
+            });
+            Assert.Equal(new[] { UiResources.TextResource004() }, statuses);
+            short[] recorded = WaveFile.Read(Directory.GetFiles(folder).Single());
+            Assert.True(EngineTests.Loudest(recorded) > 3500);
+            Assert.True(Enumerable.Range(0, recorded.Length / 160).Count(i => EngineTests.Loudest(recorded.Skip(i * 160).Take(160).ToArray()) > 1500) >= 25);
+            Assert.True(sipp.WaitForExit(10000));
+        }
+        finally
+        {
+            Sipp.Kill(sipp);
+        }
+    }
+
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
