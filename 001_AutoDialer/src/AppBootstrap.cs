@@ -124,11 +124,11 @@ internal static class AppBootstrap
             {
                 if (args.Length == 1 && parts.Length == 1)
                 {
-                    result.Add(ResourceKeys.bbe(2018008506), parts[0].Trim().ToLower());
+                    result.Add(ResourceKeys.bbe(2018008506), parts[0].Trim());
                 }
                 else
                 {
-                    result.Add(parts[0].Trim().ToLower(), parts.Length > 1 ? parts[1].Trim().ToLower() : string.Empty);
+                    result.Add(parts[0].Trim().ToLower(), parts.Length > 1 ? parts[1].Trim() : string.Empty);
                 }
             }
         }

@@ -125,6 +125,13 @@ sealed class CallListView : BaseView
     #endregion
     #endregion
 
+    // Ends the grid's current edit: a row being typed goes into the list.
+    public void EndEdit()
+    {
+        _dgvDatasourceList.EndEdit();
+        _bindingSource.EndEdit();
+    }
+
     public int[] GetSelectedRowIndexes()
     {
         List<int> selectedIndexes = new List<int>();

@@ -38,6 +38,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 			{
 				throw new OperationCanceledException();
 			}
+			GetView().EndEdit();
 			AppContext.SaveContacts(saveFileDialog.FileName);
 		}
 		finally
@@ -134,6 +135,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		{
 			return;
 		}
+		GetView().EndEdit();
 		resultLogger.Reset();
 		GetView().RefreshEnabled = false;
 		if (AppContext.GetContacts().IsLogEnabled())

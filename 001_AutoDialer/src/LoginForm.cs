@@ -46,6 +46,7 @@ internal sealed class LoginForm : BaseView
 		_emailField.TextChanged += OnEmailTextChanged;
 		_nameField.TextChanged += OnNameTextChanged;
 		_passwordField.TextChanged += OnPasswordTextChanged;
+		_confirmPasswordField.TextChanged += OnPasswordTextChanged;
 		_rememberCheck.CheckedChanged += OnRememberCheckedChanged;
 	}
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 // The media hub of the SIP stack (SipStack.Transactions): what plays into and listens to the calls.
-// Close (also Clear) stops all of it when the program ends.
+// Close stops all of it when the program ends; Clear lets go of the sources that have ended.
 public sealed class SessionContext
 {
     private readonly List<IDisposable> items = new List<IDisposable>();
@@ -29,7 +29,10 @@ public sealed class SessionContext
 
     public void Clear()
     {
-        Close();
+        lock (items)
+        {
+            items.RemoveAll(item => item is bs && ((bs)item).ccp());
+        }
     }
 
     // Sends the audio of the source to the monitors; Close disposes the source.

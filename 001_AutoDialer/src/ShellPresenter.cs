@@ -56,6 +56,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
   public void PerformEdit(String fileXM, String fileXT, Boolean initiate) {
     if (!String.IsNullOrEmpty(fileXT)) {
       AppContext.GetConfiguration().GetDialing().SetFilePath(fileXT);
+      AppContext.GetConfiguration().GetDialing().SetFileMode(false); // the file as the message (true: the text)
     }
     PerformDisplay(typeof(CampaignPresenter));
     CampaignPresenter handler = GetViewerControl() as CampaignPresenter;
@@ -79,6 +80,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     PerformDisplay(typeof(CallHandler));
     GetView().SetLinksVisible(LicenseGate.IsLicensed());
     GetView().FormClosing += new FormClosingEventHandler(this.OnFormClosing);
+    GetView().FormClosed += (sender, e) => programCodeManager.GetView().Dispose(); // the registration dialog, kept for reuse until now
     LicenseGate.AddStateListener(new EventHandler<EventArgs>(this.HandleRegisterAction));
 
     if (LicenseGate.IsLicensed() && !LicenseGate.IsLaunchAllowed()) {

@@ -271,8 +271,8 @@ public class PagesTests : IDisposable
     [Fact]
     public void BatchModeImportsCallsAndWritesTheReport()
     {
-        string csv = Path.Combine(home, "numbers.csv");
-        string message = Path.Combine(home, "message.wav");
+        string csv = Path.Combine(home, "Numbers.csv");
+        string message = Path.Combine(home, "Message.wav");
         File.WriteAllText(csv, "100,Ann\n200,Bob\n");
         using (WaveFile file = new WaveFile(message))
             file.Write(new short[8000]);
@@ -281,9 +281,9 @@ public class PagesTests : IDisposable
         try
         {
             SetProvider(port, null);
+            AppContext.GetConfiguration().GetDialing().SetFileMode(true); // the Message page in text mode, with no text
             AppContext.SaveConfiguration();
-            // The arguments are taken in lower case: home's path is.
-            string shown = ChildProgram.Run(home, string.Format("url={0} csv={1} message={2} start exit", Path.Combine(home, "list.csv"), csv, message));
+            string shown = ChildProgram.Run(home, string.Format("url={0} csv={1} message={2} start exit", Path.Combine(home, "List.csv"), csv, message));
             Assert.Contains(UiResources.TextResource086(), shown);
             Assert.DoesNotContain(UiResources.TextResource013(), shown);
             string[] lines = File.ReadAllLines(Directory.GetFiles(home, UiResources.ProductName() + "-*.csv").Single());
