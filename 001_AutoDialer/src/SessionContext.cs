@@ -41,7 +41,7 @@ public sealed class SessionContext
         ArgumentGuard.ThrowIfNullArguments(source, this);
         lock (items)
         {
-            items.RemoveAll(item => item is bs && ((bs)item).ccp());
+            Clear();
             if (!items.Contains(source))
             {
                 items.Add(source);
