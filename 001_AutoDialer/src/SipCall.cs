@@ -253,20 +253,18 @@ public sealed class SipCall : IDisposable
         Run(delegate { SetTerminated(statusCode == 0 ? 408 : statusCode); });
     }
 
-    // Does the work under the lock, then tells StateChanged of the change it made.
+    // Does the work under the lock and tells StateChanged of the change it made, still under it: the changes are told in their order.
     private void Run(ThreadStart work)
     {
-        SipCallState before, after;
         lock (sync)
         {
-            before = state;
+            SipCallState before = state;
             work();
-            after = state;
-        }
-        EventHandler<SipCallStateEventArgs> handler = StateChanged;
-        if (before != after && handler != null)
-        {
-            handler(this, new SipCallStateEventArgs(before, after));
+            EventHandler<SipCallStateEventArgs> handler = StateChanged;
+            if (before != state && handler != null)
+            {
+                handler(this, new SipCallStateEventArgs(before, state));
+            }
         }
     }
 
