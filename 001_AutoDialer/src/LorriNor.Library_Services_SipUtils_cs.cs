@@ -119,6 +119,8 @@ public static class CompactHeaderNames
         // Argument validations.
         ArgumentGuard3.ArgumentValidNotNull(headerName, "headerName");
 
+        headerName = headerName.Trim().ToLower();
+
         if (headerName == ResourceKeys.GetString(2018000512))
         {
             return ResourceKeys.GetString(2018000036);

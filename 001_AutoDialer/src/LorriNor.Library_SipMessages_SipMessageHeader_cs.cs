@@ -40,9 +40,14 @@ public abstract class SipMessage3
         string[] lines = serializedMessage.Split(new string[] { "\r\n" }, StringSplitOptions.None);
         List<string> queueLines = new List<string>(lines);
 
-        while (string.IsNullOrEmpty(queueLines[0]))
+        while (queueLines.Count > 0 && string.IsNullOrEmpty(queueLines[0]))
         {
             queueLines.RemoveAt(0);
+        }
+
+        if (queueLines.Count == 0)
+        {
+            throw new ArgumentException(ErrorMessages.InvalidSerializedHeader);
         }
 
         SetStartLine(queueLines[0]);

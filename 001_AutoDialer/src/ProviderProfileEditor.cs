@@ -82,10 +82,12 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
             if (String.IsNullOrEmpty(GetView().GetUser()))
             {
                 GetView().SetUserError(UiResources.TextResource007());
+                GetView().SetPasswordError(string.Empty);
             }
             else
             {
                 GetView().SetPasswordError(UiResources.TextResource070());
+                GetView().SetUserError(string.Empty);
             }
         }
         else

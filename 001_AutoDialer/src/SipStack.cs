@@ -172,6 +172,7 @@ public sealed class SipStack
         {
             SipMessage response = e.Message.CreateResponse(SipUtil.CallDoesNotExist);
             source.BeginSend(response, e.RemoteEndPoint, null, null);
+            return;
         }
         this.OnRequestForwarded(e);
     }
