@@ -35,19 +35,19 @@ internal static class AppBootstrap
             Dictionary<string, string> keyValuePair = ParseArguments(args);
             if (keyValuePair != null)
             {
-                if (!keyValuePair.ContainsKey(ResourceKeys.bbe(2018008506)))
+                if (!keyValuePair.ContainsKey(ResourceKeys.Get(2018008506)))
                 {
                     throw new ApplicationException(UiResources.MissingUrlMessage());
                 }
-                AppContext.kb(keyValuePair[ResourceKeys.bbe(2018008506)]);
+                AppContext.OpenDocument(keyValuePair[ResourceKeys.Get(2018008506)]);
 
-                bool isSilentModeUpdate = GetFlag(keyValuePair, ResourceKeys.bbe(2018008491));
-                bool isAutoInstallUpdate = GetFlag(keyValuePair, ResourceKeys.bbe(2018008409));
+                bool isSilentModeUpdate = GetFlag(keyValuePair, ResourceKeys.Get(2018008491));
+                bool isAutoInstallUpdate = GetFlag(keyValuePair, ResourceKeys.Get(2018008409));
                 SetRunning(isAutoInstallUpdate);
 
-                if (isSilentModeUpdate || keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)))
+                if (isSilentModeUpdate || keyValuePair.ContainsKey(ResourceKeys.Get(2018008389)))
                 {
-                    shell.PerformEdit(keyValuePair.ContainsKey(ResourceKeys.bbe(2018008389)) ? keyValuePair[ResourceKeys.bbe(2018008389)] : string.Empty, keyValuePair.ContainsKey(ResourceKeys.bbe(2018008432)) ? keyValuePair[ResourceKeys.bbe(2018008432)] : string.Empty, isSilentModeUpdate);
+                    shell.PerformEdit(keyValuePair.ContainsKey(ResourceKeys.Get(2018008389)) ? keyValuePair[ResourceKeys.Get(2018008389)] : string.Empty, keyValuePair.ContainsKey(ResourceKeys.Get(2018008432)) ? keyValuePair[ResourceKeys.Get(2018008432)] : string.Empty, isSilentModeUpdate);
                 }
             }
         }
@@ -57,16 +57,16 @@ internal static class AppBootstrap
         }
         Application.Run((Form)shell.GetView());
         AppContext.SaveConfiguration();
-        if (AppContext2.kz().bzy() != null && AppContext2.kz().bzy().Transactions != null)
+        if (AppContext2.GetInstance().GetSipStack() != null && AppContext2.GetInstance().GetSipStack().Media != null)
         {
-            AppContext2.kz().bzy().Transactions.Close();
+            AppContext2.GetInstance().GetSipStack().Media.Close();
         }
         FileLogger.ReInit(string.Empty);
     }
 
     public static string BuildVersionString()
     {
-        return string.Format(UiResources.VersionFormat(), UiResources.ProductName(), cu.ade, Assembly.GetExecutingAssembly().GetName().Version);
+        return string.Format(UiResources.VersionFormat(), UiResources.ProductName(), Edition.Name, Assembly.GetExecutingAssembly().GetName().Version);
     }
 
     public static MainForm MainForm()
@@ -124,7 +124,7 @@ internal static class AppBootstrap
             {
                 if (args.Length == 1 && parts.Length == 1)
                 {
-                    result.Add(ResourceKeys.bbe(2018008506), parts[0].Trim());
+                    result.Add(ResourceKeys.Get(2018008506), parts[0].Trim());
                 }
                 else
                 {

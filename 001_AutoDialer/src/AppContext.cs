@@ -40,18 +40,13 @@ internal static class AppContext
         return providerManager;
     }
 
-    public static AppSettings kb()
-    {
-        return GetConfiguration();
-    }
-
     public static void SaveConfiguration()
     {
         GetConfiguration().Save(GetConfigurationPath());
     }
 
     // Opens the document named on the command line.
-    public static void kb(string path)
+    public static void OpenDocument(string path)
     {
         Guard.ArgumentNotNullOrWhiteString(path, "path");
         ContactTable table = new ContactTable();
@@ -130,7 +125,7 @@ public sealed class AppSettings
 
     public OptionSettings Options { get; set; } = new OptionSettings();
 
-    public OptionSettings cms()
+    public OptionSettings GetOptions()
     {
         return Options;
     }

@@ -142,8 +142,8 @@ partial class AppContext2
 		{
 			if (operation.GetStatus () >= CallStatus.SuspendedRejected)
 				Replace (operation, new PendingCall (operation.GetSettings (), operation.GetStatus (), null, operation.GetMaxAttempts ()), null, null);
-			else if (now && operation.GetState () != null)
-				new ActiveCall (operation.GetSettings (), operation.GetStatus (), operation.GetState (), operation.GetMaxAttempts ()).Run ();
+			else if (now && operation.GetCall () != null)
+				new ActiveCall (operation.GetSettings (), operation.GetStatus (), operation.GetCall (), operation.GetMaxAttempts ()).Run ();
 		}
 
 		Pump ();
@@ -152,7 +152,7 @@ partial class AppContext2
 	void Add (CallOperation operation, Exception error, string details)
 	{
 		if (_stopping && (operation.GetStatus () < CallStatus.ExecutingCalling || operation.GetStatus () < CallStatus.CompletedUnProcessed && operation.GetStatus () >= CallStatus.SuspendedRejected))
-			operation = new ActiveCall (operation.GetSettings (), Complete (operation.GetStatus ()), operation.GetState (), operation.GetMaxAttempts ());
+			operation = new ActiveCall (operation.GetSettings (), Complete (operation.GetStatus ()), operation.GetCall (), operation.GetMaxAttempts ());
 
 		Report (operation.GetSettings (), operation.GetStatus (), error, details);
 
@@ -184,7 +184,7 @@ partial class AppContext2
 		}
 		catch (Exception ee)
 		{
-			Replace (next, new ActiveCall (next.GetSettings (), CallStatus.CompletedUnexpectedError, next.GetState (), next.GetMaxAttempts ()), ee, ee.Message);
+			Replace (next, new ActiveCall (next.GetSettings (), CallStatus.CompletedUnexpectedError, next.GetCall (), next.GetMaxAttempts ()), ee, ee.Message);
 		}
 	}
 
@@ -237,12 +237,12 @@ partial class AppContext2
 		if (!_running.Contains (operation))
 			return;
 
-		CallOperation next = e.GetError () == null ? e.GetResult () : null;
+		CallOperation next = e.GetError () == null ? e.GetNextOperation () : null;
 		OutgoingCall call = operation as OutgoingCall;
 		string details = call != null ? call.GetDetails () : null;
 
 		if (next == null)
-			Replace (operation, new ActiveCall (operation.GetSettings (), CallStatus.CompletedUnexpectedError, operation.GetState (), operation.GetMaxAttempts ()), e.GetError (), e.GetError ().Message);
+			Replace (operation, new ActiveCall (operation.GetSettings (), CallStatus.CompletedUnexpectedError, operation.GetCall (), operation.GetMaxAttempts ()), e.GetError (), e.GetError ().Message);
 		else
 			Replace (operation, next, null, details);
 
@@ -261,12 +261,12 @@ partial class AppContext2
 
 	void StateChanged (SipCall call, SipCallState oldState, SipCallState newState)
 	{
-		CallOperation operation = _running.Find (o => o.GetState () == call);
+		CallOperation operation = _running.Find (o => o.GetCall () == call);
 
 		if (operation == null)
 			return;
 
-		CallStatus status = OutgoingCall.GetStatus (newState);
+		CallStatus status = OutgoingCall.ToCallStatus (newState);
 
 		if (status != CallStatus.ExecutingCalling)
 			Report (operation.GetSettings (), status, null, null);
@@ -276,7 +276,7 @@ partial class AppContext2
 
 	void Message (SipCall call, string message)
 	{
-		CallOperation operation = _running.Find (o => o.GetState () == call);
+		CallOperation operation = _running.Find (o => o.GetCall () == call);
 
 		if (operation != null)
 			operation.OnMessage (message);

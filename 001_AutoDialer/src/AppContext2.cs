@@ -17,17 +17,7 @@ internal sealed partial class AppContext2
         return instance;
     }
 
-    public static AppContext2 kz()
-    {
-        return instance;
-    }
-
     public SipStack GetSipStack()
-    {
-        return sipStack;
-    }
-
-    public SipStack bzy()
     {
         return sipStack;
     }

@@ -5,7 +5,7 @@ public sealed class CSeqHeader2 : TypedHeader<ValueCSeq>
     public CSeqHeader2(int number, string method)
         : base("CSeq")
     {
-        GetHolder().Add(new ValueCSeq(number, method));
+        GetValueList().Add(new ValueCSeq(number, method));
     }
 
     internal CSeqHeader2(string name)

@@ -18,7 +18,7 @@ internal sealed class CallHandler : ViewHost<LoginForm>
     {
         LoginForm view = GetView();
         string form = string.Format("email={0}&phone={1}&name={2}&password={3}&machine={4}", Uri.EscapeDataString(view.EmailText), Uri.EscapeDataString(view.PhoneText), Uri.EscapeDataString(view.NameText), Uri.EscapeDataString(view.PasswordText), NetworkHelper.MachineId);
-        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ResourceKeys.bbe(2018007764) + "/demo/account.aspx");
+        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ResourceKeys.Get(2018007764) + "/demo/account.aspx");
         request.Method = "POST";
         request.ContentType = "application/x-www-form-urlencoded";
         byte[] body = Encoding.UTF8.GetBytes(form);

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// <see cref="CallMonitor"/> is an audio sink: it takes the frames of the <see cref="bs"/> it is registered on.
+/// <see cref="CallMonitor"/> is an audio sink: it takes the frames of the <see cref="AudioChannel"/> it is registered on.
 /// </summary>
 internal sealed class CallMonitor
 	: IDisposable

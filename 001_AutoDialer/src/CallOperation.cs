@@ -57,7 +57,7 @@ internal abstract class CallOperation
 
 	public CallStatus GetStatus () { return _status; }
 
-	public SipCall GetState () { return _call; }
+	public SipCall GetCall () { return _call; }
 
 	public int GetMaxAttempts () { return _maxAttempts; }
 
@@ -66,7 +66,7 @@ internal abstract class CallOperation
 	public void Dispose ()
 	{
 		GC.SuppressFinalize (this);
-		Dispose3 (true);
+		Dispose (true);
 	}
 
 	#endregion
@@ -87,37 +87,37 @@ internal abstract class CallOperation
 	{
 	}
 
-	public void AddCompleted (EventHandler<OperationResultArgs> h)
+	public void AddCompleted (EventHandler<OperationResultArgs> handler)
 	{
-		EventHandler<OperationResultArgs> completed, _h;
+		EventHandler<OperationResultArgs> current, original;
 
-		completed = _completed;
+		current = _completed;
 
 		do
 		{
-			_h = completed;
-			EventHandler<OperationResultArgs> h2 = (EventHandler<OperationResultArgs>)Delegate.Combine (_h, h);
-			completed = Interlocked.CompareExchange<EventHandler<OperationResultArgs>> (ref _completed, h2, _h);
-		} while (completed != _h);
+			original = current;
+			EventHandler<OperationResultArgs> updated = (EventHandler<OperationResultArgs>)Delegate.Combine (original, handler);
+			current = Interlocked.CompareExchange<EventHandler<OperationResultArgs>> (ref _completed, updated, original);
+		} while (current != original);
 	}
 
-	public void RemoveCompleted (EventHandler<OperationResultArgs> h)
+	public void RemoveCompleted (EventHandler<OperationResultArgs> handler)
 	{
-		EventHandler<OperationResultArgs> completed, _h;
+		EventHandler<OperationResultArgs> current, original;
 
-		completed = _completed;
+		current = _completed;
 
 		do
 		{
-			_h = completed;
-			EventHandler<OperationResultArgs> h2 = (EventHandler<OperationResultArgs>)Delegate.Remove (_h, h);
-			completed = Interlocked.CompareExchange<EventHandler<OperationResultArgs>> (ref _completed, h2, _h);
-		} while (completed != _h);
+			original = current;
+			EventHandler<OperationResultArgs> updated = (EventHandler<OperationResultArgs>)Delegate.Remove (original, handler);
+			current = Interlocked.CompareExchange<EventHandler<OperationResultArgs>> (ref _completed, updated, original);
+		} while (current != original);
 	}
 
 	#region Protected Methods
 
-	protected virtual void Dispose3 (bool disposing)
+	protected virtual void Dispose (bool disposing)
 	{
 	}
 
@@ -137,7 +137,7 @@ internal abstract class CallOperation
 
 	protected void Stop ()
 	{
-		SipCall call = GetState ();
+		SipCall call = GetCall ();
 
 		if (call != null)
 		{
@@ -157,6 +157,6 @@ internal abstract class CallOperation
 
 	~CallOperation ()
 	{
-		Dispose3 (false);
+		Dispose (false);
 	}
 }

@@ -13,7 +13,7 @@ internal sealed class ClientTransaction
     private readonly SipTransport transport;
     private readonly SipMessage2 request;
     private readonly IPEndPoint remoteEndPoint;
-    private readonly bool invite;
+    private readonly bool isInvite;
     private readonly string key;
     private readonly object sync = new object();
     private Timer timer;
@@ -29,7 +29,7 @@ internal sealed class ClientTransaction
         this.transport = transport;
         this.request = (SipMessage2)request.Clone();
         this.remoteEndPoint = remoteEndPoint;
-        this.invite = SipMethodUtil.IsInvite(request);
+        this.isInvite = SipMethodUtil.IsInvite(request);
         this.key = GetKey(request.Via.Branch, request.CSeq.GetMethod());
     }
 
@@ -67,7 +67,7 @@ internal sealed class ClientTransaction
             if (code < 200)
             {
                 provisional = true;
-                if (invite)
+                if (isInvite)
                 {
                     Stop();
                 }
@@ -76,7 +76,7 @@ internal sealed class ClientTransaction
             bool first = finalStatus == 0;
             finalStatus = code;
             Stop();
-            if (invite && code >= 300)
+            if (isInvite && code >= 300)
             {
                 if (ack == null)
                 {
@@ -84,7 +84,7 @@ internal sealed class ClientTransaction
                 }
                 transport.BeginSend(ack, remoteEndPoint, null, null);
             }
-            return first || (invite && code < 300);
+            return first || (isInvite && code < 300);
         }
     }
 
@@ -119,7 +119,7 @@ internal sealed class ClientTransaction
             if (elapsed < 64 * T1)
             {
                 transport.BeginSend(request, remoteEndPoint, null, null);
-                interval = invite ? interval * 2 : (provisional ? T2 : Math.Min(interval * 2, T2));
+                interval = isInvite ? interval * 2 : (provisional ? T2 : Math.Min(interval * 2, T2));
                 interval = Math.Min(interval, 64 * T1 - elapsed);
                 timer.Change(interval, Timeout.Infinite);
                 return;

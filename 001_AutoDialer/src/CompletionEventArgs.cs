@@ -8,22 +8,22 @@ internal sealed class CompletionEventArgs
 {
 	readonly Exception _error;
 
-	readonly bool _passed;
+	readonly bool _succeeded;
 
-	public CompletionEventArgs (bool passed)
-		: this (passed, null)
+	public CompletionEventArgs (bool succeeded)
+		: this (succeeded, null)
 	{
 	}
 
-	public CompletionEventArgs (bool passed, Exception error)
+	public CompletionEventArgs (bool succeeded, Exception error)
 	{
-		_passed = passed;
+		_succeeded = succeeded;
 		_error = error;
 	}
 
 	public bool GetSucceeded ()
 	{
-		return _passed;
+		return _succeeded;
 	}
 
 	public Exception GetError ()

@@ -6,7 +6,7 @@ public sealed class ContactHeader : TypedHeader<ValueContact>
     public ContactHeader(SipUri uri)
         : base("Contact")
     {
-        GetHolder().Add(new ValueContact(uri));
+        GetValueList().Add(new ValueContact(uri));
     }
 
     internal ContactHeader(string name)

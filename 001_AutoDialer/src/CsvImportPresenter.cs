@@ -29,7 +29,7 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
     /// </summary>
     public string[][] ImportCsv(string fileName, IWin32Window parentForm)
     {
-        Guard.ArgumentNotNullOrEmptyString(fileName, ResourceKeys.bbe(2018011231));
+        Guard.ArgumentNotNullOrEmptyString(fileName, ResourceKeys.Get(2018011231));
 
         //Get the data
         _data = CSVHelper.ReadData(fileName);

@@ -360,62 +360,62 @@ public sealed class DialSettingsForm : Form, IView
         // 
         // m_AutoDialCheckBox
         // 
-        resources.ApplyResources(this.m_AutoDialCheckBox, ResourceKeys.GetString(2018010885));
+        resources.ApplyResources(this.m_AutoDialCheckBox, ResourceKeys.Get(2018010885));
         this.m_AutoDialCheckBox.Checked = true;
         this.m_AutoDialCheckBox.CheckState = CheckState.Checked;
-        this.m_AutoDialCheckBox.Name = ResourceKeys.GetString(2018010885);
+        this.m_AutoDialCheckBox.Name = ResourceKeys.Get(2018010885);
         this.m_AutoDialCheckBox.UseVisualStyleBackColor = true;
         // 
         // m_ReverseCheckBox
         // 
-        resources.ApplyResources(this.m_ReverseCheckBox, ResourceKeys.GetString(2018010913));
-        this.m_ReverseCheckBox.Name = ResourceKeys.GetString(2018010913);
+        resources.ApplyResources(this.m_ReverseCheckBox, ResourceKeys.Get(2018010913));
+        this.m_ReverseCheckBox.Name = ResourceKeys.Get(2018010913);
         this.m_ReverseCheckBox.UseVisualStyleBackColor = true;
         // 
         // m_CountBox
         // 
-        resources.ApplyResources(this.m_CountBox, ResourceKeys.GetString(2018011357));
-        this.m_CountBox.Name = ResourceKeys.GetString(2018011357);
+        resources.ApplyResources(this.m_CountBox, ResourceKeys.Get(2018011357));
+        this.m_CountBox.Name = ResourceKeys.Get(2018011357);
         // 
         // m_CancelButton
         // 
-        resources.ApplyResources(this.m_CancelButton, ResourceKeys.GetString(2018003737));
+        resources.ApplyResources(this.m_CancelButton, ResourceKeys.Get(2018003737));
         this.m_CancelButton.DialogResult = DialogResult.Cancel;
-        this.m_CancelButton.Name = ResourceKeys.GetString(2018003737);
+        this.m_CancelButton.Name = ResourceKeys.Get(2018003737);
         this.m_CancelButton.UseVisualStyleBackColor = true;
         // 
         // m_Label1
         // 
-        resources.ApplyResources(this.m_Label1, ResourceKeys.GetString(2018004460));
-        this.m_Label1.Name = ResourceKeys.GetString(2018004460);
+        resources.ApplyResources(this.m_Label1, ResourceKeys.Get(2018004460));
+        this.m_Label1.Name = ResourceKeys.Get(2018004460);
         // 
         // m_OkButton
         // 
-        resources.ApplyResources(this.m_OkButton, ResourceKeys.GetString(2018011379));
+        resources.ApplyResources(this.m_OkButton, ResourceKeys.Get(2018011379));
         this.m_OkButton.DialogResult = DialogResult.OK;
-        this.m_OkButton.Name = ResourceKeys.GetString(2018011379);
+        this.m_OkButton.Name = ResourceKeys.Get(2018011379);
         this.m_OkButton.UseVisualStyleBackColor = true;
         // 
         // m_Label2
         // 
-        resources.ApplyResources(this.m_Label2, ResourceKeys.GetString(2018004152));
-        this.m_Label2.Name = ResourceKeys.GetString(2018004152);
+        resources.ApplyResources(this.m_Label2, ResourceKeys.Get(2018004152));
+        this.m_Label2.Name = ResourceKeys.Get(2018004152);
         // 
         // m_DialGrid
         // 
-        resources.ApplyResources(this.m_DialGrid, ResourceKeys.GetString(2018009765));
+        resources.ApplyResources(this.m_DialGrid, ResourceKeys.Get(2018009765));
         this.m_DialGrid.AllowUserToResizeRows = false;
         this.m_DialGrid.BorderStyle = BorderStyle.Fixed3D;
         this.m_DialGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
         cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
         cellStyle.BackColor = SystemColors.Window;
-        cellStyle.Font = new Font(ResourceKeys.GetString(2018009774), 8.25F);
+        cellStyle.Font = new Font(ResourceKeys.Get(2018009774), 8.25F);
         cellStyle.ForeColor = SystemColors.ControlText;
         cellStyle.SelectionBackColor = SystemColors.Window;
         cellStyle.SelectionForeColor = SystemColors.ControlText;
         cellStyle.WrapMode = DataGridViewTriState.False;
         this.m_DialGrid.DefaultCellStyle = cellStyle;
-        this.m_DialGrid.Name = ResourceKeys.GetString(2018009765);
+        this.m_DialGrid.Name = ResourceKeys.Get(2018009765);
         this.m_DialGrid.ReadOnly = true;
         this.m_DialGrid.RowTemplate.Height = 20;
         this.m_DialGrid.RowTemplate.Resizable = DataGridViewTriState.False;
@@ -424,45 +424,45 @@ public sealed class DialSettingsForm : Form, IView
         // 
         // m_Label3
         // 
-        resources.ApplyResources(this.m_Label3, ResourceKeys.GetString(2018004115));
-        this.m_Label3.Name = ResourceKeys.GetString(2018004115);
+        resources.ApplyResources(this.m_Label3, ResourceKeys.Get(2018004115));
+        this.m_Label3.Name = ResourceKeys.Get(2018004115);
         // 
         // m_Label4
         // 
-        resources.ApplyResources(this.m_Label4, ResourceKeys.GetString(2018016641));
-        this.m_Label4.Name = ResourceKeys.GetString(2018016641);
+        resources.ApplyResources(this.m_Label4, ResourceKeys.Get(2018016641));
+        this.m_Label4.Name = ResourceKeys.Get(2018016641);
         // 
         // m_StartBox
         // 
-        resources.ApplyResources(this.m_StartBox, ResourceKeys.GetString(2018011360));
-        this.m_StartBox.Name = ResourceKeys.GetString(2018011360);
+        resources.ApplyResources(this.m_StartBox, ResourceKeys.Get(2018011360));
+        this.m_StartBox.Name = ResourceKeys.Get(2018011360);
         // 
         // m_RangeCheckBox
         // 
-        resources.ApplyResources(this.m_RangeCheckBox, ResourceKeys.GetString(2018011291));
-        this.m_RangeCheckBox.Name = ResourceKeys.GetString(2018011291);
+        resources.ApplyResources(this.m_RangeCheckBox, ResourceKeys.Get(2018011291));
+        this.m_RangeCheckBox.Name = ResourceKeys.Get(2018011291);
         this.m_RangeCheckBox.UseVisualStyleBackColor = true;
         // 
         // m_EndBox
         // 
-        resources.ApplyResources(this.m_EndBox, ResourceKeys.GetString(2018011312));
-        this.m_EndBox.Name = ResourceKeys.GetString(2018011312);
+        resources.ApplyResources(this.m_EndBox, ResourceKeys.Get(2018011312));
+        this.m_EndBox.Name = ResourceKeys.Get(2018011312);
         // 
         // m_Label5
         // 
-        resources.ApplyResources(this.m_Label5, ResourceKeys.GetString(2018004090));
-        this.m_Label5.Name = ResourceKeys.GetString(2018004090);
+        resources.ApplyResources(this.m_Label5, ResourceKeys.Get(2018004090));
+        this.m_Label5.Name = ResourceKeys.Get(2018004090);
         // 
         // m_StatusLabel
         // 
-        resources.ApplyResources(this.m_StatusLabel, ResourceKeys.GetString(2018015048));
+        resources.ApplyResources(this.m_StatusLabel, ResourceKeys.Get(2018015048));
         this.m_StatusLabel.AutoEllipsis = true;
-        this.m_StatusLabel.Name = ResourceKeys.GetString(2018015048);
+        this.m_StatusLabel.Name = ResourceKeys.Get(2018015048);
         // 
         // DialSettingsForm
         // 
         this.AcceptButton = this.m_OkButton;
-        resources.ApplyResources(this, ResourceKeys.GetString(2018003996));
+        resources.ApplyResources(this, ResourceKeys.Get(2018003996));
         this.AutoScaleMode = AutoScaleMode.None;
         this.CancelButton = this.m_CancelButton;
         this.Controls.Add(this.m_StatusLabel);
@@ -483,7 +483,7 @@ public sealed class DialSettingsForm : Form, IView
         this.FormBorderStyle = FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = ResourceKeys.GetString(2018011307);
+        this.Name = ResourceKeys.Get(2018011307);
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.SizeGripStyle = SizeGripStyle.Hide;

@@ -24,19 +24,19 @@ public sealed class DialogState
 
         if (response.StatusCode <= SipUtil.Trying || SipUtil.IsFailure(response))
         {
-            throw new ArgumentException(ResourceKeys.GetString(2017999723));
+            throw new ArgumentException(ResourceKeys.Get(2017999723));
         }
 
         this.IsSecure = request.RequestUri.Secure;
 
-        UriHeader[] recordRoutes = response.Headers.FindByName<UriHeader>(ResourceKeys.GetString(2018000125));
+        UriHeader[] recordRoutes = response.Headers.FindByName<UriHeader>(ResourceKeys.Get(2018000125));
         if (recordRoutes != null && recordRoutes.Length > 0)
         {
             for (int i = recordRoutes.Length - 1; i >= 0; i--)
             {
-                for (int j = recordRoutes[i].GetHolder().Count - 1; j >= 0; j--)
+                for (int j = recordRoutes[i].GetValueList().Count - 1; j >= 0; j--)
                 {
-                    SipUri uri = recordRoutes[i].GetHolder()[j].Uri.Clone();
+                    SipUri uri = recordRoutes[i].GetValueList()[j].Uri.Clone();
                     this.routeSet.Add(uri);
                 }
             }
@@ -187,31 +187,31 @@ public sealed class DialogState
         {
             request = new SipMessage2(method, this.ContactUri.Clone());
         }
-        else if (this.GetRouteSet()[0].Parameters.Contains(ResourceKeys.GetString(2018000110)))
+        else if (this.GetRouteSet()[0].Parameters.Contains(ResourceKeys.Get(2018000110)))
         {
             request = new SipMessage2(method, this.ContactUri.Clone());
             foreach (SipUri sipUri in this.GetRouteSet())
             {
-                request.Headers.AddAll(new HeaderField[] { new UriHeader(ResourceKeys.GetString(2018000025), sipUri.Clone()) });
+                request.Headers.AddAll(new HeaderField[] { new UriHeader(ResourceKeys.Get(2018000025), sipUri.Clone()) });
             }
         }
         else
         {
             request = new SipMessage2(method, this.GetRouteSet()[0].Clone());
-            request.RequestUri.Parameters.Remove(ResourceKeys.GetString(2018000005));
+            request.RequestUri.Parameters.Remove(ResourceKeys.Get(2018000005));
             request.RequestUri.Headers = string.Empty;
 
             for (int i = 1; i < this.GetRouteSet().Length; i++)
             {
-                request.Headers.AddAll(new HeaderField[] { new UriHeader(ResourceKeys.GetString(2018000025), this.GetRouteSet()[i].Clone()) });
+                request.Headers.AddAll(new HeaderField[] { new UriHeader(ResourceKeys.Get(2018000025), this.GetRouteSet()[i].Clone()) });
             }
 
-            request.Headers.AddAll(new HeaderField[] { new UriHeader(ResourceKeys.GetString(2018000025), this.ContactUri.Clone()) });
+            request.Headers.AddAll(new HeaderField[] { new UriHeader(ResourceKeys.Get(2018000025), this.ContactUri.Clone()) });
         }
 
-        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.GetString(2018000048), this.RemoteUri.Clone(), this.FromTag) });
-        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.GetString(2018000061), this.LocalUri.Clone(), this.ToTag) });
-        request.Headers.AddAll(new HeaderField[] { new TextHeader(ResourceKeys.GetString(2018000036), this.CallId) });
+        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.Get(2018000048), this.RemoteUri.Clone(), this.FromTag) });
+        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.Get(2018000061), this.LocalUri.Clone(), this.ToTag) });
+        request.Headers.AddAll(new HeaderField[] { new TextHeader(ResourceKeys.Get(2018000036), this.CallId) });
 
         if (this.LocalCSeq == 0)
         {
@@ -258,7 +258,7 @@ public sealed class DialogState
             return;
         }
 
-        ContactHeader[] contacts = response.Headers.FindByName<ContactHeader>(ResourceKeys.GetString(2017999954));
+        ContactHeader[] contacts = response.Headers.FindByName<ContactHeader>(ResourceKeys.Get(2017999954));
         if (contacts != null && contacts.Length > 0)
         {
             this.ContactUri = contacts[0].GetUri().Clone();

@@ -26,25 +26,25 @@ public static class DigestAuthenticator
         {
             return false;
         }
-        if ((request.Headers.GetSubject() != null) || (request.Headers.GetUserAgent() != null))
+        if ((request.Headers.GetAuthorization() != null) || (request.Headers.GetProxyAuthorization() != null))
         {
             return false;
         }
 
-        ProxyAuthenticateHeader challenge = response.Headers.GetContentType();
-        string headerName = ResourceKeys.GetString(2017999759);
+        ProxyAuthenticateHeader challenge = response.Headers.GetWwwAuthenticate();
+        string headerName = ResourceKeys.Get(2017999759);
         if (challenge == null)
         {
-            headerName = ResourceKeys.GetString(2017999785);
-            challenge = response.Headers.GetContentLength();
+            headerName = ResourceKeys.Get(2017999785);
+            challenge = response.Headers.GetProxyAuthenticate();
             if (challenge == null)
             {
                 return false;
             }
         }
 
-        string nonce = challenge.ParameterThree;
-        string realm = challenge.ParameterTwo;
+        string nonce = challenge.Nonce;
+        string realm = challenge.Realm;
         if (string.IsNullOrEmpty(nonce) || string.IsNullOrEmpty(realm))
         {
             return false;
@@ -56,12 +56,12 @@ public static class DigestAuthenticator
         {
             return false;
         }
-        string algorithm = challenge.ParameterOne;
-        if (!StringUtil.IsNullOrBlank(algorithm) && (!string.Equals(algorithm, ResourceKeys.GetString(2017999709), StringComparison.InvariantCultureIgnoreCase)))
+        string algorithm = challenge.Algorithm;
+        if (!StringUtil.IsNullOrBlank(algorithm) && (!string.Equals(algorithm, ResourceKeys.Get(2017999709), StringComparison.InvariantCultureIgnoreCase)))
         {
             return false;
         }
-        algorithm = ResourceKeys.GetString(2017999709);
+        algorithm = ResourceKeys.Get(2017999709);
 
         VoicePrompt credential = FindCredential(credentials, realm);
         if (credential == null)
@@ -70,8 +70,8 @@ public static class DigestAuthenticator
         }
 
         Guid id = Guid.NewGuid();
-        string cnonce = id.ToString().Replace(ResourceKeys.GetString(2018008316), string.Empty).ToLower();
-        string qop = challenge.ParameterFive;
+        string cnonce = id.ToString().Replace(ResourceKeys.Get(2018008316), string.Empty).ToLower();
+        string qop = challenge.Qop;
 
         string digest = ComputeDigest(credential, nonce, request.Method, request.RequestUri, realm, qop, cnonce);
         if (string.IsNullOrEmpty(digest))
@@ -79,26 +79,26 @@ public static class DigestAuthenticator
             return false;
         }
         ProxyAuthenticateHeader header = new ProxyAuthenticateHeader(headerName);
-        header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2018008564),
-            string.Format(ResourceKeys.GetString(2017999687), credential.GetKey()), true));
-        header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2017999731),
+        header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2018008564),
+            string.Format(ResourceKeys.Get(2017999687), credential.GetUserName()), true));
+        header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2017999731),
             realm));
-        header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2017999743),
+        header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2017999743),
             nonce));
-        header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2018007338),
-            string.Format(ResourceKeys.GetString(2017999687), request.RequestUri.ToString())));
-        header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2017999723),
-            string.Format(ResourceKeys.GetString(2017999687), digest)));
-        header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2017999640),
+        header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2018007338),
+            string.Format(ResourceKeys.Get(2017999687), request.RequestUri.ToString())));
+        header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2017999723),
+            string.Format(ResourceKeys.Get(2017999687), digest)));
+        header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2017999640),
             algorithm));
         if (!StringUtil.IsNullOrBlank(qop))
         {
-            header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2017999624),
-            string.Format(ResourceKeys.GetString(2017999687), cnonce)));
-            header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2017999671),
-            qop.Trim().Replace(ResourceKeys.GetString(2017999649), string.Empty)));
-            header.GetHolder().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.GetString(2017999657),
-            ResourceKeys.GetString(2018000080)));
+            header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2017999624),
+            string.Format(ResourceKeys.Get(2017999687), cnonce)));
+            header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2017999671),
+            qop.Trim().Replace(ResourceKeys.Get(2017999649), string.Empty)));
+            header.GetValueList().Add(new Sip.Messaging.ValueProxyAuthenticate(ResourceKeys.Get(2017999657),
+            ResourceKeys.Get(2018000080)));
         }
         request.Headers.AddAll(new HeaderField[] { header });
         CSeqHeader2 cseq = request.CSeq;
@@ -115,8 +115,8 @@ public static class DigestAuthenticator
             return null;
         }
 
-        string code = realm.Trim().Replace(ResourceKeys.GetString(2017999649), string.Empty);
-        if (string.IsNullOrEmpty(code))
+        string unquotedRealm = realm.Trim().Replace(ResourceKeys.Get(2017999649), string.Empty);
+        if (string.IsNullOrEmpty(unquotedRealm))
         {
             return null;
         }
@@ -126,12 +126,12 @@ public static class DigestAuthenticator
         {
             if (credential != null)
             {
-                if (credential.GetFallback() == ResourceKeys.GetString(2018011803))
+                if (credential.GetRealm() == ResourceKeys.Get(2018011803))
                 {
                     return credential;
                 }
 
-                if ((match == null) && (credential.GetFallback() == code))
+                if ((match == null) && (credential.GetRealm() == unquotedRealm))
                 {
                     match = credential;
                 }
@@ -150,42 +150,42 @@ public static class DigestAuthenticator
             return string.Empty;
         }
 
-        string username = credential.GetKey();
-        string pwd = credential.GetValue();
-        if (username == null || pwd == null)
+        string username = credential.GetUserName();
+        string password = credential.GetPassword();
+        if (username == null || password == null)
         {
             return string.Empty;
         }
 
-        string nonceText = nonce.Trim().Replace(ResourceKeys.GetString(2017999649), string.Empty);
-        string methodText = method.Trim().Replace(ResourceKeys.GetString(2017999649), string.Empty);
-        string realmText = realm.Trim().Replace(ResourceKeys.GetString(2017999649), string.Empty);
-        string addr = uri.ToString();
+        string nonceText = nonce.Trim().Replace(ResourceKeys.Get(2017999649), string.Empty);
+        string methodText = method.Trim().Replace(ResourceKeys.Get(2017999649), string.Empty);
+        string realmText = realm.Trim().Replace(ResourceKeys.Get(2017999649), string.Empty);
+        string uriText = uri.ToString();
         MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-        string tmps0 = credential.GetKey() + ResourceKeys.GetString(2018005172) + realmText + ResourceKeys.GetString(2018005172) + credential.GetValue();
-        byte[] bs0 = md5.ComputeHash(Encoding.UTF8.GetBytes(tmps0));
-        string str1 = BitConverter.ToString(bs0).ToLower().Replace(ResourceKeys.GetString(2018008316), string.Empty);
-        string tmps1 = methodText + ResourceKeys.GetString(2018005172) + addr;
+        string a1 = credential.GetUserName() + ResourceKeys.Get(2018005172) + realmText + ResourceKeys.Get(2018005172) + credential.GetPassword();
+        byte[] ha1Bytes = md5.ComputeHash(Encoding.UTF8.GetBytes(a1));
+        string ha1 = BitConverter.ToString(ha1Bytes).ToLower().Replace(ResourceKeys.Get(2018008316), string.Empty);
+        string a2 = methodText + ResourceKeys.Get(2018005172) + uriText;
 
-        byte[] bs1 = md5.ComputeHash(Encoding.UTF8.GetBytes(tmps1));
-        string str2 = BitConverter.ToString(bs1).ToLower().Replace(ResourceKeys.GetString(2018008316), string.Empty);
-        byte[] data = null;
+        byte[] ha2Bytes = md5.ComputeHash(Encoding.UTF8.GetBytes(a2));
+        string ha2 = BitConverter.ToString(ha2Bytes).ToLower().Replace(ResourceKeys.Get(2018008316), string.Empty);
+        byte[] responseHash = null;
         if (StringUtil.IsNullOrBlank(qop) || StringUtil.IsNullOrBlank(cnonce))
         {
-            data = md5.ComputeHash(Encoding.UTF8.GetBytes(str1 + ResourceKeys.GetString(2018005172) +
-                nonceText + ResourceKeys.GetString(2018005172) + str2));
+            responseHash = md5.ComputeHash(Encoding.UTF8.GetBytes(ha1 + ResourceKeys.Get(2018005172) +
+                nonceText + ResourceKeys.Get(2018005172) + ha2));
         }
         else
         {
-            string qopText = qop.Trim().Replace(ResourceKeys.GetString(2017999649), string.Empty);
-            data = md5.ComputeHash(Encoding.UTF8.GetBytes(str1 + ResourceKeys.GetString(2018005172) +
-                nonceText + ResourceKeys.GetString(2018000065) + cnonce + ResourceKeys.GetString(2018005172) +
-                qopText + ResourceKeys.GetString(2018005172) + str2));
+            string qopText = qop.Trim().Replace(ResourceKeys.Get(2017999649), string.Empty);
+            responseHash = md5.ComputeHash(Encoding.UTF8.GetBytes(ha1 + ResourceKeys.Get(2018005172) +
+                nonceText + ResourceKeys.Get(2018000065) + cnonce + ResourceKeys.Get(2018005172) +
+                qopText + ResourceKeys.Get(2018005172) + ha2));
         }
 
-        if (data != null && data.Length > 0)
+        if (responseHash != null && responseHash.Length > 0)
         {
-            return BitConverter.ToString(data).ToLower().Replace(ResourceKeys.GetString(2018008316), string.Empty);
+            return BitConverter.ToString(responseHash).ToLower().Replace(ResourceKeys.Get(2018008316), string.Empty);
         }
 
         return string.Empty;

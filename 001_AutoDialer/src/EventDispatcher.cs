@@ -4,8 +4,8 @@ internal static class EventDispatcher
 {
     public static void RaiseEvent<TArgs>(EventHandler<TArgs> eventHandler, object sender, TArgs args) where TArgs : EventArgs
     {
-        ArgumentGuard.ThrowIfNull(sender, ResourceKeys.bbe(2017998355));
-        ArgumentGuard.ThrowIfNull(args, ResourceKeys.bbe(2017998366));
+        ArgumentGuard.ThrowIfNull(sender, ResourceKeys.Get(2017998355));
+        ArgumentGuard.ThrowIfNull(args, ResourceKeys.Get(2017998366));
 
         EventHandler<TArgs> handler = eventHandler;
         if (handler != null)

@@ -7,7 +7,7 @@ using System.Threading;
 /// to the monitors it is registered on, and then raises Finished.
 /// </summary>
 internal class FilePlayback
-	: bs
+	: AudioChannel
 {
 	readonly string _path;
 
@@ -35,7 +35,7 @@ internal class FilePlayback
 		return _path;
 	}
 
-	public bs GetProcessor ()
+	public AudioChannel GetProcessor ()
 	{
 		return this;
 	}
@@ -73,7 +73,7 @@ internal class FilePlayback
 
 		try
 		{
-			for (int i = 0; i * FrameSamples < _samples.Length && !ccp (); i++)
+			for (int i = 0; i * FrameSamples < _samples.Length && !IsDisposed (); i++)
 			{
 				int wait = i * 20 - (int) clock.ElapsedMilliseconds;
 
@@ -97,7 +97,7 @@ internal class FilePlayback
 			finished = _finished;
 		}
 
-		if (finished != null && !ccp ())
+		if (finished != null && !IsDisposed ())
 			finished (this, EventArgs.Empty);
 	}
 }

@@ -6,7 +6,7 @@ public sealed class FromToHeader : TypedHeader<ValueFromTo>
     public FromToHeader(string name, SipUri uri, string tag)
         : base(name)
     {
-        GetHolder().Add(new ValueFromTo(uri, tag));
+        GetValueList().Add(new ValueFromTo(uri, tag));
     }
 
     internal FromToHeader(string name)

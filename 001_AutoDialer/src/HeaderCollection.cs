@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-// The headers of a SIP message in their order. The accessors are named as their callers use them
-// (GetMaxForwards = Call-ID, GetRoute = Content-Length, GetExpires = Content-Type, GetContentType =
-// WWW-Authenticate, GetContentLength = Proxy-Authenticate, GetSubject = Authorization, GetUserAgent =
-// Proxy-Authorization).
+// The headers of a SIP message in their order.
 public sealed class HeaderCollection : IEnumerable<HeaderField>
 {
     private readonly List<HeaderField> items = new List<HeaderField>();
@@ -78,7 +75,7 @@ public sealed class HeaderCollection : IEnumerable<HeaderField>
         return First<FromToHeader>("To");
     }
 
-    public TextHeader GetMaxForwards()
+    public TextHeader GetCallId()
     {
         return First<TextHeader>("Call-ID");
     }
@@ -88,32 +85,32 @@ public sealed class HeaderCollection : IEnumerable<HeaderField>
         return First<CSeqHeader2>("CSeq");
     }
 
-    public NumericHeader GetRoute()
+    public NumericHeader GetContentLength()
     {
         return First<NumericHeader>("Content-Length");
     }
 
-    public TextHeader GetExpires()
+    public TextHeader GetContentType()
     {
         return First<TextHeader>("Content-Type");
     }
 
-    public ProxyAuthenticateHeader GetContentType()
+    public ProxyAuthenticateHeader GetWwwAuthenticate()
     {
         return First<ProxyAuthenticateHeader>("WWW-Authenticate");
     }
 
-    public ProxyAuthenticateHeader GetContentLength()
+    public ProxyAuthenticateHeader GetProxyAuthenticate()
     {
         return First<ProxyAuthenticateHeader>("Proxy-Authenticate");
     }
 
-    public ProxyAuthenticateHeader GetSubject()
+    public ProxyAuthenticateHeader GetAuthorization()
     {
         return First<ProxyAuthenticateHeader>("Authorization");
     }
 
-    public ProxyAuthenticateHeader GetUserAgent()
+    public ProxyAuthenticateHeader GetProxyAuthorization()
     {
         return First<ProxyAuthenticateHeader>("Proxy-Authorization");
     }
@@ -165,12 +162,12 @@ public sealed class HeaderCollection : IEnumerable<HeaderField>
         int colon = line.IndexOf(':');
         if (colon <= 0)
         {
-            throw new SipMessageException(ErrorMessages.InvalidSerializedHeader);
+            throw new SipMessageException(ErrorMessages.InvalidSerializedMessage);
         }
         string name = line.Substring(0, colon).Trim();
         if (name.Length == 1)
         {
-            name = CompactHeaderNames.CompactHeaderName(name.ToLowerInvariant()) ?? name;
+            name = CompactHeaderNames.ExpandHeaderName(name.ToLowerInvariant()) ?? name;
         }
         return Create(name, line.Substring(colon + 1).Trim());
     }

@@ -12,24 +12,24 @@ public abstract class HeaderValue
 
 	protected string name;
 
-	private static Dictionary<string, Cast<HeaderValue>> _handlerItems;
+	private static Dictionary<string, Cast<HeaderValue>> _constructors;
 
 	static HeaderValue ()
 	{
-		_handlerItems = new Dictionary<string, Cast<HeaderValue>> ();
-		_handlerItems.Add (typeof (ValueText).ToString (), ToValueText);
-		_handlerItems.Add (typeof (ValueUri).ToString (), ToValueUri);
-		_handlerItems.Add (typeof (ValueVia).ToString (), ToValueVia);
-		_handlerItems.Add (typeof (ValueNumeric).ToString (), ToValueNumeric);
-		_handlerItems.Add (typeof (ValueFromTo).ToString (), ToValueFromTo);
-		_handlerItems.Add (typeof (ValueCSeq).ToString (), ToValueCSeq);
-		_handlerItems.Add (typeof (ValueContact).ToString (), ToValueContact);
-		_handlerItems.Add (typeof (ValueProxyAuthenticate).ToString (), ToValueProxyAuthenticate);
+		_constructors = new Dictionary<string, Cast<HeaderValue>> ();
+		_constructors.Add (typeof (ValueText).ToString (), ToValueText);
+		_constructors.Add (typeof (ValueUri).ToString (), ToValueUri);
+		_constructors.Add (typeof (ValueVia).ToString (), ToValueVia);
+		_constructors.Add (typeof (ValueNumeric).ToString (), ToValueNumeric);
+		_constructors.Add (typeof (ValueFromTo).ToString (), ToValueFromTo);
+		_constructors.Add (typeof (ValueCSeq).ToString (), ToValueCSeq);
+		_constructors.Add (typeof (ValueContact).ToString (), ToValueContact);
+		_constructors.Add (typeof (ValueProxyAuthenticate).ToString (), ToValueProxyAuthenticate);
 	}
 
 	#endregion
 
-	ValueExtensions _extensions;
+	ValueExtensions _parameters;
 
 	public HeaderValue (string value)
 	{
@@ -51,7 +51,7 @@ public abstract class HeaderValue
 
 	public virtual HeaderValue CreateCopy ()
 	{
-		return _handlerItems[GetType ().ToString ()] (ToString ());
+		return _constructors[GetType ().ToString ()] (ToString ());
 	}
 
 	public override string ToString ()
@@ -59,9 +59,9 @@ public abstract class HeaderValue
 		if (string.IsNullOrEmpty (name))
 			return string.Empty;
 
-		string s = GetParameters () == null ? string.Empty : GetParameters ().ToString ();
+		string parameters = GetParameters () == null ? string.Empty : GetParameters ().ToString ();
 
-		return string.IsNullOrEmpty (s) ? name : string.Format ("{0};{1}", name, s);
+		return string.IsNullOrEmpty (parameters) ? name : string.Format ("{0};{1}", name, parameters);
 	}
 
 	/// <summary>
@@ -69,12 +69,12 @@ public abstract class HeaderValue
 	/// </summary>
 	public ValueExtensions GetParameters ()
 	{
-		return _extensions;
+		return _parameters;
 	}
 
 	protected void SetParameters (ValueExtensions value)
 	{
-		_extensions = value;
+		_parameters = value;
 	}
 
 	#region Static Methods
@@ -92,10 +92,10 @@ public abstract class HeaderValue
 	{
 		ArgumentGuard3.NotNull (value, "value");
 
-		if (!_handlerItems.ContainsKey (typeof (TValue).ToString ()))
+		if (!_constructors.ContainsKey (typeof (TValue).ToString ()))
 			throw new ArgumentException ("Несоответствие типов при вычислении делегата конструктора.");
 
-		return (TValue) _handlerItems[typeof (TValue).ToString ()] (value);
+		return (TValue) _constructors[typeof (TValue).ToString ()] (value);
 	}
 
 	internal static TValue CopyValue<TValue> (TValue value) where TValue : HeaderValue

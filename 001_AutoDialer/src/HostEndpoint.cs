@@ -7,12 +7,12 @@ public sealed class HostEndpoint : ValueHeader {
     : this(new MenuChoice(number, name)) {
   }
   public HostEndpoint(MenuChoice endpoint)
-    : base(ResourceKeys.GetString(2017998884)) {
+    : base(ResourceKeys.Get(2017998884)) {
     SetEndpoint(endpoint);
   }
   internal HostEndpoint(String data)
-    : base(ResourceKeys.GetString(2017998884), data) {
-    ArgumentGuard2.RequireNotEmpty(data, ResourceKeys.GetString(2017999352));
+    : base(ResourceKeys.Get(2017998884), data) {
+    ArgumentGuard2.RequireNotEmpty(data, ResourceKeys.Get(2017999352));
     String[] components = data.Split(new Char[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
     if ((components == null) || (components.Length != 2)) {
       throw new ArgumentException();
@@ -30,7 +30,7 @@ public sealed class HostEndpoint : ValueHeader {
   public override String ToHeaderString() {
     String result = GetValue();
     if (GetEndpoint() != null) {
-      result += ResourceKeys.GetString(2018005172) + GetEndpoint().ToString();
+      result += ResourceKeys.Get(2018005172) + GetEndpoint().ToString();
     }
     return result;
   }

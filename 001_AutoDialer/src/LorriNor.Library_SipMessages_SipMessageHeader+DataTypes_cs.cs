@@ -8,7 +8,7 @@ public sealed class NumericHeader : TypedHeader<ValueNumeric>
     public NumericHeader(string name, int number)
         : base(name)
     {
-        GetHolder().Add(new ValueNumeric(number));
+        GetValueList().Add(new ValueNumeric(number));
     }
 
     internal NumericHeader(string name)
@@ -30,34 +30,34 @@ public sealed class ProxyAuthenticateHeader : TypedHeader<ValueProxyAuthenticate
     {
     }
 
-    public string ParameterOne
+    public string Algorithm
     {
-        get { return GetParameterByName(ResourceKeys.GetString(2017999640)); }
+        get { return GetParameterByName(ResourceKeys.Get(2017999640)); }
     }
 
-    public string ParameterTwo
+    public string Realm
     {
-        get { return GetParameterByName(ResourceKeys.GetString(2017999731)); }
+        get { return GetParameterByName(ResourceKeys.Get(2017999731)); }
     }
 
-    public string ParameterThree
+    public string Nonce
     {
-        get { return GetParameterByName(ResourceKeys.GetString(2017999743)); }
+        get { return GetParameterByName(ResourceKeys.Get(2017999743)); }
     }
 
-    public string ParameterFour
+    public string Opaque
     {
-        get { return GetParameterByName(ResourceKeys.GetString(2018000762)); }
+        get { return GetParameterByName(ResourceKeys.Get(2018000762)); }
     }
 
-    public string ParameterFive
+    public string Qop
     {
-        get { return GetParameterByName(ResourceKeys.GetString(2017999671)); }
+        get { return GetParameterByName(ResourceKeys.Get(2017999671)); }
     }
 
     private string GetParameterByName(string paramName)
     {
-        ValueProxyAuthenticate[] valueProxyAuthenticates = GetHolder().GetValues();
+        ValueProxyAuthenticate[] valueProxyAuthenticates = GetValueList().GetValues();
 
         foreach (ValueProxyAuthenticate valueProxyAuthenticate in valueProxyAuthenticates)
         {
@@ -78,7 +78,7 @@ public sealed class UriHeader : TypedHeader<ValueUri>
     public UriHeader(string name, SipUri uri)
         : base(name)
     {
-        GetHolder().Add(new ValueUri(uri));
+        GetValueList().Add(new ValueUri(uri));
     }
 
     internal UriHeader(string name)
@@ -97,7 +97,7 @@ public sealed class TextHeader : TypedHeader<ValueText>
     public TextHeader(string name, string value)
         : base(name)
     {
-        GetHolder().Add(new ValueText(value));
+        GetValueList().Add(new ValueText(value));
     }
 
     internal TextHeader(string name)
@@ -127,13 +127,13 @@ public sealed class ViaHeader : TypedHeader<ValueVia>
     }
 
     public ViaHeader(string transport, string host, int port, string branch)
-        : this(ResourceKeys.GetString(2018000364))
+        : this(ResourceKeys.Get(2018000364))
     {
         ArgumentGuard3.ArgumentNotNullOrEmpty(transport);
-        ArgumentGuard3.ArgumentValidNotNull(host, ResourceKeys.GetString(2018000745));
+        ArgumentGuard3.ArgumentValidNotNull(host, ResourceKeys.Get(2018000745));
 
         // Create the header.
-        GetHolder().Add(new ValueVia(transport, host));
+        GetValueList().Add(new ValueVia(transport, host));
 
         SetBranch(string.IsNullOrEmpty(branch) ? StringUtil.GenerateBranch() : branch);
         SetPort(port);

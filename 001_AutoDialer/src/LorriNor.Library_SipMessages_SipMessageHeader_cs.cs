@@ -34,7 +34,7 @@ public abstract class SipMessage3
     public SipMessage3(string serializedMessage)
     {
         // Argument validations
-        ArgumentGuard3.ArgumentValidNotNull(serializedMessage, ResourceKeys.GetString(2018005131));
+        ArgumentGuard3.ArgumentValidNotNull(serializedMessage, ResourceKeys.Get(2018005131));
 
         // Get the start line.
         string[] lines = serializedMessage.Split(new string[] { "\r\n" }, StringSplitOptions.None);
@@ -47,7 +47,7 @@ public abstract class SipMessage3
 
         if (queueLines.Count == 0)
         {
-            throw new ArgumentException(ErrorMessages.InvalidSerializedHeader);
+            throw new ArgumentException(ErrorMessages.InvalidSerializedMessage);
         }
 
         SetStartLine(queueLines[0]);
@@ -75,47 +75,47 @@ public abstract class SipMessage3
 
     public ViaHeader Via
     {
-        get { return GetHeader<ViaHeader>(ResourceKeys.GetString(2018000364)); }
+        get { return GetHeader<ViaHeader>(ResourceKeys.Get(2018000364)); }
     }
 
     public FromToHeader From
     {
-        get { return GetHeader<FromToHeader>(ResourceKeys.GetString(2018000061)); }
+        get { return GetHeader<FromToHeader>(ResourceKeys.Get(2018000061)); }
     }
 
     public FromToHeader To
     {
-        get { return GetHeader<FromToHeader>(ResourceKeys.GetString(2018000048)); }
+        get { return GetHeader<FromToHeader>(ResourceKeys.Get(2018000048)); }
     }
 
     public HeaderField CallId
     {
-        get { return GetHeader<HeaderField>(ResourceKeys.GetString(2018000036)); }
+        get { return GetHeader<HeaderField>(ResourceKeys.Get(2018000036)); }
     }
 
     public CSeqHeader2 CSeq
     {
-        get { return GetHeader<CSeqHeader2>(ResourceKeys.GetString(2018000355)); }
+        get { return GetHeader<CSeqHeader2>(ResourceKeys.Get(2018000355)); }
     }
 
     public NumericHeader ContentLength
     {
-        get { return GetHeader<NumericHeader>(ResourceKeys.GetString(2018000278)); }
+        get { return GetHeader<NumericHeader>(ResourceKeys.Get(2018000278)); }
     }
 
     public NumericHeader MaxForwards
     {
-        get { return GetHeader<NumericHeader>(ResourceKeys.GetString(2018000269)); }
+        get { return GetHeader<NumericHeader>(ResourceKeys.Get(2018000269)); }
     }
 
     public HeaderField ContentType
     {
-        get { return GetHeader<HeaderField>(ResourceKeys.GetString(2018000298)); }
+        get { return GetHeader<HeaderField>(ResourceKeys.Get(2018000298)); }
     }
 
     public ContactHeader Contact
     {
-        get { return GetHeader<ContactHeader>(ResourceKeys.GetString(2017999954)); }
+        get { return GetHeader<ContactHeader>(ResourceKeys.Get(2017999954)); }
     }
 
     public string Body
@@ -138,16 +138,16 @@ public abstract class SipMessage3
 
     public void SetBody(string bodyText, string contentType)
     {
-        ArgumentGuard3.ArgumentValidNotNull(bodyText, ResourceKeys.GetString(2018000658));
-        ArgumentGuard3.ArgumentValidNotNull(contentType, ResourceKeys.GetString(2018000671));
+        ArgumentGuard3.ArgumentValidNotNull(bodyText, ResourceKeys.Get(2018000658));
+        ArgumentGuard3.ArgumentValidNotNull(contentType, ResourceKeys.Get(2018000671));
 
         StoreBody(bodyText);
 
-        TextHeader contentTypeHeader = Headers.GetExpires();
+        TextHeader contentTypeHeader = Headers.GetContentType();
 
         if (contentTypeHeader == null)
         {
-            Headers.AddAll(new HeaderField[] { new TextHeader(ResourceKeys.GetString(2018000298), contentType) });
+            Headers.AddAll(new HeaderField[] { new TextHeader(ResourceKeys.Get(2018000298), contentType) });
         }
         else
         {
@@ -155,11 +155,11 @@ public abstract class SipMessage3
         }
 
         int length = Encoding.UTF8.GetByteCount(bodyText);
-        NumericHeader contentLengthHeader = Headers.GetRoute();
+        NumericHeader contentLengthHeader = Headers.GetContentLength();
 
         if (contentLengthHeader == null)
         {
-            Headers.AddAll(new HeaderField[] { new NumericHeader(ResourceKeys.GetString(2018000278), length) });
+            Headers.AddAll(new HeaderField[] { new NumericHeader(ResourceKeys.Get(2018000278), length) });
             return;
         }
 
@@ -197,13 +197,13 @@ public abstract class SipMessage3
 
         if (via == null)
         {
-            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.GetString(2018000364));
+            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.Get(2018000364));
             return false;
         }
 
-        if (!via.GetValue().StartsWith(ResourceKeys.GetString(2018000652)) || string.IsNullOrEmpty(via.Branch) || !via.Branch.StartsWith(ResourceKeys.GetString(2017999929)))
+        if (!via.GetValue().StartsWith(ResourceKeys.Get(2018000652)) || string.IsNullOrEmpty(via.Branch) || !via.Branch.StartsWith(ResourceKeys.Get(2017999929)))
         {
-            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.GetString(2018000364));
+            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.Get(2018000364));
             return false;
         }
 
@@ -212,13 +212,13 @@ public abstract class SipMessage3
 
         if (from == null)
         {
-            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.GetString(2018000048));
+            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.Get(2018000048));
             return false;
         }
 
         if (from.GetUri() == null)
         {
-            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.GetString(2018000048));
+            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.Get(2018000048));
             return false;
         }
 
@@ -227,28 +227,28 @@ public abstract class SipMessage3
 
         if (to == null)
         {
-            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.GetString(2018000061));
+            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.Get(2018000061));
             return false;
         }
 
         if (to.GetUri() == null)
         {
-            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.GetString(2018000061));
+            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.Get(2018000061));
             return false;
         }
 
         // CallId.
-        TextHeader callId = Headers.GetMaxForwards();
+        TextHeader callId = Headers.GetCallId();
 
         if (callId == null)
         {
-            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.GetString(2018000036));
+            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.Get(2018000036));
             return false;
         }
 
         if (string.IsNullOrEmpty(callId.Text))
         {
-            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.GetString(2018000036));
+            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.Get(2018000036));
             return false;
         }
 
@@ -257,13 +257,13 @@ public abstract class SipMessage3
 
         if (cSeq == null)
         {
-            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.GetString(2018000355));
+            error = string.Format(ErrorMessages.HeaderMandatory, ResourceKeys.Get(2018000355));
             return false;
         }
 
         if (string.IsNullOrEmpty(cSeq.GetMethod()) || cSeq.GetNumber() < 0)
         {
-            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.GetString(2018000355));
+            error = string.Format(ErrorMessages.HeaderValueNotValid, ResourceKeys.Get(2018000355));
             return false;
         }
 
@@ -282,7 +282,7 @@ public abstract class SipMessage3
     private TField GetHeader<TField>(string headerName) where TField : HeaderField
     {
         // Argument validations.
-        ArgumentGuard3.ArgumentValidNotNull(headerName, ResourceKeys.GetString(2018000371));
+        ArgumentGuard3.ArgumentValidNotNull(headerName, ResourceKeys.Get(2018000371));
 
         TField[] headerFields = Headers.FindByName<TField>(headerName);
 
@@ -296,16 +296,16 @@ public abstract class SipMessage3
 
     private void InitializeBody(List<string> serializedLines)
     {
-        ArgumentGuard3.ArgumentNotNull((object)serializedLines, ResourceKeys.GetString(2018000698));
+        ArgumentGuard3.ArgumentNotNull((object)serializedLines, ResourceKeys.Get(2018000698));
 
-        int contentLenght = Headers.GetRoute() == null ? 0 : Headers.GetRoute().Value;
+        int contentLength = Headers.GetContentLength() == null ? 0 : Headers.GetContentLength().Value;
 
-        if (contentLenght <= 0)
+        if (contentLength <= 0)
         {
             return;
         }
 
-        string contentType = Headers.GetExpires() == null ? null : Headers.GetExpires().Text;
+        string contentType = Headers.GetContentType() == null ? null : Headers.GetContentType().Text;
 
         if (string.IsNullOrEmpty(contentType))
         {
@@ -314,7 +314,7 @@ public abstract class SipMessage3
 
         if (serializedLines.Count == 0 || !string.IsNullOrEmpty(serializedLines[0]))
         {
-            throw new ArgumentException(ErrorMessages.InvalidSerializedHeader);
+            throw new ArgumentException(ErrorMessages.InvalidSerializedMessage);
         }
 
         // Remove the empty separator line.
@@ -323,9 +323,9 @@ public abstract class SipMessage3
         // Get the body text.
         string bodyText = string.Join("\r\n", serializedLines.ToArray());
 
-        if (Encoding.UTF8.GetByteCount(bodyText) != contentLenght)
+        if (Encoding.UTF8.GetByteCount(bodyText) != contentLength)
         {
-            throw new ArgumentException(ErrorMessages.InvalidSerializedHeader);
+            throw new ArgumentException(ErrorMessages.InvalidSerializedMessage);
         }
 
         // Set the computed body.

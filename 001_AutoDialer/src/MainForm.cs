@@ -103,8 +103,8 @@ using System.Windows.Forms;
       try {
         SipStack w = AppContext2.GetInstance().GetSipStack();
         if(w != null) {
-          if(w.Transactions != null) {
-            w.Transactions.Clear();
+          if(w.Media != null) {
+            w.Media.Clear();
           }
         }
 

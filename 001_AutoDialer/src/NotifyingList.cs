@@ -24,30 +24,30 @@ public sealed class NotifyingList : List<HeaderHeader>
 			headerMultiple.HeaderHeaderValueAdded ();
 	}
 
-	public void AddChangedHandler (EventHandler<HeaderHeaderValueEventArgs> a)
+	public void AddChangedHandler (EventHandler<HeaderHeaderValueEventArgs> handler)
 	{
-		EventHandler<HeaderHeaderValueEventArgs> headerChanged, _a;
+		EventHandler<HeaderHeaderValueEventArgs> headerChanged, expected;
 
 		headerChanged = _headerChanged;
 
 		do {
-			_a = headerChanged;
-			EventHandler<HeaderHeaderValueEventArgs> b = (EventHandler<HeaderHeaderValueEventArgs>) Delegate.Combine (_a, a);
-			headerChanged = System.Threading.Interlocked.CompareExchange<EventHandler<HeaderHeaderValueEventArgs>> (ref _headerChanged, b, _a);
-		} while (headerChanged != _a);
+			expected = headerChanged;
+			EventHandler<HeaderHeaderValueEventArgs> combined = (EventHandler<HeaderHeaderValueEventArgs>) Delegate.Combine (expected, handler);
+			headerChanged = System.Threading.Interlocked.CompareExchange<EventHandler<HeaderHeaderValueEventArgs>> (ref _headerChanged, combined, expected);
+		} while (headerChanged != expected);
 	}
 
-	public void RemoveChangedHandler (EventHandler<HeaderHeaderValueEventArgs> a)
+	public void RemoveChangedHandler (EventHandler<HeaderHeaderValueEventArgs> handler)
 	{
-		EventHandler<HeaderHeaderValueEventArgs> headerChanged, _a;
+		EventHandler<HeaderHeaderValueEventArgs> headerChanged, expected;
 
 		headerChanged = _headerChanged;
 
 		do {
-			_a = headerChanged;
-			EventHandler<HeaderHeaderValueEventArgs> b = (EventHandler<HeaderHeaderValueEventArgs>) Delegate.Remove (_a, a);
-			headerChanged = System.Threading.Interlocked.CompareExchange<EventHandler<HeaderHeaderValueEventArgs>> (ref _headerChanged, b, _a);
-		} while (headerChanged != _a);
+			expected = headerChanged;
+			EventHandler<HeaderHeaderValueEventArgs> remaining = (EventHandler<HeaderHeaderValueEventArgs>) Delegate.Remove (expected, handler);
+			headerChanged = System.Threading.Interlocked.CompareExchange<EventHandler<HeaderHeaderValueEventArgs>> (ref _headerChanged, remaining, expected);
+		} while (headerChanged != expected);
 	}
 
 	protected void OnChanged (HeaderHeaderValueEventArgs e)
@@ -60,7 +60,7 @@ public sealed class NotifyingList : List<HeaderHeader>
 			headerChanged (this, e);
 	}
 
-	private void Item_HeaderChanged (object s, HeaderHeaderValueEventArgs e)
+	private void Item_HeaderChanged (object sender, HeaderHeaderValueEventArgs e)
 	{
 		OnChanged (e);
 	}

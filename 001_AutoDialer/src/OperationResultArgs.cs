@@ -25,7 +25,7 @@ internal sealed class OperationResultArgs
 		_error = error;
 	}
 
-	public CallOperation GetResult ()
+	public CallOperation GetNextOperation ()
 	{
 		if (_error != null)
 			throw _error;

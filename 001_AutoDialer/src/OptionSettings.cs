@@ -1,4 +1,4 @@
-/// <summary>The options page's settings (AppContext.kb().cms()): recordings, attempts and the confirmation key.</summary>
+/// <summary>The options page's settings (AppContext.GetConfiguration().GetOptions()): recordings, attempts and the confirmation key.</summary>
 public sealed class OptionSettings
 {
     public string RecordFolder { get; set; }
@@ -9,18 +9,18 @@ public sealed class OptionSettings
     public string Key { get; set; }
     public bool KeyEnabled { get; set; }
 
-    public string byh() { return RecordFolder ?? string.Empty; }
-    public void byh(string value) { RecordFolder = value; }
-    public bool cnq() { return RecordCall; }
-    public void bye(bool value) { RecordCall = value; }
-    public int cni() { return Attempts; }
-    public void byb(int value) { Attempts = value; }
-    public bool byj() { return Dial; }
-    public void byj(bool value) { Dial = value; }
-    public bool cnt() { return HangUp; }
+    public string GetRecordFolder() { return RecordFolder ?? string.Empty; }
+    public void SetRecordFolder(string value) { RecordFolder = value; }
+    public bool GetRecordCall() { return RecordCall; }
+    public void SetRecordCall(bool value) { RecordCall = value; }
+    public int GetAttempts() { return Attempts; }
+    public void SetAttempts(int value) { Attempts = value; }
+    public bool GetDial() { return Dial; }
+    public void SetDial(bool value) { Dial = value; }
+    public bool GetHangUp() { return HangUp; }
     public void SetHangUp(bool value) { HangUp = value; }
-    public string byi() { return Key ?? string.Empty; }
-    public void byi(string value) { Key = value; }
-    public bool cnu() { return KeyEnabled; }
+    public string GetKey() { return Key ?? string.Empty; }
+    public void SetKey(string value) { Key = value; }
+    public bool GetKeyEnabled() { return KeyEnabled; }
     public void SetKeyEnabled(bool value) { KeyEnabled = value; }
 }

@@ -59,7 +59,7 @@ internal sealed class OutgoingCall
 		return new OutgoingCall (settings, CallStatus.ExecutingCalling, call, maxAttempts, options);
 	}
 
-	public static CallStatus GetStatus (SipCallState state)
+	public static CallStatus ToCallStatus (SipCallState state)
 	{
 		switch (state)
 		{
@@ -89,7 +89,7 @@ internal sealed class OutgoingCall
 		_connectTimer = new Timer (ConnectTimedOut, null, settings.GetConnectTimeout (), Timeout.Infinite);
 		_callTimer = new Timer (CallTimedOut, null, settings.GetCallTimeout (), Timeout.Infinite);
 
-		GetState ().Start ();
+		GetCall ().Start ();
 	}
 
 	public override void OnStatusChanged (SipCallState oldState, SipCallState newState)
@@ -114,14 +114,14 @@ internal sealed class OutgoingCall
 		}
 	}
 
-	protected override void Dispose3 (bool disposing)
+	protected override void Dispose (bool disposing)
 	{
 		lock (_lock)
 		{
 			_finished = true;
 
 			if (_answered)
-				GetState ().GetTransport ().Dispose ();
+				GetCall ().GetMediaSource ().Dispose ();
 
 			foreach (IDisposable item in new IDisposable[] { _connectTimer, _callTimer, _sequence, _recorder, _recording })
 			{
@@ -143,8 +143,8 @@ internal sealed class OutgoingCall
 
 			try
 			{
-				SipCall call = GetState ();
-				SessionContext context = AppContext2.GetInstance ().GetSipStack ().Transactions;
+				SipCall call = GetCall ();
+				SessionContext context = AppContext2.GetInstance ().GetSipStack ().Media;
 				string folder = _options.GetRecordingFolder ();
 
 				if (!string.IsNullOrEmpty (folder))
@@ -153,7 +153,7 @@ internal sealed class OutgoingCall
 					_recordingPath = Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetName ()), DateTime.Now));
 					_recording = new WaveFile (_recordingPath);
 					_recorder = new CallMonitor (_recording.Write);
-					context.Register (call.GetTransport (), new CallMonitor[] { _recorder });
+					context.Register (call.GetMediaSource (), new CallMonitor[] { _recorder });
 				}
 
 				List<ExpressionRuleElement> steps = new List<ExpressionRuleElement> { new TimeoutStep (GetSettings ().GetPlaybackDelay (), GetSettings ().GetPollInterval ()) };
@@ -174,9 +174,9 @@ internal sealed class OutgoingCall
 				_sequence.AddCompleted (SequenceCompleted);
 				_sequence.Start (call);
 			}
-			catch (Exception ee)
+			catch (Exception ex)
 			{
-				_error = ee;
+				_error = ex;
 				Stop ();
 			}
 		}
@@ -219,7 +219,7 @@ internal sealed class OutgoingCall
 		}
 
 		CallStatus status;
-		int code = GetState ().GetStatusCode ();
+		int code = GetCall ().GetStatusCode ();
 
 		if (_error != null)
 			status = CallStatus.CompletedUnexpectedError;
@@ -244,7 +244,7 @@ internal sealed class OutgoingCall
 		if (status < CallStatus.CompletedUnProcessed && GetSettings ().GetAttempts () < GetMaxAttempts () && (status != CallStatus.SuspendedRejected || _options.IsRetryOnBusy ()))
 			Succeed (new PendingCall (GetSettings (), status, null, GetMaxAttempts ()));
 		else
-			Succeed (new ActiveCall (GetSettings (), status < CallStatus.CompletedUnProcessed ? status + (CallStatus.CompletedRejected - CallStatus.SuspendedRejected) : status, GetState (), GetMaxAttempts ()));
+			Succeed (new ActiveCall (GetSettings (), status < CallStatus.CompletedUnProcessed ? status + (CallStatus.CompletedRejected - CallStatus.SuspendedRejected) : status, GetCall (), GetMaxAttempts ()));
 	}
 
 	static string MakeFileName (string name)

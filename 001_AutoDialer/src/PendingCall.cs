@@ -23,7 +23,7 @@ internal sealed class PendingCall
 			_timer = new Timer (Retry, null, GetSettings ().GetRetryDelay (), Timeout.Infinite);
 	}
 
-	protected override void Dispose3 (bool disposing)
+	protected override void Dispose (bool disposing)
 	{
 		Timer timer = _timer;
 

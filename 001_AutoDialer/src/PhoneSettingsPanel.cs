@@ -260,18 +260,18 @@ internal sealed class PhoneSettingsPanel : BaseView
         // 
         // m_PhoneLabel
         // 
-        resources.ApplyResources(this.m_PhoneLabel, ResourceKeys.GetString(2018011213));
-        this.m_PhoneLabel.Name = ResourceKeys.GetString(2018011213);
+        resources.ApplyResources(this.m_PhoneLabel, ResourceKeys.Get(2018011213));
+        this.m_PhoneLabel.Name = ResourceKeys.Get(2018011213);
         // 
         // m_PhoneHintLabel
         // 
-        resources.ApplyResources(this.m_PhoneHintLabel, ResourceKeys.GetString(2018011262));
-        this.m_PhoneHintLabel.Name = ResourceKeys.GetString(2018011262);
+        resources.ApplyResources(this.m_PhoneHintLabel, ResourceKeys.Get(2018011262));
+        this.m_PhoneHintLabel.Name = ResourceKeys.Get(2018011262);
         // 
         // m_PhoneBox
         // 
-        resources.ApplyResources(this.m_PhoneBox, ResourceKeys.GetString(2018011164));
-        this.m_PhoneBox.Name = ResourceKeys.GetString(2018011164);
+        resources.ApplyResources(this.m_PhoneBox, ResourceKeys.Get(2018011164));
+        this.m_PhoneBox.Name = ResourceKeys.Get(2018011164);
         // 
         // m_HeaderPanel
         // 
@@ -280,68 +280,68 @@ internal sealed class PhoneSettingsPanel : BaseView
         this.m_HeaderPanel.Controls.Add(this.m_HeaderPicture);
         this.m_HeaderPanel.Controls.Add(this.m_HeaderTitleLabel);
         this.m_HeaderPanel.Controls.Add(this.m_HeaderDescriptionLabel);
-        resources.ApplyResources(this.m_HeaderPanel, ResourceKeys.GetString(2018016794));
-        this.m_HeaderPanel.Name = ResourceKeys.GetString(2018016794);
+        resources.ApplyResources(this.m_HeaderPanel, ResourceKeys.Get(2018016794));
+        this.m_HeaderPanel.Name = ResourceKeys.Get(2018016794);
         // 
         // m_HeaderLine
         // 
         this.m_HeaderLine.BackColor = Color.FromArgb(147, 160, 196);
-        resources.ApplyResources(this.m_HeaderLine, ResourceKeys.GetString(2018017266));
-        this.m_HeaderLine.Name = ResourceKeys.GetString(2018017266);
+        resources.ApplyResources(this.m_HeaderLine, ResourceKeys.Get(2018017266));
+        this.m_HeaderLine.Name = ResourceKeys.Get(2018017266);
         // 
         // m_HeaderPicture
         // 
         this.m_HeaderPicture.Image = UiResources.ImageResource005();
-        resources.ApplyResources(this.m_HeaderPicture, ResourceKeys.GetString(2018004956));
-        this.m_HeaderPicture.Name = ResourceKeys.GetString(2018004956);
+        resources.ApplyResources(this.m_HeaderPicture, ResourceKeys.Get(2018004956));
+        this.m_HeaderPicture.Name = ResourceKeys.Get(2018004956);
         this.m_HeaderPicture.TabStop = false;
         // 
         // m_HeaderTitleLabel
         // 
-        resources.ApplyResources(this.m_HeaderTitleLabel, ResourceKeys.GetString(2018009269));
-        this.m_HeaderTitleLabel.Name = ResourceKeys.GetString(2018009269);
+        resources.ApplyResources(this.m_HeaderTitleLabel, ResourceKeys.Get(2018009269));
+        this.m_HeaderTitleLabel.Name = ResourceKeys.Get(2018009269);
         // 
         // m_HeaderDescriptionLabel
         // 
-        resources.ApplyResources(this.m_HeaderDescriptionLabel, ResourceKeys.GetString(2018009105));
-        this.m_HeaderDescriptionLabel.Name = ResourceKeys.GetString(2018009105);
+        resources.ApplyResources(this.m_HeaderDescriptionLabel, ResourceKeys.Get(2018009105));
+        this.m_HeaderDescriptionLabel.Name = ResourceKeys.Get(2018009105);
         // 
         // m_BrowseButton
         // 
         this.m_BrowseButton.BackColor = SystemColors.Control;
-        resources.ApplyResources(this.m_BrowseButton, ResourceKeys.GetString(2018011193));
-        this.m_BrowseButton.Name = ResourceKeys.GetString(2018011193);
+        resources.ApplyResources(this.m_BrowseButton, ResourceKeys.Get(2018011193));
+        this.m_BrowseButton.Name = ResourceKeys.Get(2018011193);
         this.m_BrowseButton.UseVisualStyleBackColor = false;
         // 
         // m_RetryLabel
         // 
-        resources.ApplyResources(this.m_RetryLabel, ResourceKeys.GetString(2018011603));
-        this.m_RetryLabel.Name = ResourceKeys.GetString(2018011603);
+        resources.ApplyResources(this.m_RetryLabel, ResourceKeys.Get(2018011603));
+        this.m_RetryLabel.Name = ResourceKeys.Get(2018011603);
         // 
         // m_RetryUnitLabel
         // 
-        resources.ApplyResources(this.m_RetryUnitLabel, ResourceKeys.GetString(2018014065));
-        this.m_RetryUnitLabel.Name = ResourceKeys.GetString(2018014065);
+        resources.ApplyResources(this.m_RetryUnitLabel, ResourceKeys.Get(2018014065));
+        this.m_RetryUnitLabel.Name = ResourceKeys.Get(2018014065);
         // 
         // m_RetryBox
         // 
         this.m_RetryBox.Increment = new decimal(new int[] { 10, 0, 0, 0 });
-        resources.ApplyResources(this.m_RetryBox, ResourceKeys.GetString(2018011585));
+        resources.ApplyResources(this.m_RetryBox, ResourceKeys.Get(2018011585));
         this.m_RetryBox.Maximum = new decimal(new int[] { 60, 0, 0, 0 });
         this.m_RetryBox.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
-        this.m_RetryBox.Name = ResourceKeys.GetString(2018011585);
+        this.m_RetryBox.Name = ResourceKeys.Get(2018011585);
         this.m_RetryBox.Value = new decimal(new int[] { 30, 0, 0, 0 });
         // 
         // m_RecordCallCheckBox
         // 
-        resources.ApplyResources(this.m_RecordCallCheckBox, ResourceKeys.GetString(2018011646));
-        this.m_RecordCallCheckBox.Name = ResourceKeys.GetString(2018011646);
+        resources.ApplyResources(this.m_RecordCallCheckBox, ResourceKeys.Get(2018011646));
+        this.m_RecordCallCheckBox.Name = ResourceKeys.Get(2018011646);
         this.m_RecordCallCheckBox.UseVisualStyleBackColor = true;
         // 
         // m_OptionsLabel
         // 
-        resources.ApplyResources(this.m_OptionsLabel, ResourceKeys.GetString(2018011538));
-        this.m_OptionsLabel.Name = ResourceKeys.GetString(2018011538);
+        resources.ApplyResources(this.m_OptionsLabel, ResourceKeys.Get(2018011538));
+        this.m_OptionsLabel.Name = ResourceKeys.Get(2018011538);
         // 
         // m_OptionsPanel
         // 
@@ -350,13 +350,13 @@ internal sealed class PhoneSettingsPanel : BaseView
         this.m_OptionsPanel.Controls.Add(this.m_HangUpCheckBox);
         this.m_OptionsPanel.Controls.Add(this.m_DialPanel);
         this.m_OptionsPanel.Controls.Add(this.m_DialCheckBox);
-        resources.ApplyResources(this.m_OptionsPanel, ResourceKeys.GetString(2018011520));
-        this.m_OptionsPanel.Name = ResourceKeys.GetString(2018011520);
+        resources.ApplyResources(this.m_OptionsPanel, ResourceKeys.Get(2018011520));
+        this.m_OptionsPanel.Name = ResourceKeys.Get(2018011520);
         // 
         // m_TestLink
         // 
-        resources.ApplyResources(this.m_TestLink, ResourceKeys.GetString(2018011575));
-        this.m_TestLink.Name = ResourceKeys.GetString(2018011575);
+        resources.ApplyResources(this.m_TestLink, ResourceKeys.Get(2018011575));
+        this.m_TestLink.Name = ResourceKeys.Get(2018011575);
         this.m_TestLink.TabStop = true;
         // 
         // m_VoicePanel
@@ -364,31 +364,31 @@ internal sealed class PhoneSettingsPanel : BaseView
         this.m_VoicePanel.Controls.Add(this.m_VoiceLabel);
         this.m_VoicePanel.Controls.Add(this.m_VoiceCombo);
         this.m_VoicePanel.Controls.Add(this.m_VoiceCheckBox);
-        resources.ApplyResources(this.m_VoicePanel, ResourceKeys.GetString(2018011474));
-        this.m_VoicePanel.Name = ResourceKeys.GetString(2018011474);
+        resources.ApplyResources(this.m_VoicePanel, ResourceKeys.Get(2018011474));
+        this.m_VoicePanel.Name = ResourceKeys.Get(2018011474);
         // 
         // m_VoiceLabel
         // 
-        resources.ApplyResources(this.m_VoiceLabel, ResourceKeys.GetString(2018013749));
-        this.m_VoiceLabel.Name = ResourceKeys.GetString(2018013749);
+        resources.ApplyResources(this.m_VoiceLabel, ResourceKeys.Get(2018013749));
+        this.m_VoiceLabel.Name = ResourceKeys.Get(2018013749);
         // 
         // m_VoiceCombo
         // 
         this.m_VoiceCombo.DropDownStyle = ComboBoxStyle.DropDownList;
         this.m_VoiceCombo.FormattingEnabled = true;
-        resources.ApplyResources(this.m_VoiceCombo, ResourceKeys.GetString(2018011461));
-        this.m_VoiceCombo.Name = ResourceKeys.GetString(2018011461);
+        resources.ApplyResources(this.m_VoiceCombo, ResourceKeys.Get(2018011461));
+        this.m_VoiceCombo.Name = ResourceKeys.Get(2018011461);
         // 
         // m_VoiceCheckBox
         // 
-        resources.ApplyResources(this.m_VoiceCheckBox, ResourceKeys.GetString(2018011508));
-        this.m_VoiceCheckBox.Name = ResourceKeys.GetString(2018011508);
+        resources.ApplyResources(this.m_VoiceCheckBox, ResourceKeys.Get(2018011508));
+        this.m_VoiceCheckBox.Name = ResourceKeys.Get(2018011508);
         this.m_VoiceCheckBox.UseVisualStyleBackColor = true;
         // 
         // m_HangUpCheckBox
         // 
-        resources.ApplyResources(this.m_HangUpCheckBox, ResourceKeys.GetString(2018011497));
-        this.m_HangUpCheckBox.Name = ResourceKeys.GetString(2018011497);
+        resources.ApplyResources(this.m_HangUpCheckBox, ResourceKeys.Get(2018011497));
+        this.m_HangUpCheckBox.Name = ResourceKeys.Get(2018011497);
         this.m_HangUpCheckBox.UseVisualStyleBackColor = true;
         // 
         // m_DialPanel
@@ -398,13 +398,13 @@ internal sealed class PhoneSettingsPanel : BaseView
         this.m_DialPanel.Controls.Add(this.m_PhoneHintLabel);
         this.m_DialPanel.Controls.Add(this.m_BrowseButton);
         this.m_DialPanel.Controls.Add(this.m_PhoneLabel);
-        resources.ApplyResources(this.m_DialPanel, ResourceKeys.GetString(2018011416));
-        this.m_DialPanel.Name = ResourceKeys.GetString(2018011416);
+        resources.ApplyResources(this.m_DialPanel, ResourceKeys.Get(2018011416));
+        this.m_DialPanel.Name = ResourceKeys.Get(2018011416);
         // 
         // m_DialCheckBox
         // 
-        resources.ApplyResources(this.m_DialCheckBox, ResourceKeys.GetString(2018011405));
-        this.m_DialCheckBox.Name = ResourceKeys.GetString(2018011405);
+        resources.ApplyResources(this.m_DialCheckBox, ResourceKeys.Get(2018011405));
+        this.m_DialCheckBox.Name = ResourceKeys.Get(2018011405);
         this.m_DialCheckBox.UseVisualStyleBackColor = true;
         // 
         // PhoneSettingsPanel
@@ -416,8 +416,8 @@ internal sealed class PhoneSettingsPanel : BaseView
         this.Controls.Add(this.m_RetryBox);
         this.Controls.Add(this.m_HeaderPanel);
         this.Controls.Add(this.m_OptionsLabel);
-        this.Name = ResourceKeys.GetString(2018011454);
-        resources.ApplyResources(this, ResourceKeys.GetString(2018003996));
+        this.Name = ResourceKeys.Get(2018011454);
+        resources.ApplyResources(this, ResourceKeys.Get(2018003996));
         ((ISupportInitialize)(this.errorProvider)).EndInit();
         this.m_HeaderPanel.ResumeLayout(false);
         this.m_HeaderPanel.PerformLayout();

@@ -1,13 +1,13 @@
 using System;
 using System.Net;
 
-public sealed class PrimaryChannel : cq<SipMessage2>
+public sealed class PrimaryChannel : ReceivedMessageEventArgs<SipMessage2>
 {
     public PrimaryChannel(string rawMessage, IPEndPoint endPoint) : base(rawMessage, endPoint)
     {
         try
         {
-            acl(new SipMessage2(rawMessage));
+            SetMessage(new SipMessage2(rawMessage));
             if (Message.Via.Host != endPoint.Address.ToString())
             {
                 Message.Via.SetReceived(endPoint.Address.ToString());
@@ -15,7 +15,7 @@ public sealed class PrimaryChannel : cq<SipMessage2>
         }
         catch (Exception exception)
         {
-            acf(exception);
+            SetError(exception);
         }
     }
 }

@@ -5,31 +5,31 @@ using System.Threading;
 internal sealed class ProbeSession {
   private SipCall call;
   private DialogState dialog;
-  private DialogScript script;
-  private ProbeState result;
+  private DialogScript answer;
+  private ProbeState state;
 
   /// <summary>
   /// Initializes a new instance of the <b>ProbeSession</b> class with the specified call.
   /// </summary>
   /// <param name="call">The call observed by this session.</param>
   public ProbeSession(SipCall call) {
-    Preconditions.RequireNotNull(call, ResourceKeys.GetString(2018006867));
+    Preconditions.RequireNotNull(call, ResourceKeys.Get(2018006867));
     this.call = call;
   }
 
   public ProbeState GetState() {
-    return result;
+    return state;
   }
-  private void UpdateResult(ProbeState value) {
-    if ((result < value) && (result != ProbeState.Answered) && (result != ProbeState.Failed)) {
-      result = value;
+  private void UpdateState(ProbeState value) {
+    if ((state < value) && (state != ProbeState.Answered) && (state != ProbeState.Failed)) {
+      state = value;
     }
   }
-  public DialogState GetSendState() {
+  public DialogState GetDialog() {
     return dialog;
   }
-  public DialogScript GetTarget() {
-    return script;
+  public DialogScript GetAnswer() {
+    return answer;
   }
 
   public void Process(SipMessage response) {
@@ -46,13 +46,13 @@ internal sealed class ProbeSession {
     }
     if (!String.IsNullOrEmpty(response.Body)) {
       DialogScript value = new DialogScript(response.Body);
-      Interlocked.CompareExchange<DialogScript>(ref script, value, null);
+      Interlocked.CompareExchange<DialogScript>(ref answer, value, null);
     }
   }
 
   private void HandleProvisional(SipMessage response) {
     if (response.StatusCode <= SipUtil.Trying) {
-      UpdateResult(ProbeState.Trying);
+      UpdateState(ProbeState.Trying);
       return;
     }
     SipMessage2 request = call.GetRequest();
@@ -60,7 +60,7 @@ internal sealed class ProbeSession {
       return;
     }
     Interlocked.CompareExchange<DialogState>(ref dialog, new DialogState(request, response), null);
-    UpdateResult(ProbeState.Ringing);
+    UpdateState(ProbeState.Ringing);
   }
   private void HandleSuccess(SipMessage response) {
     SipMessage2 request = call.GetRequest();
@@ -69,22 +69,22 @@ internal sealed class ProbeSession {
     }
     Interlocked.CompareExchange<DialogState>(ref dialog, new DialogState(request, response), null);
     dialog.UpdateFromResponse(response);
-    SipMessage2 acknowledge = GetSendState().BuildRequest(ResourceKeys.GetString(2017992898));
-    acknowledge.Headers.InsertAt(0, new ViaHeader(call.GetAccount().GetTransport(), call.GetLocalEndPoint()));
+    SipMessage2 acknowledge = GetDialog().BuildRequest(ResourceKeys.Get(2017992898));
+    acknowledge.Headers.InsertAt(0, new ViaHeader(call.GetTransport().GetTransportName(), call.GetLocalEndPoint()));
     acknowledge.CSeq.SetNumber(response.CSeq.GetNumber());
-    acknowledge.Headers.InsertAt(1, new NumericHeader(ResourceKeys.GetString(2018000269), 70));
+    acknowledge.Headers.InsertAt(1, new NumericHeader(ResourceKeys.Get(2018000269), 70));
     HeaderCollection headers = acknowledge.Headers;
-    headers.AddAll(new HeaderField[] { new NumericHeader(ResourceKeys.GetString(2018000278), 0) });
+    headers.AddAll(new HeaderField[] { new NumericHeader(ResourceKeys.Get(2018000278), 0) });
     IPEndPoint endPoint = SipEndpointResolver.GetRemoteEndPoint(acknowledge);
-    call.GetAccount().BeginSend(acknowledge, endPoint, null, null);
-    UpdateResult(ProbeState.Answered);
+    call.GetTransport().BeginSend(acknowledge, endPoint, null, null);
+    UpdateState(ProbeState.Answered);
   }
   private void HandleChallenge(SipMessage response) {
     SipMessage2 request = call.GetRequest();
-    if (DigestAuthenticator.TryAuthenticate(ref request, response, call.GetStreams())) {
+    if (DigestAuthenticator.TryAuthenticate(ref request, response, call.GetCredentials())) {
       call.SendRequest(request);
       return;
     }
-    UpdateResult(ProbeState.Failed);
+    UpdateState(ProbeState.Failed);
   }
 }

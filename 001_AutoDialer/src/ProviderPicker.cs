@@ -83,15 +83,15 @@ internal sealed class ProviderPicker
     {
         CampaignOptions options = CampaignOptions.GetDefault();
         DialingSettings message = AppContext.GetConfiguration().GetDialing();
-        OptionSettings settings = AppContext.kb().cms();
+        OptionSettings settings = AppContext.GetConfiguration().GetOptions();
         DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
         options.SetFileMode(!message.GetFileMode());
         options.SetMessageFile(message.GetFilePath());
         options.SetMessageText(message.GetTextContent());
-        options.SetAttempts(settings.cni());
-        options.SetRecordingFolder(settings.byj() && settings.cnq() ? settings.byh() : null);
-        options.SetConfirmationKey(settings.cnt() ? settings.byi() : null);
-        options.SetHangUpOnKey(settings.cnu());
+        options.SetAttempts(settings.GetAttempts());
+        options.SetRecordingFolder(settings.GetDial() && settings.GetRecordCall() ? settings.GetRecordFolder() : null);
+        options.SetConfirmationKey(settings.GetHangUp() ? settings.GetKey() : null);
+        options.SetHangUpOnKey(settings.GetKeyEnabled());
         options.SetRetryOnBusy(dialer.RetryOnBusy);
         options.SetVolume(dialer.Mute ? 0 : dialer.Volume);
         options.SetRepeatCount(dialer.RepeatCount);

@@ -20,7 +20,7 @@ internal sealed class ResourceStrings
         {
             if (object.ReferenceEquals(resourceMan, null))
             {
-                ResourceManager temp = new ResourceManager(ResourceKeys.GetString(2017994101), typeof(ResourceStrings).Assembly);
+                ResourceManager temp = new ResourceManager(ResourceKeys.Get(2017994101), typeof(ResourceStrings).Assembly);
                 resourceMan = temp;
             }
             return resourceMan;

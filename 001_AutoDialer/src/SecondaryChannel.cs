@@ -1,16 +1,16 @@
 using System;
 
-public sealed class SecondaryChannel : cq<SipMessage>
+public sealed class SecondaryChannel : ReceivedMessageEventArgs<SipMessage>
 {
     public SecondaryChannel(string rawMessage, System.Net.IPEndPoint endPoint) : base(rawMessage, endPoint)
     {
         try
         {
-            acl(new SipMessage(rawMessage));
+            SetMessage(new SipMessage(rawMessage));
         }
         catch (Exception exception)
         {
-            acf(exception);
+            SetError(exception);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-// The media hub of the SIP stack (SipStack.Transactions): what plays into and listens to the calls.
+// The media hub of the SIP stack (SipStack.Media): what plays into and listens to the calls.
 // Close stops all of it when the program ends; Clear lets go of the sources that have ended.
 public sealed class SessionContext
 {
@@ -31,12 +31,12 @@ public sealed class SessionContext
     {
         lock (items)
         {
-            items.RemoveAll(item => item is bs && ((bs)item).ccp());
+            items.RemoveAll(item => item is AudioChannel && ((AudioChannel)item).IsDisposed());
         }
     }
 
     // Sends the audio of the source to the monitors; Close disposes the source.
-    internal void Register(bs source, CallMonitor[] monitors)
+    internal void Register(AudioChannel source, CallMonitor[] monitors)
     {
         ArgumentGuard.ThrowIfNullArguments(source, this);
         lock (items)

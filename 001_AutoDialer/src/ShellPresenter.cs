@@ -47,7 +47,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     }
   }
   public void OnHelpClick() {
-    Process.Start(String.Format(UiResources.TextResource009(), ResourceKeys.GetString(2018007764)));
+    Process.Start(String.Format(UiResources.TextResource009(), ResourceKeys.Get(2018007764)));
   }
   public void OnDialerRequested() {
     programCodeManager.OnCommit(GetView());
@@ -141,7 +141,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     UpdateTitle();
   }
   private void UpdateTitle() {
-    GetView().SetTitle(String.IsNullOrEmpty(AppContext.GetCurrentFilePath()) ? UiResources.ProductName() : UiResources.ProductName() + ResourceKeys.GetString(2018004513) + System.IO.Path.GetFileName(AppContext.GetCurrentFilePath()));
+    GetView().SetTitle(String.IsNullOrEmpty(AppContext.GetCurrentFilePath()) ? UiResources.ProductName() : UiResources.ProductName() + ResourceKeys.Get(2018004513) + System.IO.Path.GetFileName(AppContext.GetCurrentFilePath()));
   }
   private void UpdateActivation(Object state) {
     if (GetView().InvokeRequired) {

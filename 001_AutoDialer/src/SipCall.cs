@@ -52,7 +52,7 @@ public sealed class SipCall : IDisposable
         localAddress = GetLocalAddress(remoteEndPoint.Address);
         media = EndpointPairFactory.CreatePairFor(localAddress);
 
-        invite.Headers.InsertAt(0, new ViaHeader(transport.GetTransport(), GetLocalEndPoint()));
+        invite.Headers.InsertAt(0, new ViaHeader(transport.GetTransportName(), GetLocalEndPoint()));
         invite.Headers.AddAll(new HeaderField[]
         {
             new NumericHeader("Max-Forwards", 70),
@@ -82,7 +82,7 @@ public sealed class SipCall : IDisposable
         return invite;
     }
 
-    public SipTransport GetAccount()
+    public SipTransport GetTransport()
     {
         return transport;
     }
@@ -97,9 +97,9 @@ public sealed class SipCall : IDisposable
         return new IPEndPoint(localAddress, transport.GetLocalEndPoint().Port);
     }
 
-    public VoicePrompt[] GetStreams()
+    public VoicePrompt[] GetCredentials()
     {
-        string realm = StringUtil.IsNullOrBlank(account.GetAuthRealm()) ? ResourceKeys.GetString(2018011803) : account.GetAuthRealm();
+        string realm = StringUtil.IsNullOrBlank(account.GetAuthRealm()) ? ResourceKeys.Get(2018011803) : account.GetAuthRealm();
         return new VoicePrompt[] { new VoicePrompt(account.GetUsername(), account.GetPassword(), realm) };
     }
 
@@ -218,7 +218,7 @@ public sealed class SipCall : IDisposable
                 if (state < SipCallState.Connected)
                 {
                     statusCode = code;
-                    StartMedia(probe.GetTarget());
+                    StartMedia(probe.GetAnswer());
                     state = SipCallState.Connected;
                     if (terminating)
                     {
@@ -288,8 +288,8 @@ public sealed class SipCall : IDisposable
 
     private void SendBye()
     {
-        SipMessage2 bye = probe.GetSendState().BuildRequest("BYE");
-        bye.Headers.InsertAt(0, new ViaHeader(transport.GetTransport(), GetLocalEndPoint()));
+        SipMessage2 bye = probe.GetDialog().BuildRequest("BYE");
+        bye.Headers.InsertAt(0, new ViaHeader(transport.GetTransportName(), GetLocalEndPoint()));
         bye.Headers.InsertAt(1, new NumericHeader("Max-Forwards", 70));
         bye.Headers.AddAll(new HeaderField[] { new NumericHeader("Content-Length", 0) });
         manager.Send(this, bye, SipEndpointResolver.GetRemoteEndPoint(bye));
@@ -386,36 +386,36 @@ public sealed class SipCall : IDisposable
         }
     }
 
-    private CallMonitor session;
-    private bs received;
+    private CallMonitor mediaSink;
+    private AudioChannel mediaSource;
 
     // The media sink: audio sent to the far end.
-    internal CallMonitor GetSession()
+    internal CallMonitor GetMediaSink()
     {
         lock (sync)
         {
-            return session ?? (session = new CallMonitor(SendAudio));
+            return mediaSink ?? (mediaSink = new CallMonitor(SendAudio));
         }
     }
 
     // The media source: audio received from the far end.
-    internal bs GetTransport()
+    internal AudioChannel GetMediaSource()
     {
         lock (sync)
         {
-            if (received == null)
+            if (mediaSource == null)
             {
-                received = new bs();
+                mediaSource = new AudioChannel();
                 RtpReceived += delegate (object sender, RtpPacket packet)
                 {
                     int type = (int)packet.GetPayloadType();
                     if (type == MenuChoice.Pcmu.GetNumber() || type == MenuChoice.Pcma.GetNumber())
                     {
-                        received.Write(G711.Decode(packet.GetPayload(), type));
+                        mediaSource.Write(G711.Decode(packet.GetPayload(), type));
                     }
                 };
             }
-            return received;
+            return mediaSource;
         }
     }
 }

@@ -35,9 +35,9 @@ public static class SipEndpointResolver
 
         SipUri destinationUri = GetTargetUri(message);
         IPAddress destinationIP = GetAddress(destinationUri.DestinationHost);
-        int destinationport = destinationUri.Port > 0 ? destinationUri.Port : 5060;
+        int destinationPort = destinationUri.Port > 0 ? destinationUri.Port : 5060;
 
-        return new IPEndPoint(destinationIP, destinationport);
+        return new IPEndPoint(destinationIP, destinationPort);
     }
 
     static IPAddress GetAddress(string hostNameOrAddress)

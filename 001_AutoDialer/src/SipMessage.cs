@@ -35,7 +35,7 @@ public sealed class SipMessage : SipMessage3
         if (parts.Length < 2 || !parts[0].StartsWith("SIP/", StringComparison.Ordinal) ||
             !int.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out statusCode))
         {
-            throw new SipMessageException(ErrorMessages.InvalidSerializedHeader);
+            throw new SipMessageException(ErrorMessages.InvalidSerializedMessage);
         }
         reason = parts.Length > 2 ? parts[2] : string.Empty;
     }

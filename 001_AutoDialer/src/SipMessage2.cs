@@ -41,7 +41,7 @@ public sealed class SipMessage2 : SipMessage3
         string[] parts = startLine.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (parts.Length != 3 || !parts[2].StartsWith("SIP/", StringComparison.Ordinal))
         {
-            throw new SipMessageException(ErrorMessages.InvalidSerializedHeader);
+            throw new SipMessageException(ErrorMessages.InvalidSerializedMessage);
         }
         method = parts[0];
         requestUri = SipUri.Parse(parts[1]);

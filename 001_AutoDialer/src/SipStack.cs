@@ -9,7 +9,7 @@ public sealed class SipStack
     private EventHandler<PrimaryChannel> requestForwarded;
     private EventHandler<SecondaryChannel> responseForwarded;
     private readonly SipTransport transport;
-    private readonly SessionContext transactions;
+    private readonly SessionContext media;
     private readonly CallManager dialogs;
 
     public SipStack()
@@ -28,19 +28,19 @@ public sealed class SipStack
         }
         if (this.transport == null)
         {
-            throw new InvalidOperationException(ResourceKeys.GetString(2017994013));
+            throw new InvalidOperationException(ResourceKeys.Get(2017994013));
         }
 
         try
         {
             this.transport.AddRequestHandler(new EventHandler<PrimaryChannel>(this.OnTransportRequest));
             this.transport.AddResponseHandler(new EventHandler<SecondaryChannel>(this.OnTransportResponse));
-            this.transactions = new SessionContext();
+            this.media = new SessionContext();
             this.dialogs = new CallManager(this);
         }
         catch
         {
-            SessionContext context = this.Transactions;
+            SessionContext context = this.Media;
             if (context != null)
             {
                 context.Close();
@@ -57,11 +57,11 @@ public sealed class SipStack
         }
     }
 
-    public SessionContext Transactions
+    public SessionContext Media
     {
         get
         {
-            return this.transactions;
+            return this.media;
         }
     }
 
@@ -83,12 +83,12 @@ public sealed class SipStack
         UpdateHandler(ref this.requestReceived, handler, false);
     }
 
-    public void AddRequestReceivedHandler(EventHandler<SecondaryChannel> handler)
+    public void AddResponseReceivedHandler(EventHandler<SecondaryChannel> handler)
     {
         UpdateHandler(ref this.responseReceived, handler, true);
     }
 
-    public void RemoveRequestReceivedHandler(EventHandler<SecondaryChannel> handler)
+    public void RemoveResponseReceivedHandler(EventHandler<SecondaryChannel> handler)
     {
         UpdateHandler(ref this.responseReceived, handler, false);
     }
@@ -103,12 +103,12 @@ public sealed class SipStack
         UpdateHandler(ref this.requestForwarded, handler, false);
     }
 
-    public void AddRequestForwardedHandler(EventHandler<SecondaryChannel> handler)
+    public void AddResponseForwardedHandler(EventHandler<SecondaryChannel> handler)
     {
         UpdateHandler(ref this.responseForwarded, handler, true);
     }
 
-    public void RemoveRequestForwardedHandler(EventHandler<SecondaryChannel> handler)
+    public void RemoveResponseForwardedHandler(EventHandler<SecondaryChannel> handler)
     {
         UpdateHandler(ref this.responseForwarded, handler, false);
     }

@@ -18,7 +18,7 @@ public abstract class SipTransport
     }
 
     // The transport's name in a Via header ("UDP").
-    public abstract string GetTransport();
+    public abstract string GetTransportName();
 
     public abstract IPEndPoint GetLocalEndPoint();
 

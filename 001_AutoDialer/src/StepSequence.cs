@@ -120,14 +120,14 @@ internal sealed class StepSequence
 	public void Dispose ()
 	{
 		GC.SuppressFinalize (this);
-		Dispose2 (true);
+		Dispose (true);
 	}
 
 	#endregion
 
 	~StepSequence ()
 	{
-		Dispose2 (false);
+		Dispose (false);
 	}
 
 	#region Protected Methods
@@ -137,7 +137,7 @@ internal sealed class StepSequence
 		EventHelper.Fire (_completed, this, e);
 	}
 
-	protected void Dispose2 (bool disposing)
+	protected void Dispose (bool disposing)
 	{
 		ExpressionRuleElement[] items = CloneSteps ();
 

@@ -9,10 +9,10 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
 {
     private readonly string[] _voiceNames = new string[]
     {
-        ResourceKeys.bbe(2018006266), ResourceKeys.bbe(2018011859), ResourceKeys.bbe(2018011867),
-        ResourceKeys.bbe(2018011843), ResourceKeys.bbe(2018011851), ResourceKeys.bbe(2018011891),
-        ResourceKeys.bbe(2018011899), ResourceKeys.bbe(2018011875), ResourceKeys.bbe(2018011883),
-        ResourceKeys.bbe(2018011795), ResourceKeys.bbe(2018011803), ResourceKeys.bbe(2018011779)
+        ResourceKeys.Get(2018006266), ResourceKeys.Get(2018011859), ResourceKeys.Get(2018011867),
+        ResourceKeys.Get(2018011843), ResourceKeys.Get(2018011851), ResourceKeys.Get(2018011891),
+        ResourceKeys.Get(2018011899), ResourceKeys.Get(2018011875), ResourceKeys.Get(2018011883),
+        ResourceKeys.Get(2018011795), ResourceKeys.Get(2018011803), ResourceKeys.Get(2018011779)
     };
 
     private readonly ConfigurationPresenter _configurationPresenter = new ConfigurationPresenter();
@@ -54,16 +54,16 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
     {
         if (loadSettings)
         {
-            var settings = AppContext.kb().cms();
+            var settings = AppContext.GetConfiguration().GetOptions();
             var view = GetView();
 
-            view.SetPhoneNumber(settings.byh());
-            view.SetRecordCallChecked(settings.cnq());
-            view.SetRetryCount(settings.cni());
-            view.SetDialChecked(settings.byj());
-            view.SetHangUpChecked(settings.cnt());
-            view.SetSelectedVoice(settings.byi());
-            view.SetVoiceChecked(settings.cnu());
+            view.SetPhoneNumber(settings.GetRecordFolder());
+            view.SetRecordCallChecked(settings.GetRecordCall());
+            view.SetRetryCount(settings.GetAttempts());
+            view.SetDialChecked(settings.GetDial());
+            view.SetHangUpChecked(settings.GetHangUp());
+            view.SetSelectedVoice(settings.GetKey());
+            view.SetVoiceChecked(settings.GetKeyEnabled());
         }
 
         _configurationPresenter.LoadSettings();
@@ -79,13 +79,13 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
         if (!string.IsNullOrEmpty(view.GetPhoneNumber()) && !Directory.Exists(view.GetPhoneNumber()))
             Directory.CreateDirectory(view.GetPhoneNumber());
 
-        var settings = AppContext.kb().cms();
-        settings.byh(view.GetPhoneNumber());
-        settings.bye(view.GetRecordCallChecked());
-        settings.byb(view.GetRetryCount());
-        settings.byj(view.GetDialChecked());
+        var settings = AppContext.GetConfiguration().GetOptions();
+        settings.SetRecordFolder(view.GetPhoneNumber());
+        settings.SetRecordCall(view.GetRecordCallChecked());
+        settings.SetAttempts(view.GetRetryCount());
+        settings.SetDial(view.GetDialChecked());
         settings.SetHangUp(view.GetHangUpChecked());
-        settings.byi(view.GetSelectedVoice());
+        settings.SetKey(view.GetSelectedVoice());
         settings.SetKeyEnabled(view.GetVoiceChecked());
     }
 

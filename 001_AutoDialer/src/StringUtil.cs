@@ -13,7 +13,7 @@ internal static class StringUtil
 
     public static string GenerateBranch()
     {
-        return ResourceKeys.GetString(2017999929) + NewToken();
+        return ResourceKeys.Get(2017999929) + NewToken();
     }
 
     public static int RandomSequenceNumber()

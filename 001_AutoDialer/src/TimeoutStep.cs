@@ -52,7 +52,7 @@ internal sealed class TimeoutStep
 		_workTimer = new Timer (new TimerCallback (WorkTimerCallback), this, _millisecondsDelay, Timeout.Infinite);
 		_expireTimer = new Timer (new TimerCallback (ExpireTimerCallback), this, 300000, Timeout.Infinite);
 
-		context.Register (call.GetTransport (), new CallMonitor[] { _if.GetMonitor () });
+		context.Register (call.GetMediaSource (), new CallMonitor[] { _if.GetMonitor () });
 	}
 
 	protected override void Dispose (bool disposing)

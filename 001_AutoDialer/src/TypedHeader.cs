@@ -3,36 +3,36 @@ using Sip.Messaging;
 
 public abstract class TypedHeader<TValue> : HeaderField where TValue : HeaderValue
 {
-    private readonly HeaderValueList<TValue> holder = new HeaderValueList<TValue>();
+    private readonly HeaderValueList<TValue> values = new HeaderValueList<TValue>();
 
     protected TypedHeader(string name)
         : base(name)
     {
     }
 
-    public HeaderValueList<TValue> GetHolder()
+    public HeaderValueList<TValue> GetValueList()
     {
-        return holder;
+        return values;
     }
 
     public TValue GetFirstValue()
     {
-        return holder.Count == 0 ? null : holder[0];
+        return values.Count == 0 ? null : values[0];
     }
 
     public override string GetValue()
     {
-        return string.Join(", ", holder.ConvertAll(delegate(TValue value) { return value.ToString(); }).ToArray());
+        return string.Join(", ", values.ConvertAll(delegate(TValue value) { return value.ToString(); }).ToArray());
     }
 
     internal override void Parse(string value)
     {
-        holder.Clear();
-        bool list = typeof(TValue) == typeof(ValueVia) || typeof(TValue) == typeof(ValueUri)
+        values.Clear();
+        bool isList = typeof(TValue) == typeof(ValueVia) || typeof(TValue) == typeof(ValueUri)
             || typeof(TValue) == typeof(ValueContact) || typeof(TValue) == typeof(ValueProxyAuthenticate);
-        foreach (string item in list ? StringUtil.SplitList(value) : new string[] { value })
+        foreach (string item in isList ? StringUtil.SplitList(value) : new string[] { value })
         {
-            holder.Add(HeaderValue.FromString<TValue>(item));
+            values.Add(HeaderValue.FromString<TValue>(item));
         }
     }
 }

@@ -29,7 +29,7 @@ public sealed class UdpTransport : SipTransport
         thread.Start();
     }
 
-    public override string GetTransport()
+    public override string GetTransportName()
     {
         return "UDP";
     }

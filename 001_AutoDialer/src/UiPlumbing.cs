@@ -7,9 +7,9 @@ internal enum MessageKind
 }
 
 // The edition named in the version line.
-internal static class cu
+internal static class Edition
 {
-    public const string ade = "Professional";
+    public const string Name = "Professional";
 }
 
 internal static class WinMessages
@@ -23,6 +23,6 @@ internal static class WinMessages
     // The edition, sent with the licence check.
     public static string adc()
     {
-        return cu.ade;
+        return Edition.Name;
     }
 }

@@ -3,22 +3,22 @@ using LorriNor.Library.CommonEntities;
 // A SIP credential (user, password, realm): the library's Credential under the names the SIP files use.
 public sealed class VoicePrompt : Credential
 {
-    public VoicePrompt(string key, string value, string fallback)
-        : base(key, value, fallback)
+    public VoicePrompt(string userName, string password, string realm)
+        : base(userName, password, realm)
     {
     }
 
-    public string GetKey()
+    public string GetUserName()
     {
         return UserName;
     }
 
-    public string GetValue()
+    public string GetPassword()
     {
         return Password;
     }
 
-    public string GetFallback()
+    public string GetRealm()
     {
         return Realm;
     }

@@ -5,27 +5,27 @@ using System.Threading;
 internal sealed class WorkQueueDispatcher {
   private EventHandler<System.IO.ErrorEventArgs> failed;
   private Boolean signalled;
-  private Int32 state = -1;
+  private Int32 workerThreadId = -1;
   private Object sync = new Object();
-  private Queue<QueuedInvocation> queueLow = new Queue<QueuedInvocation>();
-  private Queue<QueuedInvocation> queueHigh = new Queue<QueuedInvocation>();
+  private Queue<QueuedInvocation> primaryQueue = new Queue<QueuedInvocation>();
+  private Queue<QueuedInvocation> secondaryQueue = new Queue<QueuedInvocation>();
 
   public WorkQueueDispatcher() {
   }
 
-  public void EnqueuePrimary(Delegate del, object[] parameter) {
-    Preconditions.RequireNotNull(del, ResourceKeys.GetString(2018000005));
+  public void EnqueuePrimary(Delegate handler, object[] arguments) {
+    Preconditions.RequireNotNull(handler, ResourceKeys.Get(2018000005));
 
-    Enqueue(this.queueLow, del, parameter);
+    Enqueue(this.primaryQueue, handler, arguments);
   }
-  public void EnqueueSecondary(Delegate del, object[] parameter) {
-    Preconditions.RequireNotNull(del, ResourceKeys.GetString(2018000005));
+  public void EnqueueSecondary(Delegate handler, object[] arguments) {
+    Preconditions.RequireNotNull(handler, ResourceKeys.Get(2018000005));
 
-    Enqueue(this.queueHigh, del, parameter);
+    Enqueue(this.secondaryQueue, handler, arguments);
   }
 
   public Boolean IsOtherThread() {
-    return System.Threading.Thread.CurrentThread.ManagedThreadId != state;
+    return System.Threading.Thread.CurrentThread.ManagedThreadId != workerThreadId;
   }
 
   public void AddFailed(EventHandler<System.IO.ErrorEventArgs> value) {
@@ -50,36 +50,36 @@ internal sealed class WorkQueueDispatcher {
     EventRaiser.Raise<System.IO.ErrorEventArgs>(failed, this, e);
   }
 
-  private void Enqueue(Queue<QueuedInvocation> queue, Delegate del, object[] parameter) {
+  private void Enqueue(Queue<QueuedInvocation> queue, Delegate handler, object[] arguments) {
     lock (this.sync) {
-      queue.Enqueue(new QueuedInvocation(del, parameter));
+      queue.Enqueue(new QueuedInvocation(handler, arguments));
       if (this.signalled) {
         return;
       }
       this.signalled = true;
-      ThreadPool.QueueUserWorkItem(new WaitCallback(Signal), null);
+      ThreadPool.QueueUserWorkItem(new WaitCallback(ProcessQueues), null);
     }
   }
-  private void Signal(Object state) {
-    Interlocked.Exchange(ref this.state, Thread.CurrentThread.ManagedThreadId);
+  private void ProcessQueues(Object state) {
+    Interlocked.Exchange(ref this.workerThreadId, Thread.CurrentThread.ManagedThreadId);
     while (true) {
-      QueuedInvocation value = null;
+      QueuedInvocation invocation = null;
       lock (this.sync) {
-        if (this.queueLow.Count > 0) {
-          value = this.queueLow.Dequeue();
+        if (this.primaryQueue.Count > 0) {
+          invocation = this.primaryQueue.Dequeue();
         }
-        else if (this.queueHigh.Count > 0) {
-          value = this.queueHigh.Dequeue();
+        else if (this.secondaryQueue.Count > 0) {
+          invocation = this.secondaryQueue.Dequeue();
         }
         else {
           this.signalled = false;
-          Interlocked.Exchange(ref this.state, -1);
+          Interlocked.Exchange(ref this.workerThreadId, -1);
           break;
         }
       }
-      if (value != null) {
+      if (invocation != null) {
         try {
-          value.Invoke();
+          invocation.Invoke();
         }
         catch (Exception exception) {
           if (exception != null) {

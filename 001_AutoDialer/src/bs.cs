@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// <see cref="bs"/> is an audio channel: a source of 20 ms frames (160 samples, 8 kHz, 16 bit, mono)
+/// <see cref="AudioChannel"/> is an audio channel: a source of 20 ms frames (160 samples, 8 kHz, 16 bit, mono)
 /// handed to the <see cref="CallMonitor"/>s registered on it through <see cref="SessionContext"/>.
 /// </summary>
-internal class bs
+internal class AudioChannel
 	: IDisposable
 {
 	public const int FrameSamples = 160;
@@ -14,7 +14,7 @@ internal class bs
 
 	bool _disposed;
 
-	public bool ccp ()
+	public bool IsDisposed ()
 	{
 		return _disposed;
 	}

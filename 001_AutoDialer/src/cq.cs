@@ -2,13 +2,13 @@ using System;
 using System.Net;
 
 // A message received by a transport: where it came from, and the parsed message or the parse error.
-public abstract class cq<T> : EventArgs where T : SipMessage3
+public abstract class ReceivedMessageEventArgs<T> : EventArgs where T : SipMessage3
 {
     private readonly IPEndPoint remoteEndPoint;
     private T message;
     private Exception error;
 
-    protected cq(string rawMessage, IPEndPoint endPoint)
+    protected ReceivedMessageEventArgs(string rawMessage, IPEndPoint endPoint)
     {
         this.remoteEndPoint = endPoint;
     }
@@ -28,12 +28,12 @@ public abstract class cq<T> : EventArgs where T : SipMessage3
         get { return error; }
     }
 
-    protected void acl(T value)
+    protected void SetMessage(T value)
     {
         message = value;
     }
 
-    protected void acf(Exception value)
+    protected void SetError(Exception value)
     {
         error = value;
     }

@@ -126,7 +126,7 @@ public class FrameTests
                 Assert.Equal(UiResources.TextResource087(), message);
                 Assert.Equal(UiResources.TextResource002(), refusal);
                 Assert.True(LicenseGate.IsLicensed());
-                Assert.Equal(string.Empty, LicenseGate.ReadRegistryValue(ResourceKeys.bbe(2018007992)));
+                Assert.Equal(string.Empty, LicenseGate.ReadRegistryValue(ResourceKeys.Get(2018007992)));
                 Assert.True(server.Printed("/license/check.aspx?key=AAAA-BBBB-CCCC"));
             }
         });

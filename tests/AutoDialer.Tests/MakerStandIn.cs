@@ -15,7 +15,7 @@ internal sealed class MakerStandIn : IDisposable
 
     public MakerStandIn()
     {
-        Uri proxy = WebRequest.DefaultWebProxy.GetProxy(new Uri(ResourceKeys.bbe(2018007764)));
+        Uri proxy = WebRequest.DefaultWebProxy.GetProxy(new Uri(ResourceKeys.Get(2018007764)));
         string tests = Path.GetDirectoryName(new Uri(typeof(MakerStandIn).Assembly.CodeBase).LocalPath);
         string script = Path.GetFullPath(Path.Combine(tests, "..", "..", "..", "..", "..", "stubs", "maker_server.py"));
         ProcessStartInfo info = new ProcessStartInfo("python3", "-u \"" + script + "\" " + proxy.Port);

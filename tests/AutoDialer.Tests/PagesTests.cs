@@ -116,7 +116,7 @@ public class PagesTests : IDisposable
         dialer.Delay = 1;
         dialer.ListsEnabled = true;
         dialer.ListFiles = new[] { blocked };
-        AppContext.kb().cms().byb(0);
+        AppContext.GetConfiguration().GetOptions().SetAttempts(0);
         CampaignPresenter campaign = OnUi(() => Show(new CampaignPresenter()));
         OnUi(() => { campaign.ImportRows(new[] { new[] { "100", "Ann" }, new[] { "300-1", "Cid" }, new[] { "200", "Bob" } }); AnswerMessageBoxes(); return 0; });
         List<string> called = new List<string>();
@@ -179,10 +179,10 @@ public class PagesTests : IDisposable
             dialer.Wait = 0;
             AppContext.GetConfiguration().GetDialing().SetFileMode(false);
             AppContext.GetConfiguration().GetDialing().SetFilePath(message);
-            OptionSettings options = AppContext.kb().cms();
-            options.byj(true);
-            options.bye(true);
-            options.byh(folder);
+            OptionSettings options = AppContext.GetConfiguration().GetOptions();
+            options.SetDial(true);
+            options.SetRecordCall(true);
+            options.SetRecordFolder(folder);
             string[] statuses = OnUi(() =>
             {
                 CampaignPresenter campaign = Show(new CampaignPresenter());
@@ -243,7 +243,7 @@ public class PagesTests : IDisposable
         Restart();
         bool replaced = false;
         AppContext.AddContactsChanged((s, e) => replaced = true);
-        OnUi(() => { AppContext.kb(path); return 0; });
+        OnUi(() => { AppContext.OpenDocument(path); return 0; });
         Assert.True(replaced);
         Assert.Equal(path, AppContext.GetCurrentFilePath());
         Assert.Equal(new[] { "100", "200" }, Column(0));

@@ -122,8 +122,8 @@ public class SipTests
         Assert.True(invite.IsValid);
         Assert.Equal("bob", invite.RequestUri.User);
         ViaHeader via = invite.Headers.GetVia();
-        Assert.Equal(new[] { "z9hG4bK776asdhds", "z9hG4bKnashds8" }, Array.ConvertAll(via.GetHolder().GetValues(), v => v.Branch));
-        Assert.Equal(5062, via.GetHolder()[1].Port);
+        Assert.Equal(new[] { "z9hG4bK776asdhds", "z9hG4bKnashds8" }, Array.ConvertAll(via.GetValueList().GetValues(), v => v.Branch));
+        Assert.Equal(5062, via.GetValueList()[1].Port);
         Assert.Equal("1928301774", invite.Headers.GetFrom().GetTag());
         Assert.Equal("a84b4c76e66710@pc33.atlanta.example.com", invite.CallId.GetValue());
         Assert.Equal("udp", invite.Contact.GetUri().Parameters.Get("transport"));

@@ -24,9 +24,9 @@ namespace AutoDialer.Data
 		{
 			Guard.ArgumentNotNull(data, "data");
 
-			this.name = data.GetKey();
-			this.password = data.GetValue();
-			this.realm = data.GetFallback();
+			this.name = data.GetUserName();
+			this.password = data.GetPassword();
+			this.realm = data.GetRealm();
 		}
 
 		protected CredentialProxy(SerializationInfo info, StreamingContext context)

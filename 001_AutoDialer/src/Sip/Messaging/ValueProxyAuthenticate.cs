@@ -7,19 +7,19 @@ namespace Sip.Messaging
     {
         private const string Scheme = "Digest ";
         private readonly string data;
-        private readonly bool first;
+        private readonly bool hasScheme;
 
         public ValueProxyAuthenticate(string name, string data)
             : this(name, data, false)
         {
         }
 
-        public ValueProxyAuthenticate(string name, string data, bool first)
+        public ValueProxyAuthenticate(string name, string data, bool hasScheme)
             : base()
         {
             this.name = name;
             this.data = data;
-            this.first = first;
+            this.hasScheme = hasScheme;
         }
 
         public ValueProxyAuthenticate(string value)
@@ -28,7 +28,7 @@ namespace Sip.Messaging
             string text = value.Trim();
             if (text.StartsWith(Scheme, StringComparison.OrdinalIgnoreCase))
             {
-                first = true;
+                hasScheme = true;
                 text = text.Substring(Scheme.Length).Trim();
             }
             int equals = text.IndexOf('=');
@@ -48,7 +48,7 @@ namespace Sip.Messaging
 
         public override string ToString()
         {
-            return (first ? Scheme : string.Empty) + name + "=" + data;
+            return (hasScheme ? Scheme : string.Empty) + name + "=" + data;
         }
     }
 }
