@@ -13,7 +13,7 @@ internal sealed class ArgumentValidator
 
     public static void RequireNonEmptyString(string value, string name)
     {
-        RequireNotNull((object)value, name);
+        RequireNotNull(value, name);
 
         if (value.Length == 0)
         {
@@ -23,7 +23,7 @@ internal sealed class ArgumentValidator
 
     public static void RequireNonEmptyArray(Array value, string name)
     {
-        RequireNotNull((object)value, name);
+        RequireNotNull(value, name);
 
         if (value.Length == 0)
         {

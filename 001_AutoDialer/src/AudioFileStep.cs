@@ -58,7 +58,7 @@ internal sealed class AudioFileStep
 			throw new InvalidOperationException ("Экземпляр уже запущен.");
 		}
 
-		context.Register (playback.GetProcessor (), new CallMonitor[] { call.GetMediaSink () });
+		context.Register (playback.GetChannel (), new CallMonitor[] { call.GetMediaSink () });
 
 		playback.AddFinishedHandler (new EventHandler<EventArgs> (PlaybackFinished));
 	}

@@ -29,11 +29,9 @@ using System.Net.Sockets;
     public ConfigEntry[] GetByName(string filterName) {
       ArgumentGuard2.RequireValidName(filterName);
       List<ConfigEntry> filters = new List<ConfigEntry>();
-      ConfigEntry[] array = this.ToArray();
-      foreach(ConfigEntry filter in array) {
-        ConfigEntry candidateFilter = filter;
-        if(candidateFilter!=null && candidateFilter.GetName() == filterName) {
-          filters.Add(candidateFilter);
+      foreach(ConfigEntry filter in this) {
+        if(filter!=null && filter.GetName() == filterName) {
+          filters.Add(filter);
         }
       }
       return filters.ToArray();
@@ -63,10 +61,9 @@ using System.Net.Sockets;
     public ValueHeader[] GetByTag(string name) {
       ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
       List<ValueHeader> filters = new List<ValueHeader>();
-      ConfigEntry[] array = GetByName("a");
-      foreach(ValueHeader vFilter in array) {
-        if(name == vFilter.GetValue()) {
-          filters.Add(vFilter);
+      foreach(ValueHeader header in GetByName("a")) {
+        if(name == header.GetAttributeName()) {
+          filters.Add(header);
         }
       }
       return filters.ToArray();
@@ -97,10 +94,10 @@ using System.Net.Sockets;
       : base("c") {
       SetAddress(address);
     }
-    internal AddressRecord(string name)
-      : base("c", name) {
-      ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
-      string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+    internal AddressRecord(string text)
+      : base("c", text) {
+      ArgumentGuard2.RequireNotEmpty(text, "name must not be null,empty");
+      string[] splitted = text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted == null || splitted.Length != 3) {
         throw new ArgumentException("name must not be null,empty");
       }
@@ -118,7 +115,7 @@ using System.Net.Sockets;
     /// <summary>
     /// String representation.
     /// </summary>
-    public override string ToString2() {
+    public override string ToString() {
       return GetAddress().ToString();
     }
     #endregion
@@ -140,80 +137,79 @@ using System.Net.Sockets;
   #endregion
   #region Class DialRule
   /// <summary>
-  /// Configuration entry that describes a dialing rule made of a label,
-  /// a number, a suffix and a list of digits.
+  /// Configuration entry that describes a media line (m=) made of a media type,
+  /// a port, a transport protocol and a list of payload formats.
   /// </summary>
   public sealed class DialRule : ConfigEntry {
     #region Constructors
-    public DialRule(int number, int[] digits)
-      : this("audio", number, "RTP/AVP", digits) {
+    public DialRule(int port, int[] formats)
+      : this("audio", port, "RTP/AVP", formats) {
     }
-    public DialRule(int number, MenuChoice[] choices)
-      : this("audio", number, "RTP/AVP", choices) {
+    public DialRule(int port, MenuChoice[] choices)
+      : this("audio", port, "RTP/AVP", choices) {
     }
-    public DialRule(string label, int number, string suffix, int[] digits)
+    public DialRule(string media, int port, string protocol, int[] formats)
       : base("m") {
-      LocalAssignParameters(label, number, suffix, digits);
+      LocalAssignParameters(media, port, protocol, formats);
     }
-    public DialRule(string label, int number, string suffix, MenuChoice[] choices)
+    public DialRule(string media, int port, string protocol, MenuChoice[] choices)
       : base("m") {
       List<int> values = new List<int>();
       foreach(MenuChoice choice in choices) {
-        MenuChoice candidate = choice;
-        if(candidate != null) {
-          values.Add((int)candidate);
+        if(choice != null) {
+          values.Add((int)choice);
         }
       }
-      LocalAssignParameters(label, number, suffix, values.ToArray());
+      LocalAssignParameters(media, port, protocol, values.ToArray());
     }
-    internal DialRule(string name)
-      : base("m", name) {
-      ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
-      string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+    internal DialRule(string text)
+      : base("m", text) {
+      ArgumentGuard2.RequireNotEmpty(text, "name must not be null,empty");
+      string[] splitted = text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted.Length < 3) {
         throw new ArgumentException("name must not be null,empty");
       }
-      SetLabel(splitted[0].Trim());
-      SetNumber(int.Parse(splitted[1].Trim()));
-      SetSuffix(splitted[2].Trim());
+      SetMedia(splitted[0].Trim());
+      SetPort(int.Parse(splitted[1].Trim()));
+      SetProtocol(splitted[2].Trim());
       for(int i = 3; i < splitted.Length; i++) {
-        this.digits.Add(int.Parse(splitted[i].Trim()));
+        this.formats.Add(int.Parse(splitted[i].Trim()));
       }
     }
     #endregion
     #region Properties
     /// <summary>
-    /// Gets the digits of this rule.
+    /// Gets the payload formats of this rule.
     /// </summary>
-    public List<int> GetDigits() {
-      return this.digits;
+    public List<int> GetFormats() {
+      return this.formats;
     }
     /// <summary>
-    /// Gets the label of this rule.
+    /// Gets the media type of this rule.
     /// </summary>
-    public string GetLabel() {
-      return this.label;
+    public string GetMedia() {
+      return this.media;
     }
-    private void SetLabel(string value) {
-      this.label = value;
+    private void SetMedia(string value) {
+      this.media = value;
     }
     /// <summary>
-    /// Gets the suffix of this rule.
+    /// Gets the transport protocol of this rule.
     /// </summary>
-    public string GetSuffix() {
-      return this.suffix;
+    public string GetProtocol() {
+      return this.protocol;
     }
-    private void SetSuffix(string value) {
-      this.suffix = value;
+    private void SetProtocol(string value) {
+      this.protocol = value;
     }
     /// <summary>
-    /// Gets the number of this rule.
+    /// Gets the port of this rule.
     /// </summary>
-    public int GetNumber() {
-      return this.number;
+    public int GetPort() {
+      return this.port;
     }
-    private void SetNumber(int value) {
-      this.number = value;
+    private void SetPort(int value) {
+      this.port = value;
     }
     #endregion
     #region Overridable
@@ -222,27 +218,27 @@ using System.Net.Sockets;
     /// </summary>
     public override string ToString() {
       string text = string.Empty;
-      foreach(int digit in this.digits) {
+      foreach(int digit in this.formats) {
         if(!string.IsNullOrEmpty(text)) {
           text += " ";
         }
         text += digit.ToString();
       }
-      return string.Format("{0} {1} {2} {3}", GetLabel(), GetNumber(), GetSuffix(), text);
+      return string.Format("{0} {1} {2} {3}", GetMedia(), GetPort(), GetProtocol(), text);
     }
     #endregion
     #region Fields
-    private string label;
-    private string suffix;
-    private int number;
-    private List<int> digits = new List<int>();
+    private string media;
+    private string protocol;
+    private int port;
+    private List<int> formats = new List<int>();
     #endregion
     #region Helpers
-    private void LocalAssignParameters(string label, int number, string suffix, int[] digits) {
-      SetLabel(label);
-      SetNumber(number);
-      SetSuffix(suffix);
-      this.digits.AddRange(digits);
+    private void LocalAssignParameters(string media, int port, string protocol, int[] formats) {
+      SetMedia(media);
+      SetPort(port);
+      SetProtocol(protocol);
+      this.formats.AddRange(formats);
     }
     #endregion
   }
@@ -270,10 +266,10 @@ using System.Net.Sockets;
       SetFirst(from);
       SetSecond(to);
     }
-    internal NumberRange(string name)
-      : base("t", name) {
-      ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
-      string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+    internal NumberRange(string text)
+      : base("t", text) {
+      ArgumentGuard2.RequireNotEmpty(text, "name must not be null,empty");
+      string[] splitted = text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted.Length!=2) {
         throw new ArgumentException("name must not be null,empty");
       }
@@ -338,10 +334,10 @@ using System.Net.Sockets;
       SetEndedAt(endedAt);
       SetAddress(address);
     }
-    internal SessionRecord(string name)
-      : base("o", name) {
-      ArgumentGuard2.RequireNotEmpty(name, "name must not be null,empty");
-      string[] splitted = name.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+    internal SessionRecord(string text)
+      : base("o", text) {
+      ArgumentGuard2.RequireNotEmpty(text, "name must not be null,empty");
+      string[] splitted = text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if(splitted.Length < 6) {
         throw new ArgumentException("name must not be null,empty");
       }
@@ -381,7 +377,7 @@ using System.Net.Sockets;
     /// <summary>
     /// String representation.
     /// </summary>
-    public override string ToString3() {
+    public override string ToString() {
       return string.Format("{0} {1} {2} {3}", GetCallId(), GetStartedAt(), GetEndedAt(), GetAddress());
     }
     #endregion
@@ -403,7 +399,7 @@ using System.Net.Sockets;
       }
     }
     public static void RequireNotEmpty(string value, string name) {
-      RequireNotNull((object)value, name);
+      RequireNotNull(value, name);
       if(value.Length == 0) {
         throw new ArgumentException(string.Format("{0} must not be empty.", name));
       }
@@ -414,7 +410,7 @@ using System.Net.Sockets;
       }
     }
     public static void RequireNonEmptyArray(Array value, string name) {
-      RequireNotNull((object)value, name);
+      RequireNotNull(value, name);
       if(value.Length == 0) {
         throw new ArgumentException(string.Format("{0} must not be an empty array.", name));
       }
@@ -500,10 +496,9 @@ using System.Net.Sockets;
   internal static class EventRaiser {
     public static void Raise<TArgs>(EventHandler<TArgs> handler, object sender, TArgs e) where TArgs : EventArgs {
       Preconditions.RequireNotNull(sender, "sender");
-      Preconditions.RequireNotNull((object)e, "e");
-      EventHandler<TArgs> copy = handler;
-      if(copy != null) {
-        copy(sender, e);
+      Preconditions.RequireNotNull(e, "e");
+      if(handler != null) {
+        handler(sender, e);
       }
     }
   }
@@ -516,7 +511,7 @@ using System.Net.Sockets;
       }
     }
     public static void RequireNotEmpty(string value, string name) {
-      RequireNotNull((object)value, name);
+      RequireNotNull(value, name);
       if(value.Length == 0) {
         throw new ArgumentException(string.Format("{0} must not be empty.", name));
       }
@@ -527,14 +522,14 @@ using System.Net.Sockets;
       }
     }
     public static void RequireValidatable(SipMessage2 message) {
-      RequireNotNull((object)message, "validatable");
+      RequireNotNull(message, "validatable");
       string error = string.Empty;
       if(!message.Validate(ref error)) {
         throw string.IsNullOrEmpty(error) ? new ArgumentException() : new ArgumentException(error);
       }
     }
     public static void RequireVerifiable(SipMessage message) {
-      RequireNotNull((object)message, "verifiable");
+      RequireNotNull(message, "verifiable");
       string error = string.Empty;
       if(!message.Validate(ref error)) {
         throw string.IsNullOrEmpty(error) ? new ArgumentException() : new ArgumentException(error);
@@ -564,21 +559,21 @@ using System.Net.Sockets;
     /// Initializes a new instance of the <see cref="UdpEndpointPair"/> type
     /// bound to the supplied endpoints.
     /// </summary>
-    public UdpEndpointPair(IPEndPoint first, IPEndPoint second) {
-      Preconditions.RequireNotNull(first, "inbound must not be null");
-      Preconditions.RequireNotNull(second, "outbound must not be null");
+    public UdpEndpointPair(IPEndPoint rtp, IPEndPoint rtcp) {
+      Preconditions.RequireNotNull(rtp, "inbound must not be null");
+      Preconditions.RequireNotNull(rtcp, "outbound must not be null");
 
-      UdpClient firstClient = Bind(first);
+      UdpClient rtpClient = Bind(rtp);
       try {
-        SetSecondClient(Bind(second));
+        SetRtcpClient(Bind(rtcp));
       } catch {
-        firstClient.Close();
+        rtpClient.Close();
         throw;
       }
-      SetFirstClient(firstClient);
+      SetRtpClient(rtpClient);
 
-      SetFirstEndpoint(first);
-      SetSecondEndpoint(second);
+      SetRtpEndpoint(rtp);
+      SetRtcpEndpoint(rtcp);
     }
     #endregion
     // Mono turns SO_REUSEADDR on, which would let two programs share a port: bind without it.
@@ -589,36 +584,36 @@ using System.Net.Sockets;
       return client;
     }
     #region Properties
-    public UdpClient GetFirstClient() {
-      return this.firstClient;
+    public UdpClient GetRtpClient() {
+      return this.rtpClient;
     }
-    private void SetFirstClient(UdpClient value) {
-      this.firstClient = value;
+    private void SetRtpClient(UdpClient value) {
+      this.rtpClient = value;
     }
-    public UdpClient GetSecondClient() {
-      return this.secondClient;
+    public UdpClient GetRtcpClient() {
+      return this.rtcpClient;
     }
-    private void SetSecondClient(UdpClient value) {
-      this.secondClient = value;
+    private void SetRtcpClient(UdpClient value) {
+      this.rtcpClient = value;
     }
-    public IPEndPoint GetFirstEndpoint() {
-      return this.firstEndpoint;
+    public IPEndPoint GetRtpEndpoint() {
+      return this.rtpEndpoint;
     }
-    private void SetFirstEndpoint(IPEndPoint value) {
-      this.firstEndpoint = value;
+    private void SetRtpEndpoint(IPEndPoint value) {
+      this.rtpEndpoint = value;
     }
-    public IPEndPoint GetSecondEndpoint() {
-      return this.secondEndpoint;
+    public IPEndPoint GetRtcpEndpoint() {
+      return this.rtcpEndpoint;
     }
-    private void SetSecondEndpoint(IPEndPoint value) {
-      this.secondEndpoint = value;
+    private void SetRtcpEndpoint(IPEndPoint value) {
+      this.rtcpEndpoint = value;
     }
     #endregion
     #region Fields
-    private UdpClient firstClient;
-    private UdpClient secondClient;
-    private IPEndPoint firstEndpoint;
-    private IPEndPoint secondEndpoint;
+    private UdpClient rtpClient;
+    private UdpClient rtcpClient;
+    private IPEndPoint rtpEndpoint;
+    private IPEndPoint rtcpEndpoint;
     #endregion
   }
   #endregion
@@ -644,8 +639,7 @@ using System.Net.Sockets;
     /// The local network end points
     /// </returns>
     public static UdpEndpointPair CreatePair() {
-      IPAddress localIPAddress = GetPreferedLocalIpAddress();
-      return CreatePairFor(localIPAddress);
+      return CreatePairFor(GetPreferedLocalIpAddress());
     }
 
 
@@ -672,17 +666,15 @@ using System.Net.Sockets;
         localPortBase = 10000;
       }
 
-      int portNumber; IPEndPoint local1, local2;
-      UdpEndpointPair udpTransports;
+      int portNumber; IPEndPoint rtpEndpoint, rtcpEndpoint;
       for(portNumber = localPortBase; portNumber < 65535; portNumber += 2) {
         try {
-          local1 = new IPEndPoint(localIPAddress, portNumber);
-          local2 = new IPEndPoint(localIPAddress, portNumber + 1);
+          rtpEndpoint = new IPEndPoint(localIPAddress, portNumber);
+          rtcpEndpoint = new IPEndPoint(localIPAddress, portNumber + 1);
 
           localPortBase = portNumber + 2;
 
-          udpTransports = new UdpEndpointPair(local1,local2);
-          return udpTransports;
+          return new UdpEndpointPair(rtpEndpoint,rtcpEndpoint);
 
         }
         catch {

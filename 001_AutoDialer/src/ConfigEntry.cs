@@ -2,11 +2,10 @@ using System.Collections.Generic;
 
 public delegate ConfigEntry HeaderFactory(string value);
 
-// One SDP line: its type letter (GetName) and its text. The subclasses write their text through one of the
-// overridable methods below; ToString gives the text whichever they override.
+// One SDP line: its type letter (GetName) and its text (ToString, which the subclasses override).
 public class ConfigEntry
 {
-    protected static readonly Dictionary<string, HeaderFactory> UriRequestHandlers = new Dictionary<string, HeaderFactory>();
+    protected static readonly Dictionary<string, HeaderFactory> AttributeParsers = new Dictionary<string, HeaderFactory>();
 
     private readonly string name;
     private readonly string text;
@@ -29,21 +28,6 @@ public class ConfigEntry
     }
 
     public override string ToString()
-    {
-        return ToString2();
-    }
-
-    public virtual string ToString2()
-    {
-        return ToString3();
-    }
-
-    public virtual string ToString3()
-    {
-        return ToHeaderString();
-    }
-
-    public virtual string ToHeaderString()
     {
         return text ?? string.Empty;
     }

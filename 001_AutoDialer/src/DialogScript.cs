@@ -39,14 +39,14 @@ public sealed class DialogScript
         {
             return null;
         }
-        return new IPEndPoint((IPAddress)((AddressRecord)addresses[0]).GetAddress(), audio.GetNumber());
+        return new IPEndPoint((IPAddress)((AddressRecord)addresses[0]).GetAddress(), audio.GetPort());
     }
 
     // The payload type numbers of the audio stream, in order of preference.
     public int[] GetFormats()
     {
         DialRule audio = GetAudio();
-        return audio == null ? new int[0] : audio.GetDigits().ToArray();
+        return audio == null ? new int[0] : audio.GetFormats().ToArray();
     }
 
     // The payload type an a=rtpmap line gives the encoding (e.g. "telephone-event"), or -1.
@@ -55,9 +55,9 @@ public sealed class DialogScript
         foreach (ValueHeader header in entries.GetByTag("rtpmap"))
         {
             HostEndpoint map = header as HostEndpoint;
-            if (map != null && map.GetEndpoint().GetName().StartsWith(encoding + "/", StringComparison.OrdinalIgnoreCase))
+            if (map != null && map.GetFormat().GetName().StartsWith(encoding + "/", StringComparison.OrdinalIgnoreCase))
             {
-                return map.GetEndpoint().GetNumber();
+                return map.GetFormat().GetPayloadType();
             }
         }
         return -1;
@@ -78,7 +78,7 @@ public sealed class DialogScript
         foreach (ConfigEntry entry in entries.GetByName("m"))
         {
             DialRule rule = entry as DialRule;
-            if (rule != null && rule.GetLabel() == "audio")
+            if (rule != null && rule.GetMedia() == "audio")
             {
                 return rule;
             }

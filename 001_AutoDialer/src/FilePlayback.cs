@@ -35,7 +35,7 @@ internal class FilePlayback
 		return _path;
 	}
 
-	public AudioChannel GetProcessor ()
+	public AudioChannel GetChannel ()
 	{
 		return this;
 	}

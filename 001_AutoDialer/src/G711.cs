@@ -9,7 +9,7 @@ public static class G711
         byte[] data = new byte[samples.Length];
         for (int i = 0; i < samples.Length; i++)
         {
-            data[i] = payloadType == 8 ? LinearToAlaw(samples[i]) : LinearToUlaw(samples[i]);
+            data[i] = payloadType == MenuChoice.Pcma.GetPayloadType() ? LinearToAlaw(samples[i]) : LinearToUlaw(samples[i]);
         }
         return data;
     }
@@ -19,7 +19,7 @@ public static class G711
         short[] samples = new short[data.Length];
         for (int i = 0; i < data.Length; i++)
         {
-            samples[i] = payloadType == 8 ? AlawToLinear(data[i]) : UlawToLinear(data[i]);
+            samples[i] = payloadType == MenuChoice.Pcma.GetPayloadType() ? AlawToLinear(data[i]) : UlawToLinear(data[i]);
         }
         return samples;
     }

@@ -1,14 +1,14 @@
 using System;
 
 public sealed class HostEndpoint : ValueHeader {
-  private MenuChoice endpoint;
+  private MenuChoice format;
 
   public HostEndpoint(Int32 number, String name)
     : this(new MenuChoice(number, name)) {
   }
-  public HostEndpoint(MenuChoice endpoint)
+  public HostEndpoint(MenuChoice format)
     : base(ResourceKeys.Get(2017998884)) {
-    SetEndpoint(endpoint);
+    SetFormat(format);
   }
   internal HostEndpoint(String data)
     : base(ResourceKeys.Get(2017998884), data) {
@@ -17,20 +17,20 @@ public sealed class HostEndpoint : ValueHeader {
     if ((components == null) || (components.Length != 2)) {
       throw new ArgumentException();
     }
-    SetEndpoint(new MenuChoice(Int32.Parse(components[0].Trim()), components[1].Trim()));
+    SetFormat(new MenuChoice(Int32.Parse(components[0].Trim()), components[1].Trim()));
   }
 
-  public MenuChoice GetEndpoint() {
-    return endpoint;
+  public MenuChoice GetFormat() {
+    return format;
   }
-  private void SetEndpoint(MenuChoice value) {
-    endpoint = value;
+  private void SetFormat(MenuChoice value) {
+    format = value;
   }
 
-  public override String ToHeaderString() {
-    String result = GetValue();
-    if (GetEndpoint() != null) {
-      result += ResourceKeys.Get(2018005172) + GetEndpoint().ToString();
+  public override String ToString() {
+    String result = GetAttributeName();
+    if (GetFormat() != null) {
+      result += ResourceKeys.Get(2018005172) + GetFormat().ToString();
     }
     return result;
   }

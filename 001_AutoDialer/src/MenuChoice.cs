@@ -7,18 +7,18 @@ public sealed class MenuChoice
     public static readonly MenuChoice Pcma = new MenuChoice(8, "PCMA/8000");
     public static readonly MenuChoice TelephoneEvent = new MenuChoice(101, "telephone-event/8000");
 
-    private readonly int number;
+    private readonly int payloadType;
     private readonly string name;
 
-    public MenuChoice(int number, string name)
+    public MenuChoice(int payloadType, string name)
     {
-        this.number = number;
+        this.payloadType = payloadType;
         this.name = name;
     }
 
-    public int GetNumber()
+    public int GetPayloadType()
     {
-        return number;
+        return payloadType;
     }
 
     public string GetName()
@@ -28,11 +28,11 @@ public sealed class MenuChoice
 
     public static explicit operator int(MenuChoice choice)
     {
-        return choice.number;
+        return choice.payloadType;
     }
 
     public override string ToString()
     {
-        return number + " " + name;
+        return payloadType + " " + name;
     }
 }

@@ -157,8 +157,8 @@ public sealed class RtpPacket
     {
         List<byte> bytes = new List<byte>();
 
-        int csc = (GetCsrcList() == null) ? 0 : GetCsrcList().Length;
-        bytes.Add((byte)((GetVersion() << 6) | (csc & 0xF))); // set version and csrc count
+        int csrcCount = (GetCsrcList() == null) ? 0 : GetCsrcList().Length;
+        bytes.Add((byte)((GetVersion() << 6) | (csrcCount & 0xF))); // set version and csrc count
 
         bytes.Add((byte)((Convert.ToInt32(GetMarker()) << 7) | (GetPayloadType() & 0x7Fu))); // set marker and payload type
 
@@ -283,7 +283,7 @@ public sealed class RtpPacketFactory
         packet.SetMarker(System.Threading.Interlocked.CompareExchange(ref m_marker, 1, 0) == 0);
         packet.SetPayloadType(payloadType);
         packet.SetPayload(payload);
-        packet.SetTimestamp(m_timestamp = (m_timestamp + 160u));
+        packet.SetTimestamp(m_timestamp = (m_timestamp + AudioChannel.FrameSamples));
         packet.SetSequenceNumber(m_sequence++);
         packet.SetSsrc(m_ssrc);
         return packet;
@@ -319,86 +319,84 @@ public sealed class RtpPacketFactory
 
 public class ValueHeader : ConfigEntry
 {
-    private string m_value;
+    private string m_attributeName;
 
-    private string m_detail;
+    private string m_attributeValue;
 
     static ValueHeader()
     {
-        UriRequestHandlers.Add("rtpmap", new HeaderFactory(CreateHostEndpoint));
-        UriRequestHandlers.Add("udp", new HeaderFactory(CreateCSeqHeader));
+        AttributeParsers.Add("rtpmap", new HeaderFactory(CreateHostEndpoint));
+        AttributeParsers.Add("udp", new HeaderFactory(CreateCSeqHeader));
     }
 
     internal ValueHeader(string value)
         : base("a", value)
     {
-        SetValue(value);
+        SetAttributeName(value);
     }
 
-    internal ValueHeader(string value, string detail)
-        : base("a", value)
+    internal ValueHeader(string attributeName, string attributeValue)
+        : base("a", attributeName)
     {
-        SetValue(value);
-        SetDetail(detail);
+        SetAttributeName(attributeName);
+        SetAttributeValue(attributeValue);
     }
 
-    public override string ToHeaderString()
+    public override string ToString()
     {
-        string toReturn = GetValue();
-        if (!string.IsNullOrEmpty(GetDetail()))
+        string toReturn = GetAttributeName();
+        if (!string.IsNullOrEmpty(GetAttributeValue()))
         {
-            toReturn = ((toReturn + ":") + GetDetail());
+            toReturn = ((toReturn + ":") + GetAttributeValue());
         }
 
         return toReturn;
     }
 
-    public string GetValue()
+    public string GetAttributeName()
     {
-        return m_value;
+        return m_attributeName;
     }
 
-    private void SetValue(string value)
+    private void SetAttributeName(string value)
     {
-        m_value = value;
+        m_attributeName = value;
     }
 
-    public string GetDetail()
+    public string GetAttributeValue()
     {
-        return m_detail;
+        return m_attributeValue;
     }
 
-    private void SetDetail(string value)
+    private void SetAttributeValue(string value)
     {
-        m_detail = value;
+        m_attributeValue = value;
     }
 
-    internal static ConfigEntry ParseHeader(string uriString)
+    internal static ConfigEntry ParseHeader(string text)
     {
-        ArgumentGuard2.RequireNotEmpty(uriString, "uriString");
+        ArgumentGuard2.RequireNotEmpty(text, "uriString");
 
-        string trimmedUri = uriString;
-
-        string[] parts = trimmedUri.Split(new char[] { ':' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string[] parts = text.Split(new char[] { ':' }, 2, StringSplitOptions.RemoveEmptyEntries);
 
         switch (parts.Length)
         {
             case 1:
                 {
-                    return new ValueHeader(uriString);
+                    return new ValueHeader(text);
                 }
 
             case 2:
                 {
-                    string request = parts[0].Trim();
-                    string user = parts[1].Trim();
+                    string attributeName = parts[0].Trim();
+                    string attributeValue = parts[1].Trim();
 
-                    if (!UriRequestHandlers.ContainsKey(request.ToLower()))
+                    if (!AttributeParsers.ContainsKey(attributeName.ToLower()))
                     {
-                        return new ValueHeader(request, user);
+                        return new ValueHeader(attributeName, attributeValue);
                     }
 
-                    return UriRequestHandlers[request.ToLower()](user);
+                    return AttributeParsers[attributeName.ToLower()](attributeValue);
                 }
 
             default:
@@ -421,17 +419,17 @@ public class ValueHeader : ConfigEntry
 
 public sealed class CSeqHeader : ValueHeader
 {
-    private int m_number;
+    private int m_port;
 
-    private NetAddress m_request;
+    private NetAddress m_address;
 
-    public CSeqHeader(int number, NetAddress request)
+    public CSeqHeader(int port, NetAddress address)
         : base("udp")
     {
-        ArgumentGuard2.RequireValidPort(number, "number");
-        ArgumentGuard2.RequireNotNull(request, "request");
-        SetNumber(number);
-        SetRequest(request);
+        ArgumentGuard2.RequireValidPort(port, "number");
+        ArgumentGuard2.RequireNotNull(address, "request");
+        SetPort(port);
+        SetAddress(address);
     }
 
     internal CSeqHeader(string value)
@@ -439,40 +437,39 @@ public sealed class CSeqHeader : ValueHeader
     {
         ArgumentGuard2.RequireNotEmpty(value, "value");
 
-        string trimmedMedium = value;
-        string[] parts = trimmedMedium.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        string[] parts = value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
         if (parts == null || parts.Length != 4)
         {
             throw new ArgumentException();
         }
 
-        SetNumber(Int32.Parse(parts[0].Trim()));
-        SetRequest(new NetAddress(parts[1].Trim(), parts[2].Trim(), parts[3].Trim()));
+        SetPort(Int32.Parse(parts[0].Trim()));
+        SetAddress(new NetAddress(parts[1].Trim(), parts[2].Trim(), parts[3].Trim()));
     }
 
-    public int GetNumber()
+    public int GetPort()
     {
-        return m_number;
+        return m_port;
     }
 
-    private void SetNumber(int value)
+    private void SetPort(int value)
     {
-        m_number = value;
+        m_port = value;
     }
 
-    public NetAddress GetRequest()
+    public NetAddress GetAddress()
     {
-        return m_request;
+        return m_address;
     }
 
-    private void SetRequest(NetAddress value)
+    private void SetAddress(NetAddress value)
     {
-        m_request = value;
+        m_address = value;
     }
 
-    public override string ToHeaderString()
+    public override string ToString()
     {
-        return string.Format("{0} {1} {2}", GetValue(), GetNumber(), GetRequest());
+        return string.Format("{0} {1} {2}", GetAttributeName(), GetPort(), GetAddress());
     }
 }

@@ -160,7 +160,7 @@ public sealed class SipCall : IDisposable
         byte[] data = packets.Create(G711.Encode(samples, payloadType), (uint)payloadType).ToBytes();
         try
         {
-            media.GetFirstClient().Send(data, data.Length, target);
+            media.GetRtpClient().Send(data, data.Length, target);
         }
         catch (Exception)
         {
@@ -305,7 +305,7 @@ public sealed class SipCall : IDisposable
         entries.Add(new ConfigEntry("s", "-"));
         entries.Add(new AddressRecord(address));
         entries.Add(new NumberRange());
-        entries.Add(new DialRule(media.GetFirstEndpoint().Port, formats));
+        entries.Add(new DialRule(media.GetRtpEndpoint().Port, formats));
         foreach (MenuChoice format in formats)
         {
             entries.Add(new HostEndpoint(format));
@@ -321,7 +321,7 @@ public sealed class SipCall : IDisposable
         }
         foreach (int format in answer.GetFormats())
         {
-            if (format == MenuChoice.Pcmu.GetNumber() || format == MenuChoice.Pcma.GetNumber())
+            if (format == MenuChoice.Pcmu.GetPayloadType() || format == MenuChoice.Pcma.GetPayloadType())
             {
                 payloadType = format;
                 break;
@@ -331,7 +331,7 @@ public sealed class SipCall : IDisposable
         mediaEndPoint = answer.GetEndPoint();
         Thread thread = new Thread(ReceiveMedia);
         thread.IsBackground = true;
-        thread.Name = "RTP " + media.GetFirstEndpoint().Port;
+        thread.Name = "RTP " + media.GetRtpEndpoint().Port;
         thread.Start();
     }
 
@@ -342,7 +342,7 @@ public sealed class SipCall : IDisposable
             try
             {
                 IPEndPoint from = null;
-                RtpPacket packet = packets.Parse(media.GetFirstClient().Receive(ref from));
+                RtpPacket packet = packets.Parse(media.GetRtpClient().Receive(ref from));
                 if (packet == null)
                 {
                     continue;
@@ -373,8 +373,8 @@ public sealed class SipCall : IDisposable
             return;
         }
         mediaClosed = true;
-        media.GetFirstClient().Close();
-        media.GetSecondClient().Close();
+        media.GetRtpClient().Close();
+        media.GetRtcpClient().Close();
     }
 
     private static IPAddress GetLocalAddress(IPAddress remote)
@@ -409,7 +409,7 @@ public sealed class SipCall : IDisposable
                 RtpReceived += delegate (object sender, RtpPacket packet)
                 {
                     int type = (int)packet.GetPayloadType();
-                    if (type == MenuChoice.Pcmu.GetNumber() || type == MenuChoice.Pcma.GetNumber())
+                    if (type == MenuChoice.Pcmu.GetPayloadType() || type == MenuChoice.Pcma.GetPayloadType())
                     {
                         mediaSource.Write(G711.Decode(packet.GetPayload(), type));
                     }

@@ -87,32 +87,32 @@ internal sealed class StepSequence
 		RunNext ();
 	}
 	
-	public void AddCompleted (EventHandler<CompletionEventArgs> h)
+	public void AddCompleted (EventHandler<CompletionEventArgs> handler)
 	{
-		EventHandler<CompletionEventArgs> completed, _h;
+		EventHandler<CompletionEventArgs> current, original;
 
-		completed = _completed;
+		current = _completed;
 
 		do
 		{
-			_h = completed;
-			EventHandler<CompletionEventArgs> h2 = (EventHandler<CompletionEventArgs>)Delegate.Combine (_h, h);
-			completed = Interlocked.CompareExchange<EventHandler<CompletionEventArgs>> (ref _completed, h2, _h);
-		} while (completed != _h);
+			original = current;
+			EventHandler<CompletionEventArgs> updated = (EventHandler<CompletionEventArgs>)Delegate.Combine (original, handler);
+			current = Interlocked.CompareExchange<EventHandler<CompletionEventArgs>> (ref _completed, updated, original);
+		} while (current != original);
 	}
 
-	public void RemoveCompleted (EventHandler<CompletionEventArgs> h)
+	public void RemoveCompleted (EventHandler<CompletionEventArgs> handler)
 	{
-		EventHandler<CompletionEventArgs> completed, _h;
+		EventHandler<CompletionEventArgs> current, original;
 
-		completed = _completed;
+		current = _completed;
 
 		do
 		{
-			_h = completed;
-			EventHandler<CompletionEventArgs> h2 = (EventHandler<CompletionEventArgs>)Delegate.Remove (_h, h);
-			completed = Interlocked.CompareExchange<EventHandler<CompletionEventArgs>> (ref _completed, h2, _h);
-		} while (completed != _h);
+			original = current;
+			EventHandler<CompletionEventArgs> updated = (EventHandler<CompletionEventArgs>)Delegate.Remove (original, handler);
+			current = Interlocked.CompareExchange<EventHandler<CompletionEventArgs>> (ref _completed, updated, original);
+		} while (current != original);
 	}
 	
 	#region IDisposable Members
@@ -146,10 +146,8 @@ internal sealed class StepSequence
 
 		foreach (ExpressionRuleElement item in items)
 		{
-			ExpressionRuleElement _item = item;
-
-			if (_item != null)
-				_item.Dispose ();
+			if (item != null)
+				item.Dispose ();
 		}
 	}
 
@@ -184,17 +182,17 @@ internal sealed class StepSequence
 					return;
 				}
 
-				ExpressionRuleElement _step = _steps[_stepIndex];
+				ExpressionRuleElement step = _steps[_stepIndex];
 
-				if (_step != null)
+				if (step != null)
 				{
-					_step.SubscribeFinished (new EventHandler<EventArgs> (StepFinished));
-					_step.Start (_context, _call);
+					step.SubscribeFinished (new EventHandler<EventArgs> (StepFinished));
+					step.Start (_context, _call);
 				}
 			}
-			catch (Exception ee)
+			catch (Exception ex)
 			{
-				OnCompleted (new CompletionEventArgs (false, ee));
+				OnCompleted (new CompletionEventArgs (false, ex));
 			}
 		}
 		finally

@@ -11,96 +11,96 @@ internal sealed class TimeoutStep
 	#region Fields
 
 	readonly int _millisecondsDelay;
-	readonly int _timeBetween;
+	readonly int _silenceMilliseconds;
 
-	ExpressionConditionIf _if;
+	ExpressionConditionIf _silenceDetector;
 
-	bool _isTimeOut;
-	bool _isTimeExpire;
+	bool _delayElapsed;
+	bool _expired;
 
-	Timer _workTimer;
+	Timer _delayTimer;
 	Timer _expireTimer;
 
-	int _ifState = int.MinValue;
+	int _finishState = int.MinValue;
 
 	#endregion
 
 	#region Constructors
 
 	/// <exception cref="ArgumentOutOfRangeException"><paramref name="millisecondsDelay"/> меньше 0 или больше 10 000.</exception>
-	/// <exception cref="ArgumentOutOfRangeException"><paramref name="timeBetween"/> меньше 200 или больше 10 000.</exception>
-	public TimeoutStep (int millisecondsDelay, int timeBetween)
+	/// <exception cref="ArgumentOutOfRangeException"><paramref name="silenceMilliseconds"/> меньше 200 или больше 10 000.</exception>
+	public TimeoutStep (int millisecondsDelay, int silenceMilliseconds)
 		: base ()
 	{
 		if (millisecondsDelay < 0 || millisecondsDelay > 10000)
 			throw new ArgumentOutOfRangeException ("millisecondsDelay");
 
-		if (timeBetween < 200 || timeBetween > 10000)
+		if (silenceMilliseconds < 200 || silenceMilliseconds > 10000)
 			throw new ArgumentOutOfRangeException ("timeBetween");
 
 		_millisecondsDelay = millisecondsDelay;
-		_timeBetween = timeBetween;
+		_silenceMilliseconds = silenceMilliseconds;
 	}
 
 	#endregion
 
 	protected override void Execute (SessionContext context, SipCall call)
 	{
-		_if = new ExpressionConditionIf (context, 500, _timeBetween, false);
-		_if.SubscribeFinished (new EventHandler<EventArgs> (ExpressionConditionIfFinished));
+		_silenceDetector = new ExpressionConditionIf (context, 500, _silenceMilliseconds, false);
+		_silenceDetector.SubscribeFinished (new EventHandler<EventArgs> (ExpressionConditionIfFinished));
 		
-		_workTimer = new Timer (new TimerCallback (WorkTimerCallback), this, _millisecondsDelay, Timeout.Infinite);
+		_delayTimer = new Timer (new TimerCallback (DelayTimerCallback), this, _millisecondsDelay, Timeout.Infinite);
 		_expireTimer = new Timer (new TimerCallback (ExpireTimerCallback), this, 300000, Timeout.Infinite);
 
-		context.Register (call.GetMediaSource (), new CallMonitor[] { _if.GetMonitor () });
+		context.Register (call.GetMediaSource (), new CallMonitor[] { _silenceDetector.GetMonitor () });
 	}
 
 	protected override void Dispose (bool disposing)
 	{
-		Timer _wt = _workTimer;
+		Timer delayTimer = _delayTimer;
 
-		if (_wt != null)
-			_wt.Dispose ();
+		if (delayTimer != null)
+			delayTimer.Dispose ();
 
-		Timer _et = _expireTimer;
+		Timer expireTimer = _expireTimer;
 
-		if (_et != null)
-			_et.Dispose ();
+		if (expireTimer != null)
+			expireTimer.Dispose ();
 
-		ExpressionConditionIf _if = this._if;
+		ExpressionConditionIf silenceDetector = this._silenceDetector;
 
-		if (_if != null)
-			_if.Dispose ();
+		if (silenceDetector != null)
+			silenceDetector.Dispose ();
 	}
 
-	private void WorkTimerCallback (object o)
+	private void DelayTimerCallback (object o)
 	{
-		_isTimeOut = true;
+		_delayElapsed = true;
 
-		OnStatedTryingFinish ();
+		TryFinish ();
 	}
 
 	private void ExpireTimerCallback (object o)
 	{
-		_isTimeOut = true;
-		_isTimeExpire = true;
+		_delayElapsed = true;
+		_expired = true;
 
-		OnStatedTryingFinish ();
+		TryFinish ();
 	}
 
 	private void ExpressionConditionIfFinished (object sender, EventArgs e)
 	{
-		OnStatedTryingFinish ();
+		TryFinish ();
 	}
 
-	private void OnStatedTryingFinish ()
+	private void TryFinish ()
 	{
-		if (_isTimeOut == false || _if == null)
+		if (_delayElapsed == false || _silenceDetector == null)
 			return;
 
-		if (_if.IsPassed () || _isTimeExpire)
+		if (_silenceDetector.IsPassed () || _expired)
 		{
-			if (Interlocked.Exchange (ref _ifState, int.MaxValue) == int.MinValue)
+			if (Interlocked.Exchange (ref _finishState, int.MaxValue) == int.MinValue)
 				OnFinished (EventArgs.Empty);
 		}
 
