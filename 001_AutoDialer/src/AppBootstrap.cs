@@ -11,7 +11,7 @@ using System.Reflection;
 internal static class AppBootstrap
 {
     private static MainForm mainForm;
-    private static bool isRunning;
+    private static bool exitWhenDone;
 
     [STAThread]
     internal static void Main(string[] args)
@@ -32,22 +32,22 @@ internal static class AppBootstrap
 
         try
         {
-            Dictionary<string, string> keyValuePair = ParseArguments(args);
-            if (keyValuePair != null)
+            Dictionary<string, string> arguments = ParseArguments(args);
+            if (arguments != null)
             {
-                if (!keyValuePair.ContainsKey(ResourceKeys.Get(2018008506)))
+                if (!arguments.ContainsKey(ResourceKeys.Get(2018008506)))
                 {
                     throw new ApplicationException(UiResources.MissingUrlMessage());
                 }
-                AppContext.OpenDocument(keyValuePair[ResourceKeys.Get(2018008506)]);
+                AppContext.OpenDocument(arguments[ResourceKeys.Get(2018008506)]);
 
-                bool isSilentModeUpdate = GetFlag(keyValuePair, ResourceKeys.Get(2018008491));
-                bool isAutoInstallUpdate = GetFlag(keyValuePair, ResourceKeys.Get(2018008409));
-                SetRunning(isAutoInstallUpdate);
+                bool start = GetFlag(arguments, ResourceKeys.Get(2018008491));
+                bool exit = GetFlag(arguments, ResourceKeys.Get(2018008409));
+                SetExitWhenDone(exit);
 
-                if (isSilentModeUpdate || keyValuePair.ContainsKey(ResourceKeys.Get(2018008389)))
+                if (start || arguments.ContainsKey(ResourceKeys.Get(2018008389)))
                 {
-                    shell.PerformEdit(keyValuePair.ContainsKey(ResourceKeys.Get(2018008389)) ? keyValuePair[ResourceKeys.Get(2018008389)] : string.Empty, keyValuePair.ContainsKey(ResourceKeys.Get(2018008432)) ? keyValuePair[ResourceKeys.Get(2018008432)] : string.Empty, isSilentModeUpdate);
+                    shell.PerformEdit(arguments.ContainsKey(ResourceKeys.Get(2018008389)) ? arguments[ResourceKeys.Get(2018008389)] : string.Empty, arguments.ContainsKey(ResourceKeys.Get(2018008432)) ? arguments[ResourceKeys.Get(2018008432)] : string.Empty, start);
                 }
             }
         }
@@ -55,11 +55,11 @@ internal static class AppBootstrap
         {
             MessageBox.Show(e.Message, UiResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
-        Application.Run((Form)shell.GetView());
+        Application.Run(shell.GetView());
         AppContext.SaveConfiguration();
-        if (AppContext2.GetInstance().GetSipStack() != null && AppContext2.GetInstance().GetSipStack().Media != null)
+        if (AppContext2.GetDialer().GetSipStack() != null && AppContext2.GetDialer().GetSipStack().Media != null)
         {
-            AppContext2.GetInstance().GetSipStack().Media.Close();
+            AppContext2.GetDialer().GetSipStack().Media.Close();
         }
         FileLogger.ReInit(string.Empty);
     }
@@ -78,36 +78,36 @@ internal static class AppBootstrap
         mainForm = form;
     }
 
-    public static bool IsRunning()
+    public static bool IsExitWhenDone()
     {
-        return isRunning;
+        return exitWhenDone;
     }
 
-    private static void SetRunning(bool value)
+    private static void SetExitWhenDone(bool value)
     {
-        isRunning = value;
+        exitWhenDone = value;
     }
     private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
     {
-        string s = e == null || e.ExceptionObject == null ? string.Empty : e.ExceptionObject.ToString();
-        MessageDialogPresenter.Show(MessageKind.Error, s, MainForm());
+        string details = e == null || e.ExceptionObject == null ? string.Empty : e.ExceptionObject.ToString();
+        MessageDialogPresenter.Show(MessageKind.Error, details, MainForm());
     }
 
     private static bool GetFlag(Dictionary<string, string> arguments, string key)
     {
-        bool flag = false;
+        bool result = false;
         if (arguments.ContainsKey(key))
         {
             if (string.IsNullOrEmpty(arguments[key]))
             {
-                flag = true;
+                result = true;
             }
             else
             {
-                bool.TryParse(arguments[key], out flag);
+                bool.TryParse(arguments[key], out result);
             }
         }
-        return flag;
+        return result;
     }
 
     private static Dictionary<string, string> ParseArguments(string[] args)

@@ -190,6 +190,6 @@ public sealed class DialingSettings
     public string GetFilePath() { return FilePath ?? string.Empty; }
     public string GetTextContent() { return TextContent ?? string.Empty; }
     public void SetTextContent(string value) { TextContent = value; }
-    public bool GetFileMode() { return FileMode; }
-    public void SetFileMode(bool value) { FileMode = value; }
+    public bool IsTextMode() { return FileMode; }
+    public void SetTextMode(bool value) { FileMode = value; }
 }

@@ -27,17 +27,8 @@ partial class AppContext2
 	EventHandler<EventArgs> _completed;
 
 	/// <summary>Raised on every status change of a number.</summary>
-	public event EventHandler<CallEventArgs> CallPhoneCompleted;
+	public event EventHandler<CallEventArgs> CallStatusChanged;
 
-	public static AppContext2 Current
-	{
-		get { return GetInstance (); }
-	}
-
-	public static AppContext2 GetDialer ()
-	{
-		return GetInstance ();
-	}
 
 	public bool IsActive ()
 	{
@@ -52,12 +43,12 @@ partial class AppContext2
 
 	public void AddProgressHandler (EventHandler<CallEventArgs> handler)
 	{
-		CallPhoneCompleted += handler;
+		CallStatusChanged += handler;
 	}
 
 	public void RemoveProgressHandler (EventHandler<CallEventArgs> handler)
 	{
-		CallPhoneCompleted -= handler;
+		CallStatusChanged -= handler;
 	}
 
 	/// <summary>The handler is called once, when the whole campaign is done.</summary>
@@ -71,16 +62,6 @@ partial class AppContext2
 	{
 		lock (_lock)
 			_completed -= handler;
-	}
-
-	public void CallPhoneAsync (CallSettings[] calls, int threshold, CampaignOptions options)
-	{
-		Start (calls, threshold, options);
-	}
-
-	public void EndCallPhone (bool now)
-	{
-		Stop (now);
 	}
 
 	/// <summary>Calls each number, at most <paramref name="threshold"/> at once.</summary>
@@ -106,7 +87,7 @@ partial class AppContext2
 			settings.SetAttempts (0);
 
 			if (_options.GetAttempts () > 0)
-				settings.SetMaxRetries (_options.GetAttempts ());
+				settings.SetMaxAttempts (_options.GetAttempts ());
 		}
 
 		_queue.EnqueuePrimary (new Action<CallSettings[]> (Begin), new object[] { calls });
@@ -123,7 +104,7 @@ partial class AppContext2
 	void Begin (CallSettings[] calls)
 	{
 		foreach (CallSettings settings in calls)
-			Add (new PendingCall (settings, CallStatus.Ready, null, settings.GetMaxRetries ()), null, null);
+			Add (new PendingCall (settings, CallStatus.Ready, null, settings.GetMaxAttempts ()), null, null);
 
 		Pump ();
 	}
@@ -152,7 +133,7 @@ partial class AppContext2
 	void Add (CallOperation operation, Exception error, string details)
 	{
 		if (_stopping && (operation.GetStatus () < CallStatus.ExecutingCalling || operation.GetStatus () < CallStatus.CompletedUnProcessed && operation.GetStatus () >= CallStatus.SuspendedRejected))
-			operation = new ActiveCall (operation.GetSettings (), Complete (operation.GetStatus ()), operation.GetCall (), operation.GetMaxAttempts ());
+			operation = new ActiveCall (operation.GetSettings (), ToCompletedStatus (operation.GetStatus ()), operation.GetCall (), operation.GetMaxAttempts ());
 
 		Report (operation.GetSettings (), operation.GetStatus (), error, details);
 
@@ -182,9 +163,9 @@ partial class AppContext2
 		{
 			Add (next, error, details);
 		}
-		catch (Exception ee)
+		catch (Exception ex)
 		{
-			Replace (next, new ActiveCall (next.GetSettings (), CallStatus.CompletedUnexpectedError, next.GetCall (), next.GetMaxAttempts ()), ee, ee.Message);
+			Replace (next, new ActiveCall (next.GetSettings (), CallStatus.CompletedUnexpectedError, next.GetCall (), next.GetMaxAttempts ()), ex, ex.Message);
 		}
 	}
 
@@ -200,9 +181,9 @@ partial class AppContext2
 			{
 				Replace (operation, OutgoingCall.Create (settings, operation.GetMaxAttempts (), _options), null, null);
 			}
-			catch (Exception ee)
+			catch (Exception ex)
 			{
-				Replace (operation, new ActiveCall (settings, CallStatus.CompletedUnexpectedError, null, operation.GetMaxAttempts ()), ee, ee.Message);
+				Replace (operation, new ActiveCall (settings, CallStatus.CompletedUnexpectedError, null, operation.GetMaxAttempts ()), ex, ex.Message);
 			}
 		}
 
@@ -284,9 +265,9 @@ partial class AppContext2
 
 	void Report (CallSettings settings, CallStatus status, Exception error, string details)
 	{
-		CallEventArgs args = new CallEventArgs (settings, status, settings.GetAttempts (), settings.GetMaxRetries (), error, details);
+		CallEventArgs args = new CallEventArgs (settings, status, settings.GetAttempts (), settings.GetMaxAttempts (), error, details);
 
-		Post (delegate { EventDispatcher.RaiseEvent (CallPhoneCompleted, this, args); });
+		Post (delegate { EventDispatcher.RaiseEvent (CallStatusChanged, this, args); });
 	}
 
 	void Post (Action action)
@@ -299,7 +280,7 @@ partial class AppContext2
 			action ();
 	}
 
-	static CallStatus Complete (CallStatus status)
+	static CallStatus ToCompletedStatus (CallStatus status)
 	{
 		switch (status)
 		{

@@ -12,7 +12,7 @@ internal sealed partial class AppContext2
     {
     }
 
-    public static AppContext2 GetInstance()
+    public static AppContext2 GetDialer()
     {
         return instance;
     }

@@ -40,7 +40,7 @@ internal abstract class CallOperation
 	{
 		Guard.ArgumentNotNull (settings, "aor");
 
-		if (maxAttempts <= 0 || maxAttempts > settings.GetMaxRetries ())
+		if (maxAttempts <= 0 || maxAttempts > settings.GetMaxAttempts ())
 			throw new ArgumentOutOfRangeException ("maxAttempts");
 
 		_settings = settings;

@@ -9,7 +9,7 @@ public sealed class CallSettings
 {
 	#region Fields
 
-	readonly string _name;
+	readonly string _number;
 
 	int _attempts;
 
@@ -29,7 +29,7 @@ public sealed class CallSettings
 	bool _enabled;
 
 	int _connectTimeout = 30000;
-	int _maxRetries = 3;
+	int _maxAttempts = 3;
 	int _callTimeout = 180000;
 	int _playbackDelay = 2000;
 	int _pollInterval = 1000;
@@ -42,21 +42,21 @@ public sealed class CallSettings
 	/// <summary>
 	/// Конструктор.
 	/// </summary>
-	/// <param name="value">Идентификатор учетной записи</param>
-	public CallSettings (string value)
+	/// <param name="number">Идентификатор учетной записи</param>
+	public CallSettings (string number)
 	{
-		Guard.ArgumentNotNullOrWhiteString (value, "value");
+		Guard.ArgumentNotNullOrWhiteString (number, "number");
 
-		_name = value;
+		_number = number;
 	}
 
 	#endregion
 
 	#region Methods
 
-	public string GetName ()
+	public string GetNumber ()
 	{
-		return _name;
+		return _number;
 	}
 
 	public string GetDomain ()
@@ -210,17 +210,17 @@ public sealed class CallSettings
 		_connectTimeout = value;
 	}
 
-	public int GetMaxRetries ()
+	public int GetMaxAttempts ()
 	{
-		return _maxRetries;
+		return _maxAttempts;
 	}
 
-	public void SetMaxRetries (int value)
+	public void SetMaxAttempts (int value)
 	{
 		if (value <= 0)
 			throw new ArgumentOutOfRangeException ();
 		
-		_maxRetries = value;
+		_maxAttempts = value;
 	}
 
 	public int GetCallTimeout ()

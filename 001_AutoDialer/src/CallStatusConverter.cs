@@ -40,9 +40,9 @@ public sealed class CallStatusConverter
 		if (destinationType != typeof (string) || value.GetType () != typeof (CallStatus))
 			throw new NotSupportedException ();
 
-		CallStatus v = (CallStatus) value;
+		CallStatus status = (CallStatus) value;
 
-		switch (v)
+		switch (status)
 		{
 			case CallStatus.ReadyRejected:
 				return UiResources.TextResource078 ();
@@ -110,104 +110,104 @@ public sealed class CallStatusConverter
 	{
 		state = CallStatus.Ready;
 
-		string s = value;
+		string text = value;
 
-		if (Guard.IsNullOrWhiteString (s))
+		if (Guard.IsNullOrWhiteString (text))
 			return false;
 
-		s = s.Trim ().ToLower ();
+		text = text.Trim ().ToLower ();
 
-		if (string.Equals (s, UiResources.TextResource078 ().Trim ().ToLower ()))
+		if (string.Equals (text, UiResources.TextResource078 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.ReadyRejected;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource079 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource079 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.SuspendedRejected;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource089 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource089 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.ReadyUnAnswered;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource090 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource090 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.SuspendedUnAnswered;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource092 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource092 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.ReadyUnDelivered;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource093 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource093 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.SuspendedUnDelivered;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource091 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource091 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedUnDelivered;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource077 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource077 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedRejected;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource088 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource088 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedUnAnswered;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource004 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource004 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedAnswered;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource015 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource015 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedConfirmed;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource022 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource022 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedDemoModeDisabled;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource020 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource020 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedDirectionNotSupported;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource023 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource023 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedQuotaOverused;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource094 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource094 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.CompletedUnexpectedError;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource011 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource011 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.ExecutingCalling;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource071 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource071 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.ExecutingProceeding;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource080 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource080 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.ExecutingRingback;
 			return true;
 		}
-		else if (string.Equals (s, UiResources.TextResource016 ().Trim ().ToLower ()))
+		else if (string.Equals (text, UiResources.TextResource016 ().Trim ().ToLower ()))
 		{
 			state = CallStatus.ExecutingConnect;
 			return true;

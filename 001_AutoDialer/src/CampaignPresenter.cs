@@ -196,7 +196,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 
 	private void OnCampaignCompleted(object sender, EventArgs e)
 	{
-		if (AppBootstrap.IsRunning())
+		if (AppBootstrap.IsExitWhenDone())
 		{
 			Process currentProcess = Process.GetCurrentProcess();
 			if (currentProcess != null)

@@ -3,36 +3,36 @@ using LorriNor.Library.Helpers;
 
 internal sealed class ConnectionDetails
 {
-    private readonly string m_Prefix;
-    private readonly string m_Name;
-    private readonly string m_Suffix;
+    private readonly string m_Host;
+    private readonly string m_Port;
+    private readonly string m_Username;
     private readonly object m_Tag;
 
-    public ConnectionDetails(string prefix, string name, string suffix, object tag)
+    public ConnectionDetails(string host, string port, string username, object tag)
     {
-        LorriNor.Library.Helpers.Guard.ArgumentNotNullOrWhiteString(prefix, "prefix");
-        LorriNor.Library.Helpers.Guard.ArgumentNotNullOrWhiteString(name, "name");
-        LorriNor.Library.Helpers.Guard.ArgumentNotNullOrWhiteString(suffix, "suffix");
+        LorriNor.Library.Helpers.Guard.ArgumentNotNullOrWhiteString(host, "host");
+        LorriNor.Library.Helpers.Guard.ArgumentNotNullOrWhiteString(port, "port");
+        LorriNor.Library.Helpers.Guard.ArgumentNotNullOrWhiteString(username, "username");
 
-        this.m_Prefix = prefix;
-        this.m_Name = name;
-        this.m_Suffix = suffix;
+        this.m_Host = host;
+        this.m_Port = port;
+        this.m_Username = username;
         this.m_Tag = tag;
     }
 
     public string Host()
     {
-        return this.m_Prefix;
+        return this.m_Host;
     }
 
     public string Username()
     {
-        return this.m_Suffix;
+        return this.m_Username;
     }
 
     public string Port()
     {
-        return this.m_Name;
+        return this.m_Port;
     }
     public object Tag()
     {

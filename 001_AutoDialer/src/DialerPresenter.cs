@@ -28,7 +28,7 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
     {
         if (this.IsCalling)
         {
-            AppContext2.Current.EndCallPhone(true);
+            AppContext2.GetDialer().Stop(true);
         }
         else
         {
@@ -45,11 +45,11 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
 
             try
             {
-                AppContext2.Current.CallPhoneCompleted += new
+                AppContext2.GetDialer().CallStatusChanged += new
                     EventHandler<CallEventArgs>(
                         this.OnCommandCompleted);
 
-                AppContext2.Current.CallPhoneAsync(
+                AppContext2.GetDialer().Start(
                     new CallSettings[] { call }
                     , Threshold.Unlimited, CampaignOptions.Current);
             }
@@ -57,7 +57,7 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
             {
                 this.call = null;
 
-                AppContext2.Current.CallPhoneCompleted -= new
+                AppContext2.GetDialer().CallStatusChanged -= new
                     EventHandler<CallEventArgs>(
                         this.OnCommandCompleted);
 
@@ -80,18 +80,18 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
 
         this.GetView().StatusText = statusCode;
 
-        int status = (int)e.GetStatus();
-        if (status >= 512 && status <= 514)
+        CallStatus status = e.GetStatus();
+        if (status >= CallStatus.SuspendedRejected && status <= CallStatus.SuspendedUnDelivered)
         {
-            AppContext2.Current.EndCallPhone(false);
+            AppContext2.GetDialer().Stop(false);
             return;
         }
-        if (status >= 768)
+        if (status >= CallStatus.CompletedUnProcessed)
         {
             this.GetView().StatusText = String.Format(
                 "{0}\r\n{1}", UiResources.TextResource041(), statusCode);
 
-            AppContext2.Current.CallPhoneCompleted
+            AppContext2.GetDialer().CallStatusChanged
                 -= this.OnCommandCompleted;
 
             this.call = null;
@@ -102,12 +102,12 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
 
     private void OnFormClosed(object sender, EventArgs e)
     {
-        AppContext2.Current.CallPhoneCompleted
+        AppContext2.GetDialer().CallStatusChanged
             -= this.OnCommandCompleted;
 
         this.call = null;
 
-        AppContext2.Current.EndCallPhone(true);
+        AppContext2.GetDialer().Stop(true);
     }
 
     private bool IsCalling

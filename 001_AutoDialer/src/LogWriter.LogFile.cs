@@ -5,7 +5,7 @@ partial class LogWriter
 {
     internal sealed partial class LogFile
     {
-        public static string GetFilename(string filename)
+        public static string ResolvePath(string filename)
         {
             string path = Path.GetFullPath(Environment.ExpandEnvironmentVariables(filename));
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -19,36 +19,36 @@ partial class LogWriter
             Submit(settings, contact.GetPhone(), contact.GetName(), status, details);
         }
 
-        // One line a call (the header's columns): its first dialling gives its time, its final status (>= 768) writes the line.
+        // One line a call (the header's columns): its first dialling gives its time, its final status (Completed*) writes the line.
         public void Submit(CallSettings settings, string phone, string name, CallStatus status, string details)
         {
             DateTime start;
             if (status < CallStatus.ExecutingCalling)
                 return;
-            if (!_lastWorkItemResultCache.TryGetValue(settings, out start))
+            if (!_callStartTimes.TryGetValue(settings, out start))
                 start = DateTime.Now;
-            if ((int)status < 768)
+            if (status < CallStatus.CompletedUnProcessed)
             {
-                _lastWorkItemResultCache[settings] = start;
+                _callStartTimes[settings] = start;
                 return;
             }
-            _lastWorkItemResultCache.Remove(settings);
+            _callStartTimes.Remove(settings);
             string[] fields = { start.ToString(), phone, name, new CallStatusConverter().ConvertToString(status), details };
             for (int i = 0; i < fields.Length; i++)
             {
-                string f = fields[i] ?? string.Empty;
-                if (f.Contains(_csvDataSeparator) || f.Contains("\"") || f.Contains("\n"))
-                    f = "\"" + f.Replace("\"", "\"\"") + "\"";
-                fields[i] = f;
+                string field = fields[i] ?? string.Empty;
+                if (field.Contains(_csvDataSeparator) || field.Contains("\"") || field.Contains("\n"))
+                    field = "\"" + field.Replace("\"", "\"\"") + "\"";
+                fields[i] = field;
             }
-            _stream.WriteLine(string.Join(_csvDataSeparator, fields));
+            _writer.WriteLine(string.Join(_csvDataSeparator, fields));
         }
 
         void Dispose(bool disposing)
         {
             if (disposing)
             {
-                _stream.Dispose();
+                _writer.Dispose();
                 _outputFile.Dispose();
             }
         }

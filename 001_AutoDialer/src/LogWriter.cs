@@ -10,28 +10,28 @@ sealed partial class LogWriter
     {
         readonly string _filename;
         readonly FileStream _outputFile;
-        readonly StreamWriter _stream;
+        readonly StreamWriter _writer;
 
-        readonly Dictionary<CallSettings, DateTime> _lastWorkItemResultCache = new Dictionary<CallSettings, DateTime>();
+        readonly Dictionary<CallSettings, DateTime> _callStartTimes = new Dictionary<CallSettings, DateTime>();
 
         readonly string _csvDataSeparator = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;
 
-        public LogFile(string filename, FileMode writeMode, bool writeLinesForEmpty)
+        public LogFile(string filename, FileMode writeMode, bool withHeader)
         {
             Guard.ArgumentNotNullOrWhiteString(filename, "fileName");
 
-            this._filename = GetFilename(filename);
+            this._filename = ResolvePath(filename);
 
-            bool writeHeader = writeLinesForEmpty && (!File.Exists(this._filename) || writeMode == FileMode.Create);
+            bool writeHeader = withHeader && (!File.Exists(this._filename) || writeMode == FileMode.Create);
 
             this._outputFile = new FileStream(this._filename, writeMode, FileAccess.Write);
-            this._stream = new StreamWriter(this._outputFile) { AutoFlush = true };
+            this._writer = new StreamWriter(this._outputFile) { AutoFlush = true };
 
             if (writeHeader)
             {
                 string header = string.Format(UiResources.TextResource010(), this._csvDataSeparator);
 
-                this._stream.WriteLine(header);
+                this._writer.WriteLine(header);
             }
         }
 
@@ -52,7 +52,7 @@ sealed partial class LogWriter
     static LogFile _instance;
     static readonly object _syncHelper = new object();
 
-    public static void Open(string filename, FileMode writeMode, bool writeLinesForEmpty)
+    public static void Open(string filename, FileMode writeMode, bool withHeader)
     {
         Guard.ArgumentNotNullOrWhiteString(filename, "fileName");
 
@@ -61,7 +61,7 @@ sealed partial class LogWriter
             Close();
 
             if (!Guard.IsNullOrWhiteString(filename))
-                _instance = new LogFile(filename, writeMode, writeLinesForEmpty);
+                _instance = new LogFile(filename, writeMode, withHeader);
         }
     }
 
@@ -69,13 +69,13 @@ sealed partial class LogWriter
     {
         lock (_syncHelper)
         {
-            LogFile oldOne = Interlocked.Exchange(ref _instance, null);
-            if (oldOne != null)
-                oldOne.Dispose();
+            LogFile previous = Interlocked.Exchange(ref _instance, null);
+            if (previous != null)
+                previous.Dispose();
         }
     }
 
-    public static void Write(CallSettings settings, ContactRow contact, CallStatus status, string stackDescription)
+    public static void Write(CallSettings settings, ContactRow contact, CallStatus status, string details)
     {
         Guard.ArgumentNotNull(settings, "item");
         Guard.ArgumentNotNull(contact, "converter");
@@ -87,7 +87,7 @@ sealed partial class LogWriter
                 LogFile instance = _instance;
                 if (instance != null)
                 {
-                    instance.Submit(settings, contact, status, stackDescription);
+                    instance.Submit(settings, contact, status, details);
                 }
             }
             catch (Exception)

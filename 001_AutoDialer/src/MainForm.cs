@@ -101,7 +101,7 @@ using System.Windows.Forms;
     #region Protected and Private Methods
     protected override void OnClosing(CancelEventArgs e) {
       try {
-        SipStack w = AppContext2.GetInstance().GetSipStack();
+        SipStack w = AppContext2.GetDialer().GetSipStack();
         if(w != null) {
           if(w.Media != null) {
             w.Media.Clear();

@@ -52,9 +52,9 @@ internal sealed class OutgoingCall
 
 	public static OutgoingCall Create (CallSettings settings, int maxAttempts, CampaignOptions options)
 	{
-		SipCall call = AppContext2.GetInstance ().GetSipStack ().Dialogs.CreateCall (settings, settings.GetName ());
-		call.StateChanged += delegate (object sender, SipCallStateEventArgs e) { AppContext2.GetInstance ().OnCallStateChanged (call, e.GetOldState (), e.GetNewState ()); };
-		call.DtmfReceived += delegate (object sender, CharEventArgs e) { AppContext2.GetInstance ().OnCallMessage (call, e.GetSymbol ().ToString ()); };
+		SipCall call = AppContext2.GetDialer ().GetSipStack ().Dialogs.CreateCall (settings, settings.GetNumber ());
+		call.StateChanged += delegate (object sender, SipCallStateEventArgs e) { AppContext2.GetDialer ().OnCallStateChanged (call, e.GetOldState (), e.GetNewState ()); };
+		call.DtmfReceived += delegate (object sender, CharEventArgs e) { AppContext2.GetDialer ().OnCallMessage (call, e.GetSymbol ().ToString ()); };
 
 		return new OutgoingCall (settings, CallStatus.ExecutingCalling, call, maxAttempts, options);
 	}
@@ -144,13 +144,13 @@ internal sealed class OutgoingCall
 			try
 			{
 				SipCall call = GetCall ();
-				SessionContext context = AppContext2.GetInstance ().GetSipStack ().Media;
+				SessionContext context = AppContext2.GetDialer ().GetSipStack ().Media;
 				string folder = _options.GetRecordingFolder ();
 
 				if (!string.IsNullOrEmpty (folder))
 				{
 					Directory.CreateDirectory (folder);
-					_recordingPath = Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetName ()), DateTime.Now));
+					_recordingPath = Path.Combine (folder, string.Format ("{0}_{1:yyyyMMdd_HHmmss}.wav", MakeFileName (GetSettings ().GetNumber ()), DateTime.Now));
 					_recording = new WaveFile (_recordingPath);
 					_recorder = new CallMonitor (_recording.Write);
 					context.Register (call.GetMediaSource (), new CallMonitor[] { _recorder });

@@ -58,7 +58,7 @@ internal sealed class ProviderPicker
             call.SetAuthRealm(line.Credential.Realm);
         }
         DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
-        call.SetMaxRetries(dialer.Attempts);
+        call.SetMaxAttempts(dialer.Attempts);
         call.SetRetryDelay(dialer.Delay * 1000);
         call.SetConnectTimeout(dialer.Timeout * 1000);
         call.SetPlaybackDelay(dialer.Wait * 1000);
@@ -85,7 +85,7 @@ internal sealed class ProviderPicker
         DialingSettings message = AppContext.GetConfiguration().GetDialing();
         OptionSettings settings = AppContext.GetConfiguration().GetOptions();
         DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
-        options.SetFileMode(!message.GetFileMode());
+        options.SetFileMode(!message.IsTextMode());
         options.SetMessageFile(message.GetFilePath());
         options.SetMessageText(message.GetTextContent());
         options.SetAttempts(settings.GetAttempts());

@@ -30,31 +30,31 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
 
         GetView().SetMaxLinesRange(1, 1, 1);
 
-        GetView().SetHost(providerProfileProxy != null ? providerProfileProxy.GetProfileName() : string.Empty);
-        GetView().SetPort(providerProfileProxy != null ? providerProfileProxy.GetPublicServerAddress() : string.Empty);
-        GetView().SetDatabase(providerProfileProxy != null ? providerProfileProxy.GetHttpAuthUsername() : string.Empty);
-        GetView().SetUser(providerProfileProxy != null ? providerProfileProxy.GetHttpAuthPassword() : string.Empty);
-        GetView().SetPassword(providerProfileProxy != null ? providerProfileProxy.GetTelephonyServerAddress() : string.Empty);
-        GetView().SetAutoAnswer(providerProfileProxy != null ? providerProfileProxy.GetRespectRegisterRequestExpiresParameter() : false);
-        GetView().SetAnswerText(providerProfileProxy != null ? providerProfileProxy.GetOutboundServerAddress() : string.Empty);
-        GetView().SetPrefix(providerProfileProxy != null ? providerProfileProxy.GetStunServerAddress() : string.Empty);
-        GetView().SetRetryCount(providerProfileProxy != null ? providerProfileProxy.GetStunServerPort() : 0);
-        GetView().SetMaxLines(Math.Max(Math.Min((providerProfileProxy != null ? providerProfileProxy.GetProviderPort() : 1), 1), 1));
+        GetView().SetHost(providerProfileProxy != null ? providerProfileProxy.GetDomain() : string.Empty);
+        GetView().SetPort(providerProfileProxy != null ? providerProfileProxy.GetPort() : string.Empty);
+        GetView().SetDatabase(providerProfileProxy != null ? providerProfileProxy.GetUserName() : string.Empty);
+        GetView().SetUser(providerProfileProxy != null ? providerProfileProxy.GetLogin() : string.Empty);
+        GetView().SetPassword(providerProfileProxy != null ? providerProfileProxy.GetPassword() : string.Empty);
+        GetView().SetAutoAnswer(providerProfileProxy != null ? providerProfileProxy.GetUseProxy() : false);
+        GetView().SetAnswerText(providerProfileProxy != null ? providerProfileProxy.GetProxy() : string.Empty);
+        GetView().SetPrefix(providerProfileProxy != null ? providerProfileProxy.GetPrefix() : string.Empty);
+        GetView().SetRetryCount(providerProfileProxy != null ? providerProfileProxy.GetRetryCount() : 0);
+        GetView().SetMaxLines(Math.Max(Math.Min((providerProfileProxy != null ? providerProfileProxy.GetCapacity() : 1), 1), 1));
 
         OnFormValidating();
         GetView().DialogResult = DialogResult.None;
         if (GetView().ShowDialog(owner) == DialogResult.OK)
         {
-            providerProfileProxy.SetProfileName(GetView().GetHost());
-            providerProfileProxy.SetPublicServerAddress(GetView().GetPort());
-            providerProfileProxy.SetHttpAuthUsername(GetView().GetDatabase());
-            providerProfileProxy.SetHttpAuthPassword(GetView().GetUser());
-            providerProfileProxy.SetTelephonyServerAddress(GetView().GetPassword());
-            providerProfileProxy.SetRespectRegisterRequestExpiresParameter(GetView().IsAutoAnswer());
-            providerProfileProxy.SetOutboundServerAddress(GetView().GetAnswerText());
-            providerProfileProxy.SetStunServerAddress(GetView().GetPrefix());
-            providerProfileProxy.SetStunServerPort(GetView().GetRetryCount());
-            providerProfileProxy.SetProviderPort(Math.Min(GetView().GetMaxLines(), 1));
+            providerProfileProxy.SetDomain(GetView().GetHost());
+            providerProfileProxy.SetPort(GetView().GetPort());
+            providerProfileProxy.SetUserName(GetView().GetDatabase());
+            providerProfileProxy.SetLogin(GetView().GetUser());
+            providerProfileProxy.SetPassword(GetView().GetPassword());
+            providerProfileProxy.SetUseProxy(GetView().IsAutoAnswer());
+            providerProfileProxy.SetProxy(GetView().GetAnswerText());
+            providerProfileProxy.SetPrefix(GetView().GetPrefix());
+            providerProfileProxy.SetRetryCount(GetView().GetRetryCount());
+            providerProfileProxy.SetCapacity(Math.Min(GetView().GetMaxLines(), 1));
             return true;
         }
         return false;

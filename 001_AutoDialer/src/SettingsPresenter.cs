@@ -67,7 +67,7 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 		{
 			GetView().FilePath = AppContext.GetContacts().GetSettings().GetFilePath();
 			GetView().TextContent = AppContext.GetContacts().GetSettings().GetTextContent();
-			GetView().FileModeSelected = AppContext.GetContacts().GetSettings().GetFileMode();
+			GetView().FileModeSelected = AppContext.GetContacts().GetSettings().IsTextMode();
 			GetView().TextModeSelected = !GetView().FileModeSelected;
 			if (!(GetView().FileModeSelected ^ GetView().TextModeSelected))
 			{
@@ -87,7 +87,7 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 		}
 		AppContext.GetContacts().GetSettings().SetFilePath(GetView().FilePath);
 		AppContext.GetContacts().GetSettings().SetTextContent(GetView().TextContent);
-		AppContext.GetContacts().GetSettings().SetFileMode(GetView().FileModeSelected);
+		AppContext.GetContacts().GetSettings().SetTextMode(GetView().FileModeSelected);
 	}
 
 	public void StartCall()

@@ -56,7 +56,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
   public void PerformEdit(String fileXM, String fileXT, Boolean initiate) {
     if (!String.IsNullOrEmpty(fileXT)) {
       AppContext.GetConfiguration().GetDialing().SetFilePath(fileXT);
-      AppContext.GetConfiguration().GetDialing().SetFileMode(false); // the file as the message (true: the text)
+      AppContext.GetConfiguration().GetDialing().SetTextMode(false); // the file as the message (true: the text)
     }
     PerformDisplay(typeof(CampaignPresenter));
     CampaignPresenter handler = GetViewerControl() as CampaignPresenter;
@@ -76,7 +76,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     base.OnUnexpectedError();
 
     UpdateTitle();
-    AppContext2.GetInstance().SetSynchronizingObject(GetView());
+    AppContext2.GetDialer().SetSynchronizingObject(GetView());
     PerformDisplay(typeof(CallHandler));
     GetView().SetLinksVisible(LicenseGate.IsLicensed());
     GetView().FormClosing += new FormClosingEventHandler(this.OnFormClosing);
@@ -93,7 +93,7 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
   }
 
   private void OnFormClosing(Object sender, FormClosingEventArgs e) {
-    e.Cancel = AppContext2.GetInstance().IsBusy();
+    e.Cancel = AppContext2.GetDialer().IsBusy();
     if (e.Cancel) {
       MessageBox.Show(GetView(), UiResources.TextResource072(), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }

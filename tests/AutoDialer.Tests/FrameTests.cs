@@ -63,7 +63,7 @@ public class FrameTests
         RunProgram(form =>
         {
             string message = null;
-            AppContext2.GetInstance().SetBusy(true);
+            AppContext2.GetDialer().SetBusy(true);
             try
             {
                 OnNextDialog(MessageBoxForm, dialog => message = MessageBoxText(dialog));
@@ -72,7 +72,7 @@ public class FrameTests
             }
             finally
             {
-                AppContext2.GetInstance().SetBusy(false);
+                AppContext2.GetDialer().SetBusy(false);
             }
             Assert.Equal(UiResources.TextResource072(), message);
             Assert.True(form.Visible);

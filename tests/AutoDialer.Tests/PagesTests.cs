@@ -36,7 +36,7 @@ public class PagesTests : IDisposable
                 form.Dispose();
             if (answering != null)
                 answering.Dispose();
-            AppContext2.GetInstance().SetSynchronizingObject(null);
+            AppContext2.GetDialer().SetSynchronizingObject(null);
             return 0;
         });
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previousHome);
@@ -81,7 +81,7 @@ public class PagesTests : IDisposable
             DialerSettings dialer = AppContext.GetConfiguration().GetDialer();
             dialer.CallLogEnabled = dialer.CallLogEmptyLines = true;
             dialer.CallLogFile = log;
-            AppContext.GetConfiguration().GetDialing().SetFileMode(true);
+            AppContext.GetConfiguration().GetDialing().SetTextMode(true);
             AppContext.GetConfiguration().GetDialing().SetTextContent("Hello.");
             string[] statuses = OnUi(() =>
             {
@@ -120,7 +120,7 @@ public class PagesTests : IDisposable
         CampaignPresenter campaign = OnUi(() => Show(new CampaignPresenter()));
         OnUi(() => { campaign.ImportRows(new[] { new[] { "100", "Ann" }, new[] { "300-1", "Cid" }, new[] { "200", "Bob" } }); AnswerMessageBoxes(); return 0; });
         List<string> called = new List<string>();
-        EventHandler<CallEventArgs> calling = (sender, e) => { if (e.GetStatus() == CallStatus.ExecutingCalling) called.Add(e.GetSettings().GetName()); };
+        EventHandler<CallEventArgs> calling = (sender, e) => { if (e.GetStatus() == CallStatus.ExecutingCalling) called.Add(e.GetSettings().GetNumber()); };
         AppContext2.GetDialer().AddProgressHandler(calling);
         try
         {
@@ -177,7 +177,7 @@ public class PagesTests : IDisposable
             dialer.Volume = 2;
             dialer.RepeatCount = 2;
             dialer.Wait = 0;
-            AppContext.GetConfiguration().GetDialing().SetFileMode(false);
+            AppContext.GetConfiguration().GetDialing().SetTextMode(false);
             AppContext.GetConfiguration().GetDialing().SetFilePath(message);
             OptionSettings options = AppContext.GetConfiguration().GetOptions();
             options.SetDial(true);
@@ -225,7 +225,7 @@ public class PagesTests : IDisposable
             Assert.Equal(new[] { UiResources.TextResource057() }, messages);
             return;
         }
-        Assert.Equal(new[] { "95551002001", "95551002001", "95551002002" }, calls.Select(c => c.GetName()));
+        Assert.Equal(new[] { "95551002001", "95551002001", "95551002002" }, calls.Select(c => c.GetNumber()));
         Assert.Equal(new[] { 0, 3, 4 }, calls.Select(c => AppContext.GetContacts().Rows.IndexOf((ContactRow)c.GetTag())));
         Assert.All(calls, c => Assert.Equal("127.0.0.1:5080", c.GetDomain()));
         Assert.All(calls, c => Assert.Equal("alice", c.GetUsername()));
@@ -281,7 +281,7 @@ public class PagesTests : IDisposable
         try
         {
             SetProvider(port, null);
-            AppContext.GetConfiguration().GetDialing().SetFileMode(true); // the Message page in text mode, with no text
+            AppContext.GetConfiguration().GetDialing().SetTextMode(true); // the Message page in text mode, with no text
             AppContext.SaveConfiguration();
             string shown = ChildProgram.Run(home, string.Format("url={0} csv={1} message={2} start exit", Path.Combine(home, "List.csv"), csv, message));
             Assert.Contains(UiResources.TextResource086(), shown);
@@ -333,7 +333,7 @@ public class PagesTests : IDisposable
         Form form = new Form();
         form.Controls.Add(page.Viewer);
         form.Show();
-        AppContext2.GetInstance().SetSynchronizingObject(form);
+        AppContext2.GetDialer().SetSynchronizingObject(form);
         page.LoadState(true);
         return page;
     }

@@ -17,42 +17,42 @@ namespace AutoDialer.Data
 
         public ProviderSection GetSection() { return Copy(section); }
 
-        public string GetProfileName() { return section.Domain; }
-        public void SetProfileName(string value) { section.Domain = value; }
+        public string GetDomain() { return section.Domain; }
+        public void SetDomain(string value) { section.Domain = value; }
 
-        public string GetPublicServerAddress() { return section.Port > 0 ? section.Port.ToString() : string.Empty; }
-        public void SetPublicServerAddress(string value) { int port; section.Port = int.TryParse(value, out port) ? port : 0; }
+        public string GetPort() { return section.Port > 0 ? section.Port.ToString() : string.Empty; }
+        public void SetPort(string value) { int port; section.Port = int.TryParse(value, out port) ? port : 0; }
 
-        public string GetHttpAuthUsername() { return section.UserName; }
-        public void SetHttpAuthUsername(string value) { section.UserName = value; }
+        public string GetUserName() { return section.UserName; }
+        public void SetUserName(string value) { section.UserName = value; }
 
-        public string GetHttpAuthPassword() { return section.Login; }
-        public void SetHttpAuthPassword(string value) { section.Login = value; }
+        public string GetLogin() { return section.Login; }
+        public void SetLogin(string value) { section.Login = value; }
 
-        public string GetTelephonyServerAddress() { return section.Password; }
-        public void SetTelephonyServerAddress(string value) { section.Password = value; }
+        public string GetPassword() { return section.Password; }
+        public void SetPassword(string value) { section.Password = value; }
 
-        public bool GetRespectRegisterRequestExpiresParameter() { return useProxy; }
-        public void SetRespectRegisterRequestExpiresParameter(bool value) { useProxy = value; }
+        public bool GetUseProxy() { return useProxy; }
+        public void SetUseProxy(bool value) { useProxy = value; }
 
-        public string GetOutboundServerAddress() { return JoinPort(section.ProxyDomain, section.ProxyPort); }
-        public void SetOutboundServerAddress(string value)
+        public string GetProxy() { return JoinPort(section.ProxyDomain, section.ProxyPort); }
+        public void SetProxy(string value)
         {
             if (!useProxy) value = null;
-            int i = value == null ? -1 : value.LastIndexOf(':');
+            int colon = value == null ? -1 : value.LastIndexOf(':');
             int port;
-            if (i > 0 && int.TryParse(value.Substring(i + 1), out port)) { section.ProxyDomain = value.Substring(0, i); section.ProxyPort = port; }
+            if (colon > 0 && int.TryParse(value.Substring(colon + 1), out port)) { section.ProxyDomain = value.Substring(0, colon); section.ProxyPort = port; }
             else { section.ProxyDomain = value; section.ProxyPort = 0; }
         }
 
-        public string GetStunServerAddress() { return section.Prefix; }
-        public void SetStunServerAddress(string value) { section.Prefix = value; }
+        public string GetPrefix() { return section.Prefix; }
+        public void SetPrefix(string value) { section.Prefix = value; }
 
-        public int GetStunServerPort() { return 0; }
-        public void SetStunServerPort(int value) { }
+        public int GetRetryCount() { return 0; }
+        public void SetRetryCount(int value) { }
 
-        public int GetProviderPort() { return section.Capacity; }
-        public void SetProviderPort(int value) { section.Capacity = value; }
+        public int GetCapacity() { return section.Capacity; }
+        public void SetCapacity(int value) { section.Capacity = value; }
 
         public ConnectionDetails ToDetails()
         {
