@@ -47,7 +47,7 @@ internal static class AppBootstrap
 
                 if (start || arguments.ContainsKey(ResourceKeys.Get(2018008389)))
                 {
-                    shell.PerformEdit(arguments.ContainsKey(ResourceKeys.Get(2018008389)) ? arguments[ResourceKeys.Get(2018008389)] : string.Empty, arguments.ContainsKey(ResourceKeys.Get(2018008432)) ? arguments[ResourceKeys.Get(2018008432)] : string.Empty, start);
+                    shell.OpenCampaign(arguments.ContainsKey(ResourceKeys.Get(2018008389)) ? arguments[ResourceKeys.Get(2018008389)] : string.Empty, arguments.ContainsKey(ResourceKeys.Get(2018008432)) ? arguments[ResourceKeys.Get(2018008432)] : string.Empty, start);
                 }
             }
         }

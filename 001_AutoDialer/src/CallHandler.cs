@@ -55,7 +55,7 @@ internal sealed class CallHandler : ViewHost<LoginForm>
         }
     }
 
-    public void LinkClicked()
+    public void OpenTerms()
     {
         MessageDialogPresenter.GetInstance().OpenSupportPage();
     }
@@ -65,11 +65,11 @@ internal sealed class CallHandler : ViewHost<LoginForm>
         UpdateState();
     }
 
-    protected override void OnUnexpectedError()
+    protected override void OnViewAttached()
     {
-        base.OnUnexpectedError();
+        base.OnViewAttached();
         GetView().Validating += OnViewValidating;
-        GetView().AddValidated(OnViewValidated);
+        GetView().AddTermsChanged(OnViewValidated);
     }
 
     private void OnResponse(IAsyncResult ar)
@@ -122,8 +122,8 @@ internal sealed class CallHandler : ViewHost<LoginForm>
         view.PasswordError = passwordsMatch || view.ConfirmPasswordText.Length == 0 ? string.Empty : ResourceStrings.PasswordMismatch;
         view.InputPanelEnabled = pending == null;
         view.CancelEnabled = pending != null;
-        view.SubmitEnabled = pending == null && emailValid && passwordsMatch && view.PasswordText.Length > 0 && !Guard.IsNullOrWhiteString(view.NameText) && view.RememberChecked;
-        SetBusy(pending == null);
+        view.SubmitEnabled = pending == null && emailValid && passwordsMatch && view.PasswordText.Length > 0 && !Guard.IsNullOrWhiteString(view.NameText) && view.TermsAccepted;
+        SetReady(pending == null);
     }
 
     private void OnViewValidating(object sender, CancelEventArgs e)

@@ -7,7 +7,7 @@ using LorriNor.Library.Helpers;
 
 sealed class CallListView : BaseView
 {
-    EventHandler<CancelEventArgs> _closingRequested;
+    EventHandler<CancelEventArgs> _rowsDeleting;
     CampaignPresenter _presenter;
     IContainer components;
     BindingSource _bindingSource;
@@ -35,7 +35,7 @@ sealed class CallListView : BaseView
     {
         InitializeComponent();
 
-        _dgvDatasourceList.DeletingRow += (s, e) => OnClosingRequested(e);
+        _dgvDatasourceList.DeletingRow += (s, e) => OnRowsDeleting(e);
     }
 
     public override void AttachPresenter<TView>(PresenterBase<TView> presenter)
@@ -63,25 +63,25 @@ sealed class CallListView : BaseView
     }
 
     #region Buttons
-    public bool SubmitEnabled
+    public bool StartEnabled
     {
         get { return _btnStart.Enabled; }
         set { _btnStart.Enabled = value; }
     }
 
-    public bool BackEnabled
+    public bool ExportEnabled
     {
         get { return _btnUpload.Enabled; }
         set { _btnUpload.Enabled = value; }
     }
 
-    public bool NextEnabled
+    public bool ImportEnabled
     {
         get { return _btnDownload.Enabled; }
         set { _btnDownload.Enabled = value; }
     }
 
-    public bool RefreshEnabled
+    public bool ReportEnabled
     {
         get { return _btnReload.Enabled; }
         set { _btnReload.Enabled = value; }
@@ -98,7 +98,7 @@ sealed class CallListView : BaseView
         }
     }
 
-    public string SubmitText
+    public string StartText
     {
         get { return _btnStart.Text; }
         set { _btnStart.Text = value; }
@@ -147,19 +147,19 @@ sealed class CallListView : BaseView
 
     #region Actions
     #region ClosingRequested
-    public void AddClosingRequested(EventHandler<CancelEventArgs> handler)
+    public void AddRowsDeleting(EventHandler<CancelEventArgs> handler)
     {
-        _closingRequested += handler;
+        _rowsDeleting += handler;
     }
 
-    public void RemoveClosingRequested(EventHandler<CancelEventArgs> handler)
+    public void RemoveRowsDeleting(EventHandler<CancelEventArgs> handler)
     {
-        _closingRequested -= handler;
+        _rowsDeleting -= handler;
     }
 
-    protected void OnClosingRequested(CancelEventArgs e)
+    protected void OnRowsDeleting(CancelEventArgs e)
     {
-        EventHelper.Fire(_closingRequested, this, e);
+        EventHelper.Fire(_rowsDeleting, this, e);
     }
     #endregion
     #endregion
@@ -294,7 +294,7 @@ sealed class CallListView : BaseView
         errorProvider.SetError(_imgToolbar, resources.GetString(ResourceKeys.Get(2018015281)));
         errorProvider.SetIconAlignment(_imgToolbar, (ErrorIconAlignment)resources.GetObject(ResourceKeys.Get(2018015273)));
         errorProvider.SetIconPadding(_imgToolbar, (int)resources.GetObject(ResourceKeys.Get(2018015689)));
-        _imgToolbar.Image = (Image)UiResources.ImageResource005();
+        _imgToolbar.Image = UiResources.ImageResource005();
         _imgToolbar.Name = ResourceKeys.Get(2018015263);
         _imgToolbar.TabStop = false;
 
@@ -357,7 +357,7 @@ sealed class CallListView : BaseView
         errorProvider.SetError(_imgStatus, resources.GetString(ResourceKeys.Get(2018010527)));
         errorProvider.SetIconAlignment(_imgStatus, (ErrorIconAlignment)resources.GetObject(ResourceKeys.Get(2018010556)));
         errorProvider.SetIconPadding(_imgStatus, (int)resources.GetObject(ResourceKeys.Get(2018010437)));
-        _imgStatus.Image = (Image)UiResources.ImageResource001();
+        _imgStatus.Image = UiResources.ImageResource001();
         _imgStatus.Name = ResourceKeys.Get(2018010596);
         _imgStatus.TabStop = false;
 

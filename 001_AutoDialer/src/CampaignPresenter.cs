@@ -18,9 +18,9 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 
 	private readonly CallStatusConverter statusConverter = new CallStatusConverter();
 
-	private readonly DialerPresenter dialer = new DialerPresenter();
+	private readonly DialerPresenter testCallPresenter = new DialerPresenter();
 
-	public override Type ViewType
+	public override Type PreviousPageType
 	{
 		get
 		{
@@ -78,19 +78,19 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 			{
 				throw new OperationCanceledException();
 			}
-			string[][] collection = csvImporter.ImportCsv(openFileDialog.FileName, GetView());
-			if (collection == null)
+			string[][] rows = csvImporter.ImportCsv(openFileDialog.FileName, GetView());
+			if (rows == null)
 			{
 				return;
 			}
 			GetView().DataSource = null;
-			foreach (string[] array in collection)
+			foreach (string[] row in rows)
 			{
-				if (array != null)
+				if (row != null)
 				{
-					string telephone = ((array.Length >= 1) ? array[0] : string.Empty);
-					string name = ((array.Length >= 2) ? array[1] : string.Empty);
-					if (!csvImporter.CanImport() || !AppContext.GetContacts().ContainsPhone(telephone))
+					string telephone = ((row.Length >= 1) ? row[0] : string.Empty);
+					string name = ((row.Length >= 2) ? row[1] : string.Empty);
+					if (!csvImporter.ShouldSkipDuplicates() || !AppContext.GetContacts().ContainsPhone(telephone))
 					{
 						ContactRow contactRow = (ContactRow)AppContext.GetContacts().NewRow();
 						contactRow.SetPhone(telephone);
@@ -105,7 +105,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 			openFileDialog.Dispose();
 		}
 		AppContext.GetContacts().AcceptChanges();
-		GetView().SubmitEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
+		GetView().StartEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
 		GetView().DataSource = AppContext.GetContacts();
 	}
 
@@ -113,15 +113,14 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 	{
 		if (!AppContext2.GetDialer().IsActive())
 		{
-			dialer.GetView().Number = phone;
-			dialer.ShowFor(GetView());
+			testCallPresenter.GetView().Number = phone;
+			testCallPresenter.ShowFor(GetView());
 		}
 	}
 
 	public void OpenReport()
 	{
-		string text = resultLogger.GetReportPath();
-		Process.Start(text);
+		Process.Start(resultLogger.GetReportPath());
 	}
 
 	public void StartCampaign()
@@ -137,7 +136,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		}
 		GetView().EndEdit();
 		resultLogger.Reset();
-		GetView().RefreshEnabled = false;
+		GetView().ReportEnabled = false;
 		if (AppContext.GetContacts().IsLogEnabled())
 		{
 			LogWriter.Open(AppContext.GetContacts().GetLogPath(), AppContext.GetContacts().IsLogOverwrite() ? FileMode.Create : FileMode.Append, AppContext.GetContacts().GetLogOption());
@@ -146,12 +145,12 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		{
 			LogWriter.Close();
 		}
-		CallSettings[] array = providerPicker.SelectCalls(GetView());
-		if (array != null && array.Length != 0)
+		CallSettings[] calls = providerPicker.SelectCalls(GetView());
+		if (calls != null && calls.Length != 0)
 		{
 			AppContext2.GetDialer().AddProgressHandler(OnCallProgress);
 			AppContext2.GetDialer().AddCompletedHandler(OnCampaignCompleted);
-			AppContext2.GetDialer().Start(array, 1, CampaignOptions.GetDefault());
+			AppContext2.GetDialer().Start(calls, 1, CampaignOptions.GetDefault());
 		}
 		UpdateControls();
 	}
@@ -165,10 +164,10 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		UpdateControls();
 	}
 
-	protected override void OnUnexpectedError()
+	protected override void OnViewAttached()
 	{
-		base.OnUnexpectedError();
-		GetView().AddClosingRequested(OnRowsDeleting);
+		base.OnViewAttached();
+		GetView().AddRowsDeleting(OnRowsDeleting);
 		AppContext.GetContacts().ColumnChanged += OnContactColumnChanged;
 		AppContext.AddContactsChanged(OnContactsReplaced);
 	}
@@ -191,7 +190,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		AppContext.GetContacts().AcceptChanges();
 		GetView().DataSource = AppContext.GetContacts();
 		e.Cancel = true;
-		GetView().SubmitEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
+		GetView().StartEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
 	}
 
 	private void OnCampaignCompleted(object sender, EventArgs e)
@@ -236,17 +235,17 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 
 	private void UpdateControls()
 	{
-		GetView().SubmitText = AppContext2.GetDialer().IsActive() ? UiResources.TextResource085() : UiResources.TextResource084();
+		GetView().StartText = AppContext2.GetDialer().IsActive() ? UiResources.TextResource085() : UiResources.TextResource084();
 		bool running = AppContext2.GetDialer().IsActive();
 		GetView().IconVisible = running;
 		GetView().DetailVisible = running;
 		GetView().GridReadOnly = running;
 		bool idle = !AppContext2.GetDialer().IsActive();
-		GetView().BackEnabled = idle;
-		GetView().NextEnabled = idle;
-		GetView().RefreshEnabled = idle;
-		SetBusy(idle);
-		GetView().SubmitEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
+		GetView().ExportEnabled = idle;
+		GetView().ImportEnabled = idle;
+		GetView().ReportEnabled = idle;
+		SetReady(idle);
+		GetView().StartEnabled = AppContext2.GetDialer().IsActive() || HasCallableRows();
 	}
 
 	private void OnContactColumnChanged(object sender, DataColumnChangeEventArgs e)
@@ -255,7 +254,7 @@ internal sealed class CampaignPresenter : ViewHost<CallListView>
 		{
 			return;
 		}
-		GetView().SubmitEnabled = AppContext2.GetDialer().IsActive() || !Guard.IsNullOrWhiteString(e.ProposedValue as string) || HasCallableRows();
+		GetView().StartEnabled = AppContext2.GetDialer().IsActive() || !Guard.IsNullOrWhiteString(e.ProposedValue as string) || HasCallableRows();
 	}
 
 	private bool HasCallableRows()

@@ -47,7 +47,7 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
             throw new OperationCanceledException();
 
         //Get the data
-        var restorCursor = AppBootstrap.MainForm().Cursor;
+        var previousCursor = AppBootstrap.MainForm().Cursor;
 
         AppBootstrap.MainForm().Cursor = Cursors.WaitCursor;
         AppBootstrap.MainForm().Update();
@@ -58,51 +58,44 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
         }
         finally
         {
-            AppBootstrap.MainForm().Cursor = restorCursor;
+            AppBootstrap.MainForm().Cursor = previousCursor;
         }
     }
 
-    public bool CanImport()
+    public bool ShouldSkipDuplicates()
     {
-        return GetView().GetAutoDialChecked();
+        return GetView().GetSkipDuplicatesChecked();
     }
     #endregion
 
     #region Helpers
-    private int GetCriterionColumnIndex()
+    private int GetNameColumnIndex()
     {
         var dataView = GetView();
 
-        var value = dataView.GetEndValue();
-        var index = Math.Max(0, (int)value - 1);
-
-        return index;
+        var value = dataView.GetNameColumnValue();
+        return Math.Max(0, (int)value - 1);
     }
     private int GetPhoneNumberColumnIndex()
     {
         var dataView = GetView();
 
-        var value = dataView.GetStartValue();
-        var index = Math.Max(0, (int)value - 1);
-
-        return index;
+        var value = dataView.GetPhoneColumnValue();
+        return Math.Max(0, (int)value - 1);
     }
     private int GetFirstDataRowIndex()
     {
         var dataView = GetView();
 
-        var value = dataView.GetCountValue();
-        var index = Math.Max(0, (int)value - 1);
-
-        return index;
+        var value = dataView.GetFirstRowValue();
+        return Math.Max(0, (int)value - 1);
     }
 
-    private string GetColumnName(int num)
+    private string GetColumnName(int columnIndex)
     {
-        num++;
+        columnIndex++;
 
-        var text = string.Format(UiResources.TextResource056(), num);
-        return text;
+        return string.Format(UiResources.TextResource056(), columnIndex);
     }
 
     private void SetCellValue(DataGridViewCellValueEventArgs e)
@@ -130,7 +123,7 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
             {
                 var dataView = GetView();
 
-                if (dataView.GetReverseChecked() && !String.IsNullOrEmpty(cellValue))
+                if (dataView.GetNormalizeChecked() && !String.IsNullOrEmpty(cellValue))
                     e.Value = PhoneNumberUtils.NormalizePhoneNumber(cellValue);
                 else
                     e.Value = cellValue;
@@ -170,23 +163,22 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
         {
             var dataRowCount = _data == null ? 1 : Math.Max(1, _data.Length);
 
-            dataView.SetCountRange(1, dataRowCount, 1);
-            dataView.SetCountValue(new decimal(1));
+            dataView.SetFirstRowRange(1, dataRowCount, 1);
+            dataView.SetFirstRowValue(new decimal(1));
 
-            dataView.SetCountEnabled(dataRowCount > 1);
+            dataView.SetFirstRowEnabled(dataRowCount > 1);
         }
 
         //Column index range (Max = column count)
         {
-            var maxIndex = Math.Max(1, GetMaxColumnCount());
-            var dataRowCount = maxIndex;
+            var columnCount = Math.Max(1, GetMaxColumnCount());
 
-            dataView.SetRanges(1, dataRowCount, 1);
-            dataView.SetStartValue(new decimal(1));
-            dataView.SetEndValue(new decimal(1));
+            dataView.SetColumnRanges(1, columnCount, 1);
+            dataView.SetPhoneColumnValue(new decimal(1));
+            dataView.SetNameColumnValue(new decimal(1));
 
-            dataView.SetStartEnabled(dataRowCount > 1);
-            dataView.SetEndEnabled(dataRowCount > 1 && dataView.GetRangeChecked());
+            dataView.SetPhoneColumnEnabled(columnCount > 1);
+            dataView.SetNameColumnEnabled(columnCount > 1 && dataView.GetNameColumnChecked());
         }
 
         _updatingCsvSettings = false;
@@ -235,18 +227,18 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
                         var dataView = GetView();
 
                         //Normalize phone
-                        if (dataView.GetReverseChecked())
+                        if (dataView.GetNormalizeChecked())
                             phoneNumber = PhoneNumberUtils.NormalizePhoneNumber(phoneNumber);
 
                         //Check for duplicates
-                        if (!dataView.GetAutoDialChecked() || list.Find(r => r[0] == phoneNumber) == null)
+                        if (!dataView.GetSkipDuplicatesChecked() || list.Find(r => r[0] == phoneNumber) == null)
                         {
                             var entry = new string[2];
                             entry[0] = phoneNumber;
                             entry[1] = string.Empty;
 
-                            if (dataView.GetRangeChecked() && row.Length > GetCriterionColumnIndex())
-                                entry[1] = row[GetCriterionColumnIndex()] ?? string.Empty;
+                            if (dataView.GetNameColumnChecked() && row.Length > GetNameColumnIndex())
+                                entry[1] = row[GetNameColumnIndex()] ?? string.Empty;
 
                             list.Add(entry);
                         }
@@ -270,7 +262,7 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
         var dataView = GetView();
         var maxCols = Math.Max(1, GetMaxColumnCount());
 
-        dataView.SetEndEnabled(maxCols > 1 && dataView.GetRangeChecked());
+        dataView.SetNameColumnEnabled(maxCols > 1 && dataView.GetNameColumnChecked());
 
         if (_data == null)
             return;
@@ -284,13 +276,13 @@ internal sealed class CsvImportPresenter : PresenterBase<DialSettingsForm>
             {
                 if (row.Length > GetPhoneNumberColumnIndex())
                 {
-                    var val1 = row[GetPhoneNumberColumnIndex()];
+                    var phoneNumber = row[GetPhoneNumberColumnIndex()];
 
-                    if (!string.IsNullOrEmpty(val1))
+                    if (!string.IsNullOrEmpty(phoneNumber))
                     {
-                        val1 = val1.Trim();
+                        phoneNumber = phoneNumber.Trim();
 
-                        if (!string.IsNullOrEmpty(val1))
+                        if (!string.IsNullOrEmpty(phoneNumber))
                         {
                             GetView().SetOkEnabled(true);
                             return;

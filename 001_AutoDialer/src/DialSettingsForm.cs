@@ -12,7 +12,7 @@ using LorriNor.Library.Helpers;
 public sealed class DialSettingsForm : Form, IView
 {
     private event EventHandler<DataGridViewCellValueEventArgs> m_CellValueNeeded;
-    private readonly Font m_ContactHeaderFont;
+    private readonly Font m_HighlightFont;
     private readonly Brush m_BlackBrush = Brushes.Black;
     private readonly Brush m_BlueBrush = Brushes.Blue;
     private readonly Brush m_LightBrush = new SolidBrush(SystemColors.ControlLight);
@@ -40,7 +40,7 @@ public sealed class DialSettingsForm : Form, IView
     public DialSettingsForm()
     {
         InitializeComponent();
-        m_ContactHeaderFont = new Font(m_DialGrid.Font, FontStyle.Bold);
+        m_HighlightFont = new Font(m_DialGrid.Font, FontStyle.Bold);
         m_StartBox.ValueChanged += (s, e) => OnValidating(new CancelEventArgs());
         m_EndBox.ValueChanged += (s, e) => OnValidating(new CancelEventArgs());
         m_CountBox.ValueChanged += (s, e) => OnValidating(new CancelEventArgs());
@@ -59,55 +59,55 @@ public sealed class DialSettingsForm : Form, IView
     }
 
     //======================================================================
-    public bool GetRangeChecked()
+    public bool GetNameColumnChecked()
     {
         return m_RangeCheckBox.Checked;
     }
 
     //======================================================================
-    public bool GetAutoDialChecked()
+    public bool GetSkipDuplicatesChecked()
     {
         return m_AutoDialCheckBox.Checked;
     }
 
     //======================================================================
-    public bool GetReverseChecked()
+    public bool GetNormalizeChecked()
     {
         return m_ReverseCheckBox.Checked;
     }
 
     //======================================================================
-    public decimal GetEndValue()
+    public decimal GetNameColumnValue()
     {
         return m_EndBox.Value;
     }
 
     //======================================================================
-    public void SetEndValue(decimal value)
+    public void SetNameColumnValue(decimal value)
     {
         m_EndBox.Value = value;
     }
 
     //======================================================================
-    public decimal GetStartValue()
+    public decimal GetPhoneColumnValue()
     {
         return m_StartBox.Value;
     }
 
     //======================================================================
-    public void SetStartValue(decimal value)
+    public void SetPhoneColumnValue(decimal value)
     {
         m_StartBox.Value = value;
     }
 
     //======================================================================
-    public decimal GetCountValue()
+    public decimal GetFirstRowValue()
     {
         return m_CountBox.Value;
     }
 
     //======================================================================
-    public void SetCountValue(decimal value)
+    public void SetFirstRowValue(decimal value)
     {
         m_CountBox.Value = value;
     }
@@ -125,37 +125,37 @@ public sealed class DialSettingsForm : Form, IView
     }
 
     //======================================================================
-    public bool IsStartEnabled()
+    public bool IsPhoneColumnEnabled()
     {
         return m_StartBox.Enabled;
     }
 
     //======================================================================
-    public void SetStartEnabled(bool value)
+    public void SetPhoneColumnEnabled(bool value)
     {
         m_StartBox.Enabled = value;
     }
 
     //======================================================================
-    public bool IsEndEnabled()
+    public bool IsNameColumnEnabled()
     {
         return m_EndBox.Enabled;
     }
 
     //======================================================================
-    public void SetEndEnabled(bool value)
+    public void SetNameColumnEnabled(bool value)
     {
         m_EndBox.Enabled = value;
     }
 
     //======================================================================
-    public bool IsCountEnabled()
+    public bool IsFirstRowEnabled()
     {
         return m_CountBox.Enabled;
     }
 
     //======================================================================
-    public void SetCountEnabled(bool value)
+    public void SetFirstRowEnabled(bool value)
     {
         m_CountBox.Enabled = value;
     }
@@ -192,16 +192,16 @@ public sealed class DialSettingsForm : Form, IView
      }
 
     //======================================================================
-    public void SetRanges(int increment, int from, int to)
+    public void SetColumnRanges(int minValue, int maxValue, int defaultValue)
     {
-        UIHelper.SetRange(m_StartBox, increment, from, to);
-        UIHelper.SetRange(m_EndBox, increment, from, to);
+        UIHelper.SetRange(m_StartBox, minValue, maxValue, defaultValue);
+        UIHelper.SetRange(m_EndBox, minValue, maxValue, defaultValue);
     }
 
     //======================================================================
-    public void SetCountRange(int increment, int from, int to)
+    public void SetFirstRowRange(int minValue, int maxValue, int defaultValue)
     {
-        UIHelper.SetRange(m_CountBox, increment, from, to);
+        UIHelper.SetRange(m_CountBox, minValue, maxValue, defaultValue);
     }
 
     //======================================================================
@@ -239,8 +239,8 @@ public sealed class DialSettingsForm : Form, IView
             e.PaintBackground(e.ClipBounds, false);
             var columnHeader = GetColumnHeader(e.ColumnIndex);
             int indent = m_DialGrid.Font.Height/3;
-            var font = IsFromToColumn(e.ColumnIndex) ? m_ContactHeaderFont : m_DialGrid.Font;
-            var brush = IsFromToColumn(e.ColumnIndex) ? m_BlueBrush : m_BlackBrush;
+            var font = IsImportedColumn(e.ColumnIndex) ? m_HighlightFont : m_DialGrid.Font;
+            var brush = IsImportedColumn(e.ColumnIndex) ? m_BlueBrush : m_BlackBrush;
             e.Graphics.DrawString(columnHeader, 
                 font, brush, e.CellBounds.X+indent, ((e.CellBounds.Height 
                 - m_DialGrid.Font.Height) / 2)+ 1);
@@ -254,16 +254,16 @@ public sealed class DialSettingsForm : Form, IView
             var rowHeader = (e.RowIndex + 1).ToString();
             int indent = m_DialGrid.Font.Height / 3;
             var location = new Point(indent, e.CellBounds.Location.Y + indent);
-            var font = e.RowIndex + 1 == GetCountValue() ? m_ContactHeaderFont : m_DialGrid.Font;
-            var brush = e.RowIndex + 1 == GetCountValue() ? m_BlueBrush : m_BlackBrush;
+            var font = e.RowIndex + 1 == GetFirstRowValue() ? m_HighlightFont : m_DialGrid.Font;
+            var brush = e.RowIndex + 1 == GetFirstRowValue() ? m_BlueBrush : m_BlackBrush;
             e.Graphics.DrawString(rowHeader, font, brush, location);
             e.Handled = true;
             return;
         }
 
 
-        if (e.RowIndex + 1 < GetCountValue()
-            || IsEmpty(e.Value) || !IsFromToColumn(e.ColumnIndex))
+        if (e.RowIndex + 1 < GetFirstRowValue()
+            || IsEmpty(e.Value) || !IsImportedColumn(e.ColumnIndex))
         {
             e.Graphics.FillRectangle(m_LightBrush, e.CellBounds);
             e.Paint(e.CellBounds, e.PaintParts & ~DataGridViewPaintParts.Background);
@@ -274,10 +274,10 @@ public sealed class DialSettingsForm : Form, IView
 
 
     //======================================================================
-    private bool IsFromToColumn(int index)
+    private bool IsImportedColumn(int index)
     {
-        return (index + 1 == GetStartValue() ||
-            (GetRangeChecked() && (index + 1 == GetEndValue()))
+        return (index + 1 == GetPhoneColumnValue() ||
+            (GetNameColumnChecked() && (index + 1 == GetNameColumnValue()))
             );
     }
     
@@ -308,11 +308,10 @@ public sealed class DialSettingsForm : Form, IView
     }
 
     //======================================================================
-    private void Dispose(IDisposable obj)
+    private void Dispose(IDisposable disposable)
     {
-        IDisposable disp = obj;
-        if (disp != null)
-            disp.Dispose();
+        if (disposable != null)
+            disposable.Dispose();
     }
 
     //======================================================================
@@ -325,7 +324,7 @@ public sealed class DialSettingsForm : Form, IView
 
         if (disposing)
         {
-            Dispose(m_ContactHeaderFont);
+            Dispose(m_HighlightFont);
             Dispose(m_LightBrush);
         }
 

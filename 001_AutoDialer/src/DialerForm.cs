@@ -26,7 +26,7 @@ public sealed class DialerForm : Form, IView
 
     void IView.AttachPresenter<TView>(PresenterBase<TView> controller)
     {
-        this.controller = (object)controller as DialerPresenter;
+        this.controller = controller as DialerPresenter;
 
         this.controller.RegisterAction(
             this.buttonCall,
@@ -189,7 +189,7 @@ public sealed class DialerForm : Form, IView
         //
         // pingAlert
         //
-        this.pingAlert.Image = (Image)UiResources.ImageResource001();
+        this.pingAlert.Image = UiResources.ImageResource001();
         this.pingAlert.Location = new Point(321, 48);
         this.pingAlert.Name = "pingAlert";
         this.pingAlert.Size = new Size(76, 10);

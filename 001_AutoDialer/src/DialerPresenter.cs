@@ -47,7 +47,7 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
             {
                 AppContext2.GetDialer().CallStatusChanged += new
                     EventHandler<CallEventArgs>(
-                        this.OnCommandCompleted);
+                        this.OnCallStatusChanged);
 
                 AppContext2.GetDialer().Start(
                     new CallSettings[] { call }
@@ -59,7 +59,7 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
 
                 AppContext2.GetDialer().CallStatusChanged -= new
                     EventHandler<CallEventArgs>(
-                        this.OnCommandCompleted);
+                        this.OnCallStatusChanged);
 
                 throw;
             }
@@ -68,17 +68,17 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
         ResetButtonState();
     }
 
-    private void OnCommandCompleted(object sender, CallEventArgs e)
+    private void OnCallStatusChanged(object sender, CallEventArgs e)
     {
         if (!ReferenceEquals(e.GetSettings(), this.call))
         {
             return;
         }
 
-        String statusCode =
+        String statusText =
             this.statusConverter.ConvertToString(e.GetStatus());
 
-        this.GetView().StatusText = statusCode;
+        this.GetView().StatusText = statusText;
 
         CallStatus status = e.GetStatus();
         if (status >= CallStatus.SuspendedRejected && status <= CallStatus.SuspendedUnDelivered)
@@ -89,10 +89,10 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
         if (status >= CallStatus.CompletedUnProcessed)
         {
             this.GetView().StatusText = String.Format(
-                "{0}\r\n{1}", UiResources.TextResource041(), statusCode);
+                "{0}\r\n{1}", UiResources.TextResource041(), statusText);
 
             AppContext2.GetDialer().CallStatusChanged
-                -= this.OnCommandCompleted;
+                -= this.OnCallStatusChanged;
 
             this.call = null;
 
@@ -103,7 +103,7 @@ internal sealed class DialerPresenter : PresenterBase<DialerForm>
     private void OnFormClosed(object sender, EventArgs e)
     {
         AppContext2.GetDialer().CallStatusChanged
-            -= this.OnCommandCompleted;
+            -= this.OnCallStatusChanged;
 
         this.call = null;
 

@@ -36,9 +36,9 @@ internal sealed class DialerSettingsForm : Form, IView
 
         this.presenter.RegisterAction(this.cbPlayMessage, new CommandHandler(this.presenter.RefreshFieldStates));
         this.presenter.RegisterAction(this.cbAutoDial, new CommandHandler(this.presenter.RefreshFieldStates));
-        this.presenter.RegisterAction(this.btnBrowsePrefix, new CommandHandler(this.presenter.ChooseSaveFile));
+        this.presenter.RegisterAction(this.btnBrowsePrefix, new CommandHandler(this.presenter.ChooseCallLogFile));
         this.presenter.RegisterAction(this.cbUseCallingCard, new CommandHandler(this.presenter.RefreshFieldStates));
-        this.presenter.RegisterAction(this.btnBrowseNumber, new CommandHandler(this.presenter.ChooseExportFile));
+        this.presenter.RegisterAction(this.btnBrowseNumber, new CommandHandler(this.presenter.ChooseTraceLogFolder));
         this.presenter.RegisterAction(this.btnAddFiles, new CommandHandler(this.presenter.AddFiles));
         this.presenter.RegisterAction(this.btnRemoveFiles, new CommandHandler(this.presenter.RemoveFiles));
         this.presenter.RegisterAction(this.btnEdit, new CommandHandler(this.presenter.EditProfile));
@@ -109,35 +109,35 @@ internal sealed class DialerSettingsForm : Form, IView
     public bool GetSilentMode() { return this.cbSilentMode.Checked; }
     public void SetSilentMode(bool value) { this.cbSilentMode.Checked = value; }
 
-    public bool GetPrefixPanelEnabled() { return this.pPrefix.Enabled; }
-    public void SetPrefixPanelEnabled(bool value) { this.pPrefix.Enabled = value; }
+    public bool GetCallLogPanelEnabled() { return this.pPrefix.Enabled; }
+    public void SetCallLogPanelEnabled(bool value) { this.pPrefix.Enabled = value; }
 
-    public bool GetAutoDial() { return this.cbAutoDial.Checked; }
-    public void SetAutoDial(bool value) { this.cbAutoDial.Checked = value; }
+    public bool GetCallLogEnabled() { return this.cbAutoDial.Checked; }
+    public void SetCallLogEnabled(bool value) { this.cbAutoDial.Checked = value; }
 
-    public string GetPrefix() { return this.txtPrefix.Text; }
-    public void SetPrefix(string value) { this.txtPrefix.Text = value; }
+    public string GetCallLogFile() { return this.txtPrefix.Text; }
+    public void SetCallLogFile(string value) { this.txtPrefix.Text = value; }
 
-    public string GetPrefixError() { return this.ep.GetError(this.txtPrefix); }
-    public void SetPrefixError(string value) { this.ep.SetError(this.txtPrefix, value); }
+    public string GetCallLogFileError() { return this.ep.GetError(this.txtPrefix); }
+    public void SetCallLogFileError(string value) { this.ep.SetError(this.txtPrefix, value); }
 
-    public bool GetPrefixAuto() { return this.cbPrefixAuto.Checked; }
-    public void SetPrefixAuto(bool value) { this.cbPrefixAuto.Checked = value; }
+    public bool GetCallLogEmptyLines() { return this.cbPrefixAuto.Checked; }
+    public void SetCallLogEmptyLines(bool value) { this.cbPrefixAuto.Checked = value; }
 
-    public bool GetPrefixEnabled() { return this.cbPrefixEnabled.Checked; }
-    public void SetPrefixEnabled(bool value) { this.cbPrefixEnabled.Checked = value; }
+    public bool GetCallLogOverwrite() { return this.cbPrefixEnabled.Checked; }
+    public void SetCallLogOverwrite(bool value) { this.cbPrefixEnabled.Checked = value; }
 
-    public bool GetNumberPanelEnabled() { return this.pNumber.Enabled; }
-    public void SetNumberPanelEnabled(bool value) { this.pNumber.Enabled = value; }
+    public bool GetTraceLogPanelEnabled() { return this.pNumber.Enabled; }
+    public void SetTraceLogPanelEnabled(bool value) { this.pNumber.Enabled = value; }
 
-    public bool GetUseCallingCard() { return this.cbUseCallingCard.Checked; }
-    public void SetUseCallingCard(bool value) { this.cbUseCallingCard.Checked = value; }
+    public bool GetTraceLogEnabled() { return this.cbUseCallingCard.Checked; }
+    public void SetTraceLogEnabled(bool value) { this.cbUseCallingCard.Checked = value; }
 
-    public string GetNumber() { return this.txtNumber.Text; }
-    public void SetNumber(string value) { this.txtNumber.Text = value; }
+    public string GetTraceLogFolder() { return this.txtNumber.Text; }
+    public void SetTraceLogFolder(string value) { this.txtNumber.Text = value; }
 
-    public string GetNumberError() { return this.ep.GetError(this.txtNumber); }
-    public void SetNumberError(string value) { this.ep.SetError(this.txtNumber, value); }
+    public string GetTraceLogFolderError() { return this.ep.GetError(this.txtNumber); }
+    public void SetTraceLogFolderError(string value) { this.ep.SetError(this.txtNumber, value); }
 
     public bool GetUseBlacklist() { return this.cbUseBlacklist.Checked; }
     public void SetUseBlacklist(bool value) { this.cbUseBlacklist.Checked = value; }
@@ -197,10 +197,10 @@ internal sealed class DialerSettingsForm : Form, IView
     public bool GetLogPanelEnabled() { return this.pLog.Enabled; }
     public void SetLogPanelEnabled(bool value) { this.pLog.Enabled = value; }
 
-    public bool GetExportEnabled() { return this.btnRemove.Enabled; }
-    public void SetExportEnabled(bool value) { this.btnRemove.Enabled = value; }
+    public bool GetRemoveEnabled() { return this.btnRemove.Enabled; }
+    public void SetRemoveEnabled(bool value) { this.btnRemove.Enabled = value; }
 
-    public ConnectionDetails[] GetCallRecords()
+    public ConnectionDetails[] GetProviders()
     {
         List<ConnectionDetails> records = new List<ConnectionDetails>();
         foreach (ListViewItem item in this.lvRecords.Items)
@@ -216,7 +216,7 @@ internal sealed class DialerSettingsForm : Form, IView
         return records.ToArray();
     }
 
-    public void SetCallRecords(ConnectionDetails[] value)
+    public void SetProviders(ConnectionDetails[] value)
     {
         this.lvRecords.Items.Clear();
         if (value == null || value.Length <= 0)
@@ -233,7 +233,7 @@ internal sealed class DialerSettingsForm : Form, IView
         }
     }
 
-    public int GetSelectedLogIndex()
+    public int GetSelectedProviderIndex()
     {
         // Find the selected row
         if (this.lvRecords.SelectedItems == null || this.lvRecords.SelectedItems.Count <= 0)
@@ -248,7 +248,7 @@ internal sealed class DialerSettingsForm : Form, IView
         return -1;
     }
 
-    public void SetSelectedLogIndex(int value)
+    public void SetSelectedProviderIndex(int value)
     {
         if (this.lvRecords == null || this.lvRecords.Items.Count == 0)
             return;

@@ -3,16 +3,16 @@ using System.Windows.Forms;
 
 internal interface IPresenter
 {
-    event EventHandler<EventArgs> ViewerStatusUpdated;
-    event EventHandler<EventArgs> TextStateUpdated;
+    event EventHandler<EventArgs> NextStateChanged;
+    event EventHandler<EventArgs> BackStateChanged;
 
     Control Viewer { get; }
 
-    Type ViewType { get; }
+    Type PreviousPageType { get; }
 
     Type NextPageType { get; }
 
-    Func<bool> SettingsMode { get; }
+    Func<bool> CanGoNext { get; }
 
     void LoadState(bool initial);
 

@@ -9,7 +9,7 @@ using LorriNor.Library.Helpers;
 /// </summary>
 internal sealed class LoginForm : BaseView
 {
-	private EventHandler<EventArgs> _validated;
+	private EventHandler<EventArgs> _termsChanged;
 	private CallHandler _presenter;
 	private IContainer components = null;
 
@@ -112,13 +112,13 @@ internal sealed class LoginForm : BaseView
 		set { _inputPanel.Enabled = value; }
 	}
 
-	public bool RememberChecked
+	public bool TermsAccepted
 	{
 		get { return _rememberCheck.Checked; }
 		set { _rememberCheck.Checked = value; }
 	}
 
-	public bool RememberVisible
+	public bool TermsVisible
 	{
 		get { return _rememberCheck.Visible; }
 		set
@@ -144,22 +144,22 @@ internal sealed class LoginForm : BaseView
 		_presenter = (CallHandler)GetPresenter();
 		_presenter.RegisterAction(_cancelButton, new CommandHandler(_presenter.Cancel));
 		_presenter.RegisterAction(_submitButton, new CommandHandler(_presenter.Submit));
-		_presenter.RegisterAction(_rememberLink, new CommandHandler(_presenter.LinkClicked));
+		_presenter.RegisterAction(_rememberLink, new CommandHandler(_presenter.OpenTerms));
 	}
 
-	public void AddValidated(EventHandler<EventArgs> handler)
+	public void AddTermsChanged(EventHandler<EventArgs> handler)
 	{
-		_validated += handler;
+		_termsChanged += handler;
 	}
 
-	public void RemoveValidated(EventHandler<EventArgs> handler)
+	public void RemoveTermsChanged(EventHandler<EventArgs> handler)
 	{
-		_validated -= handler;
+		_termsChanged -= handler;
 	}
 
-	private void RaiseValidated(EventArgs e)
+	private void RaiseTermsChanged(EventArgs e)
 	{
-		EventHelper.Fire(_validated, this, e);
+		EventHelper.Fire(_termsChanged, this, e);
 	}
 
 	/// <summary> 
@@ -488,6 +488,6 @@ internal sealed class LoginForm : BaseView
 
 	private void OnRememberCheckedChanged(object sender, EventArgs e)
 	{
-		RaiseValidated(e);
+		RaiseTermsChanged(e);
 	}
 }

@@ -12,7 +12,7 @@ using System.Windows.Forms;
   #region Class .MainForm
   internal sealed class MainForm : System.Windows.Forms.Form, AutoDialer.UI.IView {
     #region ---------Fields
-    private ShellPresenter _interfaceController;
+    private ShellPresenter _presenter;
     private System.ComponentModel.IContainer _components;
     private System.Windows.Forms.Panel _plContent;
     private System.Windows.Forms.Panel _plCommands;
@@ -39,46 +39,46 @@ using System.Windows.Forms;
     #region Overriden Methods
     public void AttachPresenter<TView>(PresenterBase<TView> presenter)
         where TView : Control, AutoDialer.UI.IView {
-      this._interfaceController = (object)presenter as ShellPresenter;
+      this._presenter = presenter as ShellPresenter;
 
       //Validate the generic type of presenter is valid
       //for this particular interface implementation.
-      if(this._interfaceController == null) {
+      if(this._presenter == null) {
         throw new ArgumentException();
       }
 
-      this._interfaceController.RegisterAction((Control)this._btnDone, new CommandHandler(_interfaceController.OnPageActivated));
-      this._interfaceController.RegisterAction((Control)this._btnCancel, new CommandHandler(_interfaceController.OnPageStateChanged));
-      this._interfaceController.RegisterAction((Control)this._lblHeader, new CommandHandler(MessageDialogPresenter.GetInstance().OpenForumPage));
-      this._interfaceController.RegisterAction((Control)this._lblContent, new CommandHandler(_interfaceController.OnOptionsClick));
-      this._interfaceController.RegisterAction((Control)this._lnkValues, new CommandHandler(_interfaceController.OnHelpClick));
-      this._interfaceController.RegisterAction((Control)this._lnkDefault, new CommandHandler(_interfaceController.OnDialerRequested));
+      this._presenter.RegisterAction(this._btnDone, new CommandHandler(_presenter.OnNextClick));
+      this._presenter.RegisterAction(this._btnCancel, new CommandHandler(_presenter.OnBackClick));
+      this._presenter.RegisterAction(this._lblHeader, new CommandHandler(MessageDialogPresenter.GetInstance().OpenForumPage));
+      this._presenter.RegisterAction(this._lblContent, new CommandHandler(_presenter.OnAboutClick));
+      this._presenter.RegisterAction(this._lnkValues, new CommandHandler(_presenter.OnHelpClick));
+      this._presenter.RegisterAction(this._lnkDefault, new CommandHandler(_presenter.OnDialerRequested));
     }
     #endregion
     #region Interface ----IUserInterfaceWindow Members
     //Declare the UI  interface methods.
 
-    public bool IsCallPanelVisible() {
+    public bool IsNextPanelVisible() {
       return this.panel3.Visible;
     }
-    public void SetCallPanelVisible(bool value) {
+    public void SetNextPanelVisible(bool value) {
       this.panel3.Visible = value;
     }
-    public bool IsCallButtonEnabled() {
+    public bool IsNextButtonEnabled() {
       return this._btnDone.Enabled;
     }
-    public void SetCallButtonEnabled(bool value) {
+    public void SetNextButtonEnabled(bool value) {
       this._btnDone.Enabled = value;
     }
-    public bool IsEndButtonEnabled() {
+    public bool IsBackButtonEnabled() {
       return this._btnCancel.Enabled;
     }
-    public void SetEndButtonEnabled(bool value) {
+    public void SetBackButtonEnabled(bool value) {
       this._btnCancel.Enabled = value;
     }
 
     //Implementation
-    public BaseView GetDialView() {
+    public BaseView GetCurrentPageView() {
       return (BaseView)this._plContent.Controls[0];
     }
     public string GetTitle() {
@@ -101,10 +101,10 @@ using System.Windows.Forms;
     #region Protected and Private Methods
     protected override void OnClosing(CancelEventArgs e) {
       try {
-        SipStack w = AppContext2.GetDialer().GetSipStack();
-        if(w != null) {
-          if(w.Media != null) {
-            w.Media.Clear();
+        SipStack sipStack = AppContext2.GetDialer().GetSipStack();
+        if(sipStack != null) {
+          if(sipStack.Media != null) {
+            sipStack.Media.Clear();
           }
         }
 
@@ -228,7 +228,7 @@ using System.Windows.Forms;
       // _piLogo
       // 
       resources.ApplyResources(this._piLogo, "_piLogo");
-      this._piLogo.Image = (System.Drawing.Image)UiResources.ImageResource004();
+      this._piLogo.Image = UiResources.ImageResource004();
       this._piLogo.Name = "_piLogo";
       this._piLogo.TabStop = false;
       // 

@@ -47,40 +47,39 @@ internal sealed class PhoneSettingsPanel : BaseView
     }
 
     //======================================================================
-    public string GetPhoneNumber()
+    public string GetRecordFolder()
     {
         return m_PhoneBox.Text;
     }
 
     //======================================================================
-    public void SetPhoneNumber(string value)
+    public void SetRecordFolder(string value)
     {
         m_PhoneBox.Text = value;
     }
 
     //======================================================================
-    public int GetRetryCount()
+    public int GetAttemptCount()
     {
         return (int)m_RetryBox.Value;
     }
 
     //======================================================================
-    public void SetRetryCount(int value)
+    public void SetAttemptCount(int value)
     {
         m_RetryBox.Value = value;
     }
 
     //======================================================================
-    public void SetRetryRange(int inc, int from, int to)
+    public void SetAttemptRange(int min, int max, int value)
     {
-        UIHelper.SetRange(m_RetryBox, inc, from, to);
+        UIHelper.SetRange(m_RetryBox, min, max, value);
     }
 
     //======================================================================
-    public void AddVoices(string[] items)
+    public void AddKeys(string[] keys)
     {
-        string[] arr = items ?? new string[] { };
-        m_VoiceCombo.Items.AddRange(arr);
+        m_VoiceCombo.Items.AddRange(keys ?? new string[] { });
     }
 
     //======================================================================
@@ -108,25 +107,25 @@ internal sealed class PhoneSettingsPanel : BaseView
     }
 
     //======================================================================
-    public bool IsDialPanelEnabled()
+    public bool IsSaveCallsPanelEnabled()
     {
         return m_DialPanel.Enabled;
     }
 
     //======================================================================
-    public void SetDialPanelEnabled(bool value)
+    public void SetSaveCallsPanelEnabled(bool value)
     {
         m_DialPanel.Enabled = value;
     }
 
     //======================================================================
-    public bool IsVoicePanelEnabled()
+    public bool IsKeyPanelEnabled()
     {
         return m_VoicePanel.Enabled;
     }
 
     //======================================================================
-    public void SetVoicePanelEnabled(bool value)
+    public void SetKeyPanelEnabled(bool value)
     {
         m_VoicePanel.Enabled = value;
     }
@@ -144,60 +143,60 @@ internal sealed class PhoneSettingsPanel : BaseView
     }
 
     //======================================================================
-    public string GetSelectedVoice()
+    public string GetSelectedKey()
     {
         return m_VoiceCombo.Text;
     }
 
     //======================================================================
-    public void SetSelectedVoice(string value)
+    public void SetSelectedKey(string value)
     {
         m_VoiceCombo.Text = value;
     }
 
     //======================================================================
-    public bool GetHangUpChecked()
+    public bool GetConfirmationKeyChecked()
     {
         return m_HangUpCheckBox.Checked;
     }
 
     //======================================================================
-    public void SetHangUpChecked(bool value)
+    public void SetConfirmationKeyChecked(bool value)
     {
         m_HangUpCheckBox.Checked = value;
     }
 
     //======================================================================
-    public bool GetDialChecked()
+    public bool GetSaveCallsChecked()
     {
         return m_DialCheckBox.Checked;
     }
 
     //======================================================================
-    public void SetDialChecked(bool value)
+    public void SetSaveCallsChecked(bool value)
     {
         m_DialCheckBox.Checked = value;
     }
 
     //======================================================================
-    public bool GetVoiceChecked()
+    public bool GetHangUpOnKeyChecked()
     {
         return m_VoiceCheckBox.Checked;
     }
 
     //======================================================================
-    public void SetVoiceChecked(bool value)
+    public void SetHangUpOnKeyChecked(bool value)
     {
         m_VoiceCheckBox.Checked = value;
     }
     //======================================================================
-    public string GetPhoneError()
+    public string GetFolderError()
     {
         return errorProvider.GetError(m_PhoneBox);
     }
 
     //======================================================================
-    public void SetPhoneError(string error)
+    public void SetFolderError(string error)
     {
         errorProvider.SetError(m_PhoneBox, error);
     }
@@ -207,9 +206,9 @@ internal sealed class PhoneSettingsPanel : BaseView
     {
         base.AttachPresenter(presenter);
 
-        var pr = (StorageSettingsPage)GetPresenter();
-        pr.RegisterAction(m_BrowseButton, pr.BrowseForFolder);
-        pr.RegisterAction(m_TestLink, pr.ResetDefaults);
+        var page = (StorageSettingsPage)GetPresenter();
+        page.RegisterAction(m_BrowseButton, page.BrowseForFolder);
+        page.RegisterAction(m_TestLink, page.ShowDialerSettings);
     }
 
     //======================================================================

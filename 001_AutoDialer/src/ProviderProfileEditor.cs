@@ -9,17 +9,16 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
 {
     public ProviderProfileEditor()
     {
-        SettingsDialog form = new SettingsDialog();
-        SetView(form);
+        SetView(new SettingsDialog());
         GetView().Validating += InnerForm_Validating;
     }
 
-    public bool ValidateProfile(System.Windows.Forms.IWin32Window owner, ref ProviderProfileProxy providerProfileProxy, bool validatingByReference)
+    public bool EditProfile(System.Windows.Forms.IWin32Window owner, ref ProviderProfileProxy providerProfileProxy, bool dialingOnly)
     {
         LorriNor.Library.Helpers.Guard.ArgumentNotNull(providerProfileProxy, "providerProfileProxy");
 
-        GetView().SetConnectionEnabled(!validatingByReference);
-        if (validatingByReference)
+        GetView().SetConnectionEnabled(!dialingOnly);
+        if (dialingOnly)
         {
             GetView().ShowDialingTab();
         }
@@ -32,11 +31,11 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
 
         GetView().SetHost(providerProfileProxy != null ? providerProfileProxy.GetDomain() : string.Empty);
         GetView().SetPort(providerProfileProxy != null ? providerProfileProxy.GetPort() : string.Empty);
-        GetView().SetDatabase(providerProfileProxy != null ? providerProfileProxy.GetUserName() : string.Empty);
-        GetView().SetUser(providerProfileProxy != null ? providerProfileProxy.GetLogin() : string.Empty);
+        GetView().SetUserName(providerProfileProxy != null ? providerProfileProxy.GetUserName() : string.Empty);
+        GetView().SetLogin(providerProfileProxy != null ? providerProfileProxy.GetLogin() : string.Empty);
         GetView().SetPassword(providerProfileProxy != null ? providerProfileProxy.GetPassword() : string.Empty);
-        GetView().SetAutoAnswer(providerProfileProxy != null ? providerProfileProxy.GetUseProxy() : false);
-        GetView().SetAnswerText(providerProfileProxy != null ? providerProfileProxy.GetProxy() : string.Empty);
+        GetView().SetProxyUsed(providerProfileProxy != null ? providerProfileProxy.GetUseProxy() : false);
+        GetView().SetProxy(providerProfileProxy != null ? providerProfileProxy.GetProxy() : string.Empty);
         GetView().SetPrefix(providerProfileProxy != null ? providerProfileProxy.GetPrefix() : string.Empty);
         GetView().SetRetryCount(providerProfileProxy != null ? providerProfileProxy.GetRetryCount() : 0);
         GetView().SetMaxLines(Math.Max(Math.Min((providerProfileProxy != null ? providerProfileProxy.GetCapacity() : 1), 1), 1));
@@ -47,11 +46,11 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
         {
             providerProfileProxy.SetDomain(GetView().GetHost());
             providerProfileProxy.SetPort(GetView().GetPort());
-            providerProfileProxy.SetUserName(GetView().GetDatabase());
-            providerProfileProxy.SetLogin(GetView().GetUser());
+            providerProfileProxy.SetUserName(GetView().GetUserName());
+            providerProfileProxy.SetLogin(GetView().GetLogin());
             providerProfileProxy.SetPassword(GetView().GetPassword());
-            providerProfileProxy.SetUseProxy(GetView().IsAutoAnswer());
-            providerProfileProxy.SetProxy(GetView().GetAnswerText());
+            providerProfileProxy.SetUseProxy(GetView().IsProxyUsed());
+            providerProfileProxy.SetProxy(GetView().GetProxy());
             providerProfileProxy.SetPrefix(GetView().GetPrefix());
             providerProfileProxy.SetRetryCount(GetView().GetRetryCount());
             providerProfileProxy.SetCapacity(Math.Min(GetView().GetMaxLines(), 1));
@@ -63,44 +62,44 @@ internal sealed class ProviderProfileEditor : PresenterBase<SettingsDialog>
     private void OnFormValidating()
     {
 
-        GetView().SetAnswerEnabled(GetView().IsAutoAnswer());
-        if (GetView().IsAutoAnswer())
+        GetView().SetProxyPanelEnabled(GetView().IsProxyUsed());
+        if (GetView().IsProxyUsed())
         {
             Sip.SipUri sipUri = null;
-            string proxyUri = string.Format(Consts.SipUriString, Consts.Username, GetView().GetAnswerText());
-            GetView().SetAnswerError(Sip.SipUri.TryParse(proxyUri, out sipUri) ? string.Empty : UiResources.TextResource062());
+            string proxyUri = string.Format(Consts.SipUriString, Consts.Username, GetView().GetProxy());
+            GetView().SetProxyError(Sip.SipUri.TryParse(proxyUri, out sipUri) ? string.Empty : UiResources.TextResource062());
         }
         else
         {
-            GetView().SetAnswerError(string.Empty);
+            GetView().SetProxyError(string.Empty);
         }
 
         GetView().SetHostError(String.IsNullOrEmpty(GetView().GetHost()) ? UiResources.TextResource042() : string.Empty);
 
-        if (String.IsNullOrEmpty(GetView().GetUser()) != String.IsNullOrEmpty(GetView().GetPassword()))
+        if (String.IsNullOrEmpty(GetView().GetLogin()) != String.IsNullOrEmpty(GetView().GetPassword()))
         {
-            if (String.IsNullOrEmpty(GetView().GetUser()))
+            if (String.IsNullOrEmpty(GetView().GetLogin()))
             {
-                GetView().SetUserError(UiResources.TextResource007());
+                GetView().SetLoginError(UiResources.TextResource007());
                 GetView().SetPasswordError(string.Empty);
             }
             else
             {
                 GetView().SetPasswordError(UiResources.TextResource070());
-                GetView().SetUserError(string.Empty);
+                GetView().SetLoginError(string.Empty);
             }
         }
         else
         {
             GetView().SetPasswordError(string.Empty);
-            GetView().SetUserError(string.Empty);
+            GetView().SetLoginError(string.Empty);
         }
 
-        GetView().SetOkEnabled(String.IsNullOrEmpty(GetView().GetAnswerError())
+        GetView().SetOkEnabled(String.IsNullOrEmpty(GetView().GetProxyError())
                                        &&
                                String.IsNullOrEmpty(GetView().GetHostError())
                                        &&
-                               String.IsNullOrEmpty(GetView().GetUserError())
+                               String.IsNullOrEmpty(GetView().GetLoginError())
                                        &&
                                String.IsNullOrEmpty(GetView().GetPasswordError()));
     }

@@ -18,102 +18,102 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
 
     public void ShowConfiguration(IWin32Window owner)
     {
-        AppSettings c = AppContext.GetConfiguration();
-        DialerSettings s = c.GetDialer();
-        DialerSettingsForm v = GetView();
-        v.SetAttemptRange(1, 10, s.Attempts);
-        v.SetDelayRange(1, 10, s.Delay);
-        v.SetTimeoutRange(0, 60, s.Timeout);
-        v.SetRetryOnBusy(s.RetryOnBusy);
-        v.SetSilentMode(s.SilentMode);
-        v.SetAutoDial(s.CallLogEnabled);
-        v.SetPrefix(s.CallLogFile ?? string.Empty);
-        v.SetPrefixAuto(s.CallLogEmptyLines);
-        v.SetPrefixEnabled(s.CallLogOverwrite);
-        v.SetUseCallingCard(c.IsLoggingEnabled());
-        v.SetNumber(c.GetLoggingDirectory() ?? string.Empty);
-        v.SetUseBlacklist(s.ListsEnabled);
-        v.SetListItems(s.ListFiles);
-        v.SetMuteOption(s.Mute);
-        v.SetVolume(Math.Min(Math.Max(s.Volume, 0), v.GetVolumeMaximum()));
-        v.SetPlayMessage(s.PlayMessage);
-        v.SetMessageText(s.MessageText ?? string.Empty);
-        v.SetRepeatRange(1, 5, s.RepeatCount);
-        v.SetWaitRange(0, 10, s.Wait);
-        v.SetGreeting(s.Greeting ?? string.Empty);
-        v.SetCallRecords(Array.ConvertAll(s.Providers ?? new ProviderSection[0], p => new ProviderProfileProxy(p).ToDetails()));
+        AppSettings settings = AppContext.GetConfiguration();
+        DialerSettings dialerSettings = settings.GetDialer();
+        DialerSettingsForm view = GetView();
+        view.SetAttemptRange(1, 10, dialerSettings.Attempts);
+        view.SetDelayRange(1, 10, dialerSettings.Delay);
+        view.SetTimeoutRange(0, 60, dialerSettings.Timeout);
+        view.SetRetryOnBusy(dialerSettings.RetryOnBusy);
+        view.SetSilentMode(dialerSettings.SilentMode);
+        view.SetCallLogEnabled(dialerSettings.CallLogEnabled);
+        view.SetCallLogFile(dialerSettings.CallLogFile ?? string.Empty);
+        view.SetCallLogEmptyLines(dialerSettings.CallLogEmptyLines);
+        view.SetCallLogOverwrite(dialerSettings.CallLogOverwrite);
+        view.SetTraceLogEnabled(settings.IsLoggingEnabled());
+        view.SetTraceLogFolder(settings.GetLoggingDirectory() ?? string.Empty);
+        view.SetUseBlacklist(dialerSettings.ListsEnabled);
+        view.SetListItems(dialerSettings.ListFiles);
+        view.SetMuteOption(dialerSettings.Mute);
+        view.SetVolume(Math.Min(Math.Max(dialerSettings.Volume, 0), view.GetVolumeMaximum()));
+        view.SetPlayMessage(dialerSettings.PlayMessage);
+        view.SetMessageText(dialerSettings.MessageText ?? string.Empty);
+        view.SetRepeatRange(1, 5, dialerSettings.RepeatCount);
+        view.SetWaitRange(0, 10, dialerSettings.Wait);
+        view.SetGreeting(dialerSettings.Greeting ?? string.Empty);
+        view.SetProviders(Array.ConvertAll(dialerSettings.Providers ?? new ProviderSection[0], p => new ProviderProfileProxy(p).ToDetails()));
         RefreshFieldStates();
-        v.DialogResult = DialogResult.None;
-        if (v.ShowDialog(owner) != DialogResult.OK)
+        view.DialogResult = DialogResult.None;
+        if (view.ShowDialog(owner) != DialogResult.OK)
             return;
 
-        s.Attempts = v.GetAttemptCount();
-        s.Delay = v.GetDelaySeconds();
-        s.Timeout = v.GetTimeoutSeconds();
-        s.RetryOnBusy = v.GetRetryOnBusy();
-        s.SilentMode = v.GetSilentMode();
-        s.CallLogEnabled = v.GetAutoDial();
-        s.CallLogFile = v.GetPrefix();
-        s.CallLogOverwrite = v.GetPrefixEnabled();
-        s.CallLogEmptyLines = v.GetPrefixAuto();
-        c.LoggingEnabled = v.GetUseCallingCard();
-        c.LoggingDirectory = v.GetNumber();
-        s.ListsEnabled = v.GetUseBlacklist();
-        s.ListFiles = v.GetListItems();
-        s.Mute = v.GetMuteOption();
-        s.Volume = v.GetVolume();
-        s.PlayMessage = v.GetPlayMessage();
-        s.MessageText = v.GetMessageText();
-        s.RepeatCount = v.GetRepeatCount();
-        s.Wait = v.GetWaitSeconds();
-        s.Greeting = v.GetGreeting();
-        s.Providers = Array.ConvertAll(v.GetCallRecords(), r => (ProviderSection)r.Tag());
+        dialerSettings.Attempts = view.GetAttemptCount();
+        dialerSettings.Delay = view.GetDelaySeconds();
+        dialerSettings.Timeout = view.GetTimeoutSeconds();
+        dialerSettings.RetryOnBusy = view.GetRetryOnBusy();
+        dialerSettings.SilentMode = view.GetSilentMode();
+        dialerSettings.CallLogEnabled = view.GetCallLogEnabled();
+        dialerSettings.CallLogFile = view.GetCallLogFile();
+        dialerSettings.CallLogOverwrite = view.GetCallLogOverwrite();
+        dialerSettings.CallLogEmptyLines = view.GetCallLogEmptyLines();
+        settings.LoggingEnabled = view.GetTraceLogEnabled();
+        settings.LoggingDirectory = view.GetTraceLogFolder();
+        dialerSettings.ListsEnabled = view.GetUseBlacklist();
+        dialerSettings.ListFiles = view.GetListItems();
+        dialerSettings.Mute = view.GetMuteOption();
+        dialerSettings.Volume = view.GetVolume();
+        dialerSettings.PlayMessage = view.GetPlayMessage();
+        dialerSettings.MessageText = view.GetMessageText();
+        dialerSettings.RepeatCount = view.GetRepeatCount();
+        dialerSettings.Wait = view.GetWaitSeconds();
+        dialerSettings.Greeting = view.GetGreeting();
+        dialerSettings.Providers = Array.ConvertAll(view.GetProviders(), r => (ProviderSection)r.Tag());
         AppContext.SaveConfiguration();
         LoadSettings();
     }
 
     public void LoadSettings()
     {
-        AppSettings c = AppContext.GetConfiguration();
-        FileLogger.ReInit(c.IsLoggingEnabled() ? c.GetLoggingDirectory() : string.Empty);
-        AppContext.GetProviderManager().Update(c.GetDialer().GetProfiles());
+        AppSettings settings = AppContext.GetConfiguration();
+        FileLogger.ReInit(settings.IsLoggingEnabled() ? settings.GetLoggingDirectory() : string.Empty);
+        AppContext.GetProviderManager().Update(settings.GetDialer().GetProfiles());
     }
 
     public void RefreshFieldStates()
     {
-        DialerSettingsForm v = GetView();
-        v.SetMessagePanelEnabled(v.GetPlayMessage());
-        v.SetMessageError(v.GetPlayMessage() && v.GetMessageText().Trim().Length == 0 ? UiResources.TextResource063() : string.Empty);
-        v.SetPrefixPanelEnabled(v.GetAutoDial());
-        v.SetPrefixError(v.GetAutoDial() && v.GetPrefix().Trim().Length == 0 ? UiResources.TextResource043() : string.Empty);
-        v.SetNumberPanelEnabled(v.GetUseCallingCard());
-        v.SetNumberError(v.GetUseCallingCard() && v.GetNumber().Trim().Length == 0 ? UiResources.TextResource044() : string.Empty);
-        v.SetListPanelEnabled(v.GetUseBlacklist());
-        v.SetVolumePanelEnabled(!v.GetMuteOption());
-        v.SetVolumeValueText(v.GetVolume() * 100 + "%");
-        v.SetExportEnabled(v.GetSelectedLogIndex() >= 0);
-        v.SetOkEnabled(string.IsNullOrEmpty(v.GetMessageError()) && string.IsNullOrEmpty(v.GetPrefixError()) && string.IsNullOrEmpty(v.GetNumberError()));
+        DialerSettingsForm view = GetView();
+        view.SetMessagePanelEnabled(view.GetPlayMessage());
+        view.SetMessageError(view.GetPlayMessage() && view.GetMessageText().Trim().Length == 0 ? UiResources.TextResource063() : string.Empty);
+        view.SetCallLogPanelEnabled(view.GetCallLogEnabled());
+        view.SetCallLogFileError(view.GetCallLogEnabled() && view.GetCallLogFile().Trim().Length == 0 ? UiResources.TextResource043() : string.Empty);
+        view.SetTraceLogPanelEnabled(view.GetTraceLogEnabled());
+        view.SetTraceLogFolderError(view.GetTraceLogEnabled() && view.GetTraceLogFolder().Trim().Length == 0 ? UiResources.TextResource044() : string.Empty);
+        view.SetListPanelEnabled(view.GetUseBlacklist());
+        view.SetVolumePanelEnabled(!view.GetMuteOption());
+        view.SetVolumeValueText(view.GetVolume() * 100 + "%");
+        view.SetRemoveEnabled(view.GetSelectedProviderIndex() >= 0);
+        view.SetOkEnabled(string.IsNullOrEmpty(view.GetMessageError()) && string.IsNullOrEmpty(view.GetCallLogFileError()) && string.IsNullOrEmpty(view.GetTraceLogFolderError()));
     }
 
-    public void ChooseSaveFile()
+    public void ChooseCallLogFile()
     {
         using (SaveFileDialog dialog = new SaveFileDialog())
         {
-            dialog.FileName = GetView().GetPrefix();
+            dialog.FileName = GetView().GetCallLogFile();
             dialog.Filter = ResourceKeys.Get(2018010811);
             dialog.OverwritePrompt = false;
             if (dialog.ShowDialog(GetView()) == DialogResult.OK)
-                GetView().SetPrefix(dialog.FileName);
+                GetView().SetCallLogFile(dialog.FileName);
         }
     }
 
-    public void ChooseExportFile()
+    public void ChooseTraceLogFolder()
     {
         using (FolderBrowserDialog dialog = new FolderBrowserDialog())
         {
-            dialog.SelectedPath = GetView().GetNumber();
+            dialog.SelectedPath = GetView().GetTraceLogFolder();
             if (dialog.ShowDialog(GetView()) == DialogResult.OK)
-                GetView().SetNumber(dialog.SelectedPath);
+                GetView().SetTraceLogFolder(dialog.SelectedPath);
         }
     }
 
@@ -144,36 +144,36 @@ internal class ProviderSettingsDialog : PresenterBase<DialerSettingsForm>
     public void AddProfile()
     {
         ProviderProfileProxy profile = new ProviderProfileProxy(null);
-        if (!editor.ValidateProfile(GetView(), ref profile, false))
+        if (!editor.EditProfile(GetView(), ref profile, false))
             return;
-        List<ConnectionDetails> rows = new List<ConnectionDetails>(GetView().GetCallRecords());
+        List<ConnectionDetails> rows = new List<ConnectionDetails>(GetView().GetProviders());
         rows.Add(profile.ToDetails());
-        GetView().SetCallRecords(rows.ToArray());
-        GetView().SetSelectedLogIndex(rows.Count - 1);
+        GetView().SetProviders(rows.ToArray());
+        GetView().SetSelectedProviderIndex(rows.Count - 1);
     }
 
     public void EditProfile()
     {
-        int index = GetView().GetSelectedLogIndex();
+        int index = GetView().GetSelectedProviderIndex();
         if (index < 0)
             return;
-        ConnectionDetails[] rows = GetView().GetCallRecords();
+        ConnectionDetails[] rows = GetView().GetProviders();
         ProviderProfileProxy profile = new ProviderProfileProxy((ProviderSection)rows[index].Tag());
-        if (!editor.ValidateProfile(GetView(), ref profile, false))
+        if (!editor.EditProfile(GetView(), ref profile, false))
             return;
         rows[index] = profile.ToDetails();
-        GetView().SetCallRecords(rows);
-        GetView().SetSelectedLogIndex(index);
+        GetView().SetProviders(rows);
+        GetView().SetSelectedProviderIndex(index);
     }
 
     public void RemoveProfile()
     {
-        int index = GetView().GetSelectedLogIndex();
+        int index = GetView().GetSelectedProviderIndex();
         if (index < 0)
             return;
-        List<ConnectionDetails> rows = new List<ConnectionDetails>(GetView().GetCallRecords());
+        List<ConnectionDetails> rows = new List<ConnectionDetails>(GetView().GetProviders());
         rows.RemoveAt(index);
-        GetView().SetCallRecords(rows.ToArray());
+        GetView().SetProviders(rows.ToArray());
         RefreshFieldStates();
     }
 }

@@ -58,9 +58,9 @@ internal sealed class SettingsDialog: Form, IView
       checkBoxAlwaysDisconnect.CheckedChanged += new System.EventHandler(checkBoxAlwaysDisconnect_CheckedChanged);
 		}
 
-    public void AttachPresenter<TView>( PresenterBase<TView> view ) where TView : Control, IView
+    public void AttachPresenter<TView>( PresenterBase<TView> presenter ) where TView : Control, IView
     {
-      m_presenter = (object)view as ProviderProfileEditor;
+      m_presenter = presenter as ProviderProfileEditor;
     }
 
     /// <summary>
@@ -98,7 +98,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Gets User .
     /// </summary>
-    public string GetUser()
+    public string GetLogin()
     {
       return txtModemNumber.Text; 
     }
@@ -106,7 +106,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Sets User .
     /// </summary>
-    public void SetUser( string value )
+    public void SetLogin( string value )
     {
       txtModemNumber.Text = value;
     }
@@ -130,7 +130,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Gets Database .
     /// </summary>
-    public string GetDatabase()
+    public string GetUserName()
     {
       return txtModemPassword.Text; 
     }
@@ -138,7 +138,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Sets Database .
     /// </summary>
-    public void SetDatabase( string value )
+    public void SetUserName( string value )
     {
       txtModemPassword.Text = value;
     }
@@ -178,7 +178,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Gets Auto Answer .
     /// </summary>
-    public bool IsAutoAnswer()
+    public bool IsProxyUsed()
     {
       return checkBoxAlwaysDisconnect.Checked;
     }
@@ -186,7 +186,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Sets Auto Answer .
     /// </summary>
-    public void SetAutoAnswer( bool value )
+    public void SetProxyUsed( bool value )
     {
       checkBoxAlwaysDisconnect.Checked = value;
     }
@@ -194,7 +194,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Gets Answer Text .
     /// </summary>
-    public string GetAnswerText()
+    public string GetProxy()
     {
       return txtModemUserName.Text; 
     }
@@ -202,7 +202,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Sets Answer Text .
     /// </summary>
-    public void SetAnswerText( string value )
+    public void SetProxy( string value )
     {
       txtModemUserName.Text = value;
     }
@@ -210,7 +210,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Gets Answer Control State .
     /// </summary>
-    public bool IsAnswerEnabled()
+    public bool IsProxyPanelEnabled()
     {
       return panelModem.Enabled;
     }
@@ -218,7 +218,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Sets Answer Control State .
     /// </summary>
-    public void SetAnswerEnabled( bool value )
+    public void SetProxyPanelEnabled( bool value )
     {
       panelModem.Enabled = value;
     }
@@ -250,7 +250,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Gets Answer Text Error .
     /// </summary>
-    public string GetAnswerError()
+    public string GetProxyError()
     {
       return errorValidator.GetError(txtModemUserName);
     }
@@ -258,7 +258,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Sets Answer Text Error .
     /// </summary>
-    public void SetAnswerError( string value )
+    public void SetProxyError( string value )
     {
       errorValidator.SetError(txtModemUserName, value);
     }
@@ -282,7 +282,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Gets User Error .
     /// </summary>
-    public string GetUserError()
+    public string GetLoginError()
     {
       return errorValidator.GetError(txtModemNumber);
     }
@@ -290,7 +290,7 @@ internal sealed class SettingsDialog: Form, IView
     /// <summary>
     /// Sets User Error .
     /// </summary>
-    public void SetUserError( string value )
+    public void SetLoginError( string value )
     {
       errorValidator.SetError(txtModemNumber, value);
     }

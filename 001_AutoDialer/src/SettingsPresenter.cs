@@ -17,7 +17,7 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 		}
 	}
 
-	public override Type ViewType
+	public override Type PreviousPageType
 	{
 		get
 		{
@@ -27,16 +27,16 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 
 	public void OpenHelp()
 	{
-		string text = Environment.GetEnvironmentVariable(ResourceKeys.Get(2018016945)) + ResourceKeys.Get(2018016928);
-		if (System.IO.File.Exists(text))
+		string path = Environment.GetEnvironmentVariable(ResourceKeys.Get(2018016945)) + ResourceKeys.Get(2018016928);
+		if (System.IO.File.Exists(path))
 		{
-			Process.Start(text);
+			Process.Start(path);
 			return;
 		}
-		text = Environment.GetEnvironmentVariable(ResourceKeys.Get(2018016945)) + ResourceKeys.Get(2018016863);
-		if (System.IO.File.Exists(text))
+		path = Environment.GetEnvironmentVariable(ResourceKeys.Get(2018016945)) + ResourceKeys.Get(2018016863);
+		if (System.IO.File.Exists(path))
 		{
-			Process.Start(text, ResourceKeys.Get(2018016865));
+			Process.Start(path, ResourceKeys.Get(2018016865));
 		}
 		else
 		{
@@ -67,12 +67,12 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 		{
 			GetView().FilePath = AppContext.GetContacts().GetSettings().GetFilePath();
 			GetView().TextContent = AppContext.GetContacts().GetSettings().GetTextContent();
-			GetView().FileModeSelected = AppContext.GetContacts().GetSettings().IsTextMode();
-			GetView().TextModeSelected = !GetView().FileModeSelected;
-			if (!(GetView().FileModeSelected ^ GetView().TextModeSelected))
+			GetView().SpeakTextSelected = AppContext.GetContacts().GetSettings().IsTextMode();
+			GetView().PlayFileSelected = !GetView().SpeakTextSelected;
+			if (!(GetView().SpeakTextSelected ^ GetView().PlayFileSelected))
 			{
-				GetView().TextModeSelected = false;
-				GetView().FileModeSelected = true;
+				GetView().PlayFileSelected = false;
+				GetView().SpeakTextSelected = true;
 			}
 		}
 		UpdateState();
@@ -87,10 +87,10 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 		}
 		AppContext.GetContacts().GetSettings().SetFilePath(GetView().FilePath);
 		AppContext.GetContacts().GetSettings().SetTextContent(GetView().TextContent);
-		AppContext.GetContacts().GetSettings().SetTextMode(GetView().FileModeSelected);
+		AppContext.GetContacts().GetSettings().SetTextMode(GetView().SpeakTextSelected);
 	}
 
-	public void StartCall()
+	public void TogglePreview()
 	{
 		if (!Guard.IsNullOrWhiteString(GetView().TextContent))
 		{
@@ -109,30 +109,30 @@ internal sealed class SettingsPresenter : ViewHost<SettingsView>
 		}
 	}
 
-	public void LaunchFile()
+	public void PlayFile()
 	{
 		Process.Start(GetView().FilePath);
 	}
 
-	protected override void OnUnexpectedError()
+	protected override void OnViewAttached()
 	{
-		base.OnUnexpectedError();
+		base.OnViewAttached();
 		GetView().Validating += OnViewValidating;
 	}
 
 	private void UpdateState()
 	{
-		GetView().FileSourcePanelEnabled = GetView().TextModeSelected;
-		GetView().TextSourcePanelEnabled = GetView().FileModeSelected;
+		GetView().FileSourcePanelEnabled = GetView().PlayFileSelected;
+		GetView().TextSourcePanelEnabled = GetView().SpeakTextSelected;
 		if (!GetView().TextSourcePanelEnabled)
 		{
 			StopSession();
 		}
-		GetView().FileError = (GetView().TextModeSelected && !string.IsNullOrEmpty(GetView().FilePath) && !System.IO.File.Exists(GetView().FilePath)) ? UiResources.TextResource052() : string.Empty;
-		SetBusy(string.IsNullOrEmpty(GetView().FileError));
+		GetView().FileError = (GetView().PlayFileSelected && !string.IsNullOrEmpty(GetView().FilePath) && !System.IO.File.Exists(GetView().FilePath)) ? UiResources.TextResource052() : string.Empty;
+		SetReady(string.IsNullOrEmpty(GetView().FileError));
 		GetView().OpenButtonEnabled = string.IsNullOrEmpty(GetView().FileError) && !string.IsNullOrEmpty(GetView().FilePath);
 		GetView().StartButtonEnabled = !Guard.IsNullOrWhiteString(GetView().TextContent);
-		SetBusy(string.IsNullOrEmpty(GetView().FileError) && session == null);
+		SetReady(string.IsNullOrEmpty(GetView().FileError) && session == null);
 	}
 
 	private void StopSession()

@@ -13,37 +13,37 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
   public ShellPresenter() {
     foreach (IPresenter handler in HandlerRegistry.CreateHandlers()) {
       handlerCollection.Add(handler);
-      handler.ViewerStatusUpdated += new EventHandler<EventArgs>(this.HandleViewerStatusUpdated);
-      handler.TextStateUpdated += new EventHandler<EventArgs>(this.HandleTextStateUpdated);
+      handler.NextStateChanged += new EventHandler<EventArgs>(this.HandleNextStateChanged);
+      handler.BackStateChanged += new EventHandler<EventArgs>(this.HandleBackStateChanged);
     }
-    AppContext.AddNewDocumentHandler(new EventHandler<EventArgs>(this.PerformDisplay));
+    AppContext.AddNewDocumentHandler(new EventHandler<EventArgs>(this.OnNewDocument));
     AppContext.AddDocumentChangedHandler(new EventHandler<EventArgs>(this.HandleTitleChanged));
   }
 
-  public void OnPageActivated() {
-    if (GetViewerControl().Viewer != null) {
-      GetViewerControl().Viewer.TabStop = false;
-      GetViewerControl().SaveState();
-      if (GetViewerControl().NextPageType != null) {
-        PerformDisplay(GetViewerControl().NextPageType);
+  public void OnNextClick() {
+    if (GetCurrentPage().Viewer != null) {
+      GetCurrentPage().Viewer.TabStop = false;
+      GetCurrentPage().SaveState();
+      if (GetCurrentPage().NextPageType != null) {
+        ShowPage(GetCurrentPage().NextPageType);
       }
-      UpdateActivation(GetViewerControl().Viewer);
+      UpdateActivation(GetCurrentPage().Viewer);
     }
   }
-  public void OnPageStateChanged() {
+  public void OnBackClick() {
     BaseView view = (BaseView)GetView().GetContentPanel().Controls[0];
-    if (view.GetPresenter().ViewType != null) {
-      PerformDisplay(view.GetPresenter().ViewType);
+    if (view.GetPresenter().PreviousPageType != null) {
+      ShowPage(view.GetPresenter().PreviousPageType);
     }
   }
 
-  public void OnOptionsClick() {
+  public void OnAboutClick() {
     AboutDialog dialog = new AboutDialog();
     try {
       dialog.ShowDialog(GetView());
     }
     finally {
-      (dialog as IDisposable).Dispose();
+      dialog.Dispose();
     }
   }
   public void OnHelpClick() {
@@ -53,31 +53,31 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     programCodeManager.OnCommit(GetView());
   }
 
-  public void PerformEdit(String fileXM, String fileXT, Boolean initiate) {
-    if (!String.IsNullOrEmpty(fileXT)) {
-      AppContext.GetConfiguration().GetDialing().SetFilePath(fileXT);
+  public void OpenCampaign(String csvFile, String messageFile, Boolean start) {
+    if (!String.IsNullOrEmpty(messageFile)) {
+      AppContext.GetConfiguration().GetDialing().SetFilePath(messageFile);
       AppContext.GetConfiguration().GetDialing().SetTextMode(false); // the file as the message (true: the text)
     }
-    PerformDisplay(typeof(CampaignPresenter));
-    CampaignPresenter handler = GetViewerControl() as CampaignPresenter;
+    ShowPage(typeof(CampaignPresenter));
+    CampaignPresenter handler = GetCurrentPage() as CampaignPresenter;
     if (handler != null) {
-      if (!String.IsNullOrEmpty(fileXM)) {
-        String[][] data = LorriNor.Library.Helpers.CSVHelper.ReadData(fileXM);
+      if (!String.IsNullOrEmpty(csvFile)) {
+        String[][] data = LorriNor.Library.Helpers.CSVHelper.ReadData(csvFile);
         handler.ImportRows(data);
       }
       LorriNor.Library.Logging.FileLogger.ReInit(AppContext.GetConfiguration().IsLoggingEnabled() ? AppContext.GetConfiguration().GetLoggingDirectory() : String.Empty);
-      if (initiate) {
+      if (start) {
         handler.StartCampaign();
       }
     }
   }
 
-  protected override void OnUnexpectedError() {
-    base.OnUnexpectedError();
+  protected override void OnViewAttached() {
+    base.OnViewAttached();
 
     UpdateTitle();
     AppContext2.GetDialer().SetSynchronizingObject(GetView());
-    PerformDisplay(typeof(CallHandler));
+    ShowPage(typeof(CallHandler));
     GetView().SetLinksVisible(LicenseGate.IsLicensed());
     GetView().FormClosing += new FormClosingEventHandler(this.OnFormClosing);
     GetView().FormClosed += (sender, e) => programCodeManager.GetView().Dispose(); // the registration dialog, kept for reuse until now
@@ -98,18 +98,18 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
       MessageBox.Show(GetView(), UiResources.TextResource072(), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }
   }
-  private IPresenter GetViewerControl() {
-    return GetView().GetDialView().GetPresenter();
+  private IPresenter GetCurrentPage() {
+    return GetView().GetCurrentPageView().GetPresenter();
   }
-  private void HandleTextStateUpdated(Object sender, EventArgs e) {
+  private void HandleBackStateChanged(Object sender, EventArgs e) {
     BaseView view = (BaseView)GetView().GetContentPanel().Controls[0];
-    GetView().SetEndButtonEnabled(view.GetPresenter().ViewType != null);
+    GetView().SetBackButtonEnabled(view.GetPresenter().PreviousPageType != null);
   }
-  private void HandleViewerStatusUpdated(Object sender, EventArgs e) {
+  private void HandleNextStateChanged(Object sender, EventArgs e) {
     BaseView view = (BaseView)GetView().GetContentPanel().Controls[0];
-    GetView().SetCallButtonEnabled(view.GetPresenter().SettingsMode != null && view.GetPresenter().SettingsMode());
+    GetView().SetNextButtonEnabled(view.GetPresenter().CanGoNext != null && view.GetPresenter().CanGoNext());
   }
-  private void PerformDisplay(Type viewerType) {
+  private void ShowPage(Type viewerType) {
     IPresenter handler = GetHandler(viewerType);
     Boolean isNew = false;
     if (!GetView().GetContentPanel().Controls.Contains(handler.Viewer)) {
@@ -118,9 +118,9 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
       GetView().GetContentPanel().Controls.Add(handler.Viewer);
       isNew = true;
     }
-    GetView().SetCallPanelVisible(handler.Viewer != null);
-    GetView().SetCallButtonEnabled(handler.SettingsMode != null && handler.SettingsMode());
-    GetView().SetEndButtonEnabled(handler.ViewType != null);
+    GetView().SetNextPanelVisible(handler.Viewer != null);
+    GetView().SetNextButtonEnabled(handler.CanGoNext != null && handler.CanGoNext());
+    GetView().SetBackButtonEnabled(handler.PreviousPageType != null);
     handler.Viewer.BringToFront();
     handler.LoadState(isNew);
   }
@@ -132,10 +132,10 @@ internal sealed class ShellPresenter : PresenterBase<MainForm> {
     }
     return null;
   }
-  private void PerformDisplay(Object sender, EventArgs e) {
+  private void OnNewDocument(Object sender, EventArgs e) {
     UpdateTitle();
     GetView().GetContentPanel().Controls.Clear();
-    PerformDisplay(typeof(CallHandler));
+    ShowPage(typeof(CallHandler));
   }
   private void HandleTitleChanged(Object sender, EventArgs e) {
     UpdateTitle();

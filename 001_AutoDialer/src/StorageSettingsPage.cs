@@ -7,7 +7,7 @@ using LorriNor.Library.Helpers;
 
 internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
 {
-    private readonly string[] _voiceNames = new string[]
+    private readonly string[] _keyNames = new string[]
     {
         ResourceKeys.Get(2018006266), ResourceKeys.Get(2018011859), ResourceKeys.Get(2018011867),
         ResourceKeys.Get(2018011843), ResourceKeys.Get(2018011851), ResourceKeys.Get(2018011891),
@@ -29,11 +29,11 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
         using (var dialog = new FolderBrowserDialog())
         {
             if (DialogResult.OK == dialog.ShowDialog(GetView()))
-                GetView().SetPhoneNumber(dialog.SelectedPath);
+                GetView().SetRecordFolder(dialog.SelectedPath);
         }
     }
 
-    public void ResetDefaults()
+    public void ShowDialerSettings()
     {
         _configurationPresenter.ShowConfiguration(GetView());
     }
@@ -45,7 +45,7 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
         get { return typeof(CampaignPresenter); }
     }
 
-    public override Type ViewType
+    public override Type PreviousPageType
     {
         get { return typeof(SettingsPresenter); }
     }
@@ -57,13 +57,13 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
             var settings = AppContext.GetConfiguration().GetOptions();
             var view = GetView();
 
-            view.SetPhoneNumber(settings.GetRecordFolder());
+            view.SetRecordFolder(settings.GetRecordFolder());
             view.SetRecordCallChecked(settings.GetRecordCall());
-            view.SetRetryCount(settings.GetAttempts());
-            view.SetDialChecked(settings.GetDial());
-            view.SetHangUpChecked(settings.GetHangUp());
-            view.SetSelectedVoice(settings.GetKey());
-            view.SetVoiceChecked(settings.GetKeyEnabled());
+            view.SetAttemptCount(settings.GetAttempts());
+            view.SetSaveCallsChecked(settings.GetDial());
+            view.SetConfirmationKeyChecked(settings.GetHangUp());
+            view.SetSelectedKey(settings.GetKey());
+            view.SetHangUpOnKeyChecked(settings.GetKeyEnabled());
         }
 
         _configurationPresenter.LoadSettings();
@@ -76,26 +76,26 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
 
         var view = GetView();
 
-        if (!string.IsNullOrEmpty(view.GetPhoneNumber()) && !Directory.Exists(view.GetPhoneNumber()))
-            Directory.CreateDirectory(view.GetPhoneNumber());
+        if (!string.IsNullOrEmpty(view.GetRecordFolder()) && !Directory.Exists(view.GetRecordFolder()))
+            Directory.CreateDirectory(view.GetRecordFolder());
 
         var settings = AppContext.GetConfiguration().GetOptions();
-        settings.SetRecordFolder(view.GetPhoneNumber());
+        settings.SetRecordFolder(view.GetRecordFolder());
         settings.SetRecordCall(view.GetRecordCallChecked());
-        settings.SetAttempts(view.GetRetryCount());
-        settings.SetDial(view.GetDialChecked());
-        settings.SetHangUp(view.GetHangUpChecked());
-        settings.SetKey(view.GetSelectedVoice());
-        settings.SetKeyEnabled(view.GetVoiceChecked());
+        settings.SetAttempts(view.GetAttemptCount());
+        settings.SetDial(view.GetSaveCallsChecked());
+        settings.SetHangUp(view.GetConfirmationKeyChecked());
+        settings.SetKey(view.GetSelectedKey());
+        settings.SetKeyEnabled(view.GetHangUpOnKeyChecked());
     }
 
-    protected override void OnUnexpectedError()
+    protected override void OnViewAttached()
     {
-        base.OnUnexpectedError();
+        base.OnViewAttached();
 
         var view = GetView();
-        view.SetRetryRange(0, 60, 5);
-        view.AddVoices(_voiceNames);
+        view.SetAttemptRange(0, 60, 5);
+        view.AddKeys(_keyNames);
         view.Validating += OnViewValidating;
     }
     #endregion
@@ -105,14 +105,14 @@ internal sealed class StorageSettingsPage : ViewHost<PhoneSettingsPanel>
     {
         var view = GetView();
 
-        view.SetOptionsEnabled(view.GetRetryCount() > 0);
-        view.SetDialPanelEnabled(view.GetDialChecked());
-        view.SetVoicePanelEnabled(view.GetHangUpChecked());
-        view.SetPhoneError(view.GetDialChecked() && view.GetRetryCount() > 0 && Guard.IsNullOrWhiteString(view.GetPhoneNumber())
+        view.SetOptionsEnabled(view.GetAttemptCount() > 0);
+        view.SetSaveCallsPanelEnabled(view.GetSaveCallsChecked());
+        view.SetKeyPanelEnabled(view.GetConfirmationKeyChecked());
+        view.SetFolderError(view.GetSaveCallsChecked() && view.GetAttemptCount() > 0 && Guard.IsNullOrWhiteString(view.GetRecordFolder())
             ? UiResources.TextResource076()
             : string.Empty);
 
-        SetBusy(string.IsNullOrEmpty(view.GetPhoneError()));
+        SetReady(string.IsNullOrEmpty(view.GetFolderError()));
     }
     #endregion
 

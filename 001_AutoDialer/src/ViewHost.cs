@@ -9,15 +9,15 @@ internal abstract class ViewHost<TView> : PresenterBase<TView>, IPresenter where
         SetView(new TView());
     }
 
-    public event EventHandler<EventArgs> ViewerStatusUpdated;
-    public event EventHandler<EventArgs> TextStateUpdated;
+    public event EventHandler<EventArgs> NextStateChanged;
+    public event EventHandler<EventArgs> BackStateChanged;
 
     public Control Viewer
     {
         get { return GetView(); }
     }
 
-    public virtual Type ViewType
+    public virtual Type PreviousPageType
     {
         get { return null; }
     }
@@ -27,7 +27,7 @@ internal abstract class ViewHost<TView> : PresenterBase<TView>, IPresenter where
         get { return HandlerRegistry.GetNextHandlerType(GetType()); }
     }
 
-    public Func<bool> SettingsMode { get; private set; }
+    public Func<bool> CanGoNext { get; private set; }
 
     public virtual void LoadState(bool initial)
     {
@@ -37,10 +37,10 @@ internal abstract class ViewHost<TView> : PresenterBase<TView>, IPresenter where
     {
     }
 
-    protected void SetBusy(bool ready)
+    protected void SetReady(bool ready)
     {
-        SettingsMode = () => ready;
-        EventHelper.Fire(ViewerStatusUpdated, this, EventArgs.Empty);
-        EventHelper.Fire(TextStateUpdated, this, EventArgs.Empty);
+        CanGoNext = () => ready;
+        EventHelper.Fire(NextStateChanged, this, EventArgs.Empty);
+        EventHelper.Fire(BackStateChanged, this, EventArgs.Empty);
     }
 }

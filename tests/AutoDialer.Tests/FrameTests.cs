@@ -26,21 +26,21 @@ public class FrameTests
         {
             Assert.DoesNotContain(OpenForms(), f => f is ProgressForm);
             Assert.Equal(UiResources.ProductName(), form.GetTitle());
-            Assert.IsType<LoginForm>(form.GetDialView());
+            Assert.IsType<LoginForm>(form.GetCurrentPageView());
             Assert.False(Find(form, "_btnCancel").Enabled);
             Assert.True(Find(form, "_btnDone").Enabled);
 
             Click(form, "_btnDone");
-            PageA a = (PageA)form.GetDialView().GetPresenter();
+            PageA a = (PageA)form.GetCurrentPageView().GetPresenter();
             Assert.True(Find(form, "_btnCancel").Enabled);
 
             Click(form, "_btnDone");
             Assert.Equal(1, a.Saved);
-            Assert.IsType<PageB>(form.GetDialView().GetPresenter());
+            Assert.IsType<PageB>(form.GetCurrentPageView().GetPresenter());
             Assert.False(Find(form, "_btnDone").Enabled);
 
             Click(form, "_btnCancel");
-            Assert.Same(a, form.GetDialView().GetPresenter());
+            Assert.Same(a, form.GetCurrentPageView().GetPresenter());
         });
     }
 
@@ -52,7 +52,7 @@ public class FrameTests
         RunProgram(form =>
         {
             Click(form, "_btnDone");
-            ((PageA)form.GetDialView().GetPresenter()).Ready(ready);
+            ((PageA)form.GetCurrentPageView().GetPresenter()).Ready(ready);
             Assert.Equal(ready, Find(form, "_btnDone").Enabled);
         });
     }
@@ -174,12 +174,12 @@ public class FrameTests
         {
             using (new MakerStandIn())
             {
-                LoginForm page = (LoginForm)form.GetDialView();
+                LoginForm page = (LoginForm)form.GetCurrentPageView();
                 page.EmailText = "ann@example.org";
                 page.PhoneText = phone;
                 page.NameText = "Ann";
                 page.PasswordText = page.ConfirmPasswordText = "secret";
-                page.RememberChecked = true;
+                page.TermsAccepted = true;
                 Assert.True(page.SubmitEnabled);
                 string message = null;
                 OnNextDialog(MessageBoxForm, box => message = MessageBoxText(box));
@@ -206,7 +206,7 @@ public class FrameTests
             page.EmailText = email;
             page.PasswordText = password;
             page.ConfirmPasswordText = confirm;
-            page.RememberChecked = agreed;
+            page.TermsAccepted = agreed;
             Assert.Equal(enabled, page.SubmitEnabled);
             Assert.Equal(email.Contains("@"), string.IsNullOrEmpty(page.EmailError));
             Assert.Equal(password == confirm, string.IsNullOrEmpty(page.PasswordError));
@@ -336,14 +336,14 @@ public class FrameTests
     {
         public int Saved;
 
-        public override Type ViewType
+        public override Type PreviousPageType
         {
             get { return typeof(CallHandler); }
         }
 
         public override void LoadState(bool initial)
         {
-            SetBusy(true);
+            SetReady(true);
         }
 
         public override void SaveState()
@@ -353,20 +353,20 @@ public class FrameTests
 
         public void Ready(bool ready)
         {
-            SetBusy(ready);
+            SetReady(ready);
         }
     }
 
     internal sealed class PageB : ViewHost<PageView>
     {
-        public override Type ViewType
+        public override Type PreviousPageType
         {
             get { return typeof(PageA); }
         }
 
         public override void LoadState(bool initial)
         {
-            SetBusy(false);
+            SetReady(false);
         }
     }
 

@@ -56,10 +56,10 @@ public class PagesTests : IDisposable
             CsvImportPresenter importer = new CsvImportPresenter();
             OnShown<DialSettingsForm>(form =>
             {
-                form.SetStartValue(2);
-                form.SetCountValue(2);
+                form.SetPhoneColumnValue(2);
+                form.SetFirstRowValue(2);
                 Check(form, "m_RangeCheckBox", options);
-                form.SetEndValue(1);
+                form.SetNameColumnValue(1);
                 Check(form, "m_AutoDialCheckBox", options);
                 Check(form, "m_ReverseCheckBox", options);
                 form.DialogResult = DialogResult.OK;

@@ -67,9 +67,9 @@ public class SettingsTests : IDisposable
             foreach (Control c in form.Controls)
                 if (c is TabControl)
                     ((TabControl)c).SelectedIndex = ((TabControl)c).TabCount - 1;
-            OnShown<SettingsDialog>(d => { d.SetHost("127.0.0.1"); d.SetPort("5080"); d.SetUser("alice"); d.SetPassword("secret"); Ok(d); });
+            OnShown<SettingsDialog>(d => { d.SetHost("127.0.0.1"); d.SetPort("5080"); d.SetLogin("alice"); d.SetPassword("secret"); Ok(d); });
             presenter.AddProfile();
-            OnShown<SettingsDialog>(d => { shownOnEdit = d.GetHost() + ":" + d.GetPort() + ":" + d.GetUser(); d.SetPrefix("9"); d.SetAutoAnswer(true); d.SetAnswerText("127.0.0.1:5090"); Ok(d); });
+            OnShown<SettingsDialog>(d => { shownOnEdit = d.GetHost() + ":" + d.GetPort() + ":" + d.GetLogin(); d.SetPrefix("9"); d.SetProxyUsed(true); d.SetProxy("127.0.0.1:5090"); Ok(d); });
             presenter.EditProfile();
             Ok(form);
         });
@@ -106,12 +106,12 @@ public class SettingsTests : IDisposable
         bool okEnabled = !accepted;
         OnShown<SettingsDialog>(d =>
         {
-            d.SetHost(host); d.SetUser(user); d.SetPassword(password); d.SetAutoAnswer(useProxy); d.SetAnswerText(proxy);
+            d.SetHost(host); d.SetLogin(user); d.SetPassword(password); d.SetProxyUsed(useProxy); d.SetProxy(proxy);
             okEnabled = d.IsOkEnabled();
             Ok(d);
             if (d.Visible) d.Close();
         });
-        bool saved = editor.ValidateProfile(null, ref profile, false);
+        bool saved = editor.EditProfile(null, ref profile, false);
         Assert.Null(failure);
         Assert.Equal(accepted, okEnabled);
         Assert.Equal(accepted, saved);
@@ -125,13 +125,13 @@ public class SettingsTests : IDisposable
         bool okWithoutFile = true;
         OnShown<DialerSettingsForm>(f =>
         {
-            f.SetAttemptCount(5); f.SetRetryOnBusy(true); f.SetAutoDial(true);
+            f.SetAttemptCount(5); f.SetRetryOnBusy(true); f.SetCallLogEnabled(true);
             okWithoutFile = f.GetOkEnabled();
-            f.SetPrefix(log);
+            f.SetCallLogFile(log);
             Ok(f);
         });
         presenter.ShowConfiguration(null);
-        OnShown<DialerSettingsForm>(f => { f.SetAttemptCount(9); f.SetAutoDial(false); f.Close(); });
+        OnShown<DialerSettingsForm>(f => { f.SetAttemptCount(9); f.SetCallLogEnabled(false); f.Close(); });
         presenter.ShowConfiguration(null);
         Assert.Null(failure);
         Assert.False(okWithoutFile);

@@ -1,98 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.InteropServices;
-using System.Reflection;
 using AutoDialer.UI;
-using System.Globalization;
-using System.Threading;
-
-public sealed class TransparentLabel : Control
-{
-    private System.Windows.Forms.Control m_Control;
-
-    private IContainer components = null;
-
-    public TransparentLabel()
-    {
-        this.InitializeComponent();
-    }
-
-    public System.Windows.Forms.Control GetWatchedControl()
-    {
-        return m_Control;
-    }
-
-    public void SetWatchedControl(System.Windows.Forms.Control value)
-    {
-        if (m_Control != null)
-        {
-            m_Control.Invalidated -= new InvalidateEventHandler(WatchedControl_Invalidated);
-        }
-
-        m_Control = value;
-
-        if (m_Control != null)
-        {
-            m_Control.Invalidated += new InvalidateEventHandler(WatchedControl_Invalidated);
-        }
-    }
-
-    protected override CreateParams CreateParams
-    {
-        get
-        {
-            CreateParams createParams = base.CreateParams;
-
-            createParams.ExStyle = createParams.ExStyle | 0x20;
-            return createParams;
-        }
-    }
-    
-    protected override void OnPaintBackground(PaintEventArgs e)
-    {
-    }
-
-    protected override void OnPaint(PaintEventArgs e)
-    {
-        base.OnPaint(e);
-
-        TextRenderer.DrawText(e.Graphics, this.Text, this.Font, this.ClientRectangle, this.ForeColor,
-            TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
-    }
-
-    private void WatchedControl_Invalidated(object sender, InvalidateEventArgs e)
-    {
-        this.Invalidate();
-    }
-
-    protected override void Dispose( bool disposing )
-    {
-        if( disposing )
-        {
-            if(components != null)
-            {
-                components.Dispose();
-            }
-        }
-
-        base.Dispose( disposing );
-    }
-    #region Windows Form Designer generated code
-    /// <summary>
-    /// Required method for Designer support - do not modify 
-    /// the contents of this method with the code editor.
-    /// </summary>
-    private void InitializeComponent()
-    {
-        this.components = new System.ComponentModel.Container();
-    }
-    #endregion
-}
-
 
 internal sealed class MessageDialog : Form, IView
 {
@@ -104,16 +14,16 @@ internal sealed class MessageDialog : Form, IView
         this.InitializeComponent();
     }
 
-    public void AttachPresenter<TView>(PresenterBase<TView> p) where TView : Control, IView
+    public void AttachPresenter<TView>(PresenterBase<TView> presenter) where TView : Control, IView
     {
-        m_Presenter = (p as MessageDialogPresenter);
+        m_Presenter = (presenter as MessageDialogPresenter);
         if (m_Presenter == null)
         {
             throw new ArgumentException();
         }
 
         m_Presenter.RegisterAction(m_dismissButton, new CommandHandler(m_Presenter.ToggleDetails));
-        m_Presenter.RegisterAction(m_copyButton, new CommandHandler(m_Presenter.LogProduct));
+        m_Presenter.RegisterAction(m_copyButton, new CommandHandler(m_Presenter.SendReport));
         m_Presenter.RegisterAction(m_websiteLink, new CommandHandler(m_Presenter.OpenHomepage));
         m_Presenter.RegisterAction(m_upgradeLink, new CommandHandler(m_Presenter.OpenSupportPage));
     }
@@ -437,7 +347,7 @@ internal sealed class MessageDialogPresenter : PresenterBase<MessageDialog>
         this.GetView().SetDetailsVisible(!this.GetView().IsDetailsVisible());
     }
 
-    public void LogProduct()
+    public void SendReport()
     {
         Cursor original = AppBootstrap.MainForm().Cursor;
         AppBootstrap.MainForm().Cursor = Cursors.WaitCursor;
@@ -463,239 +373,4 @@ internal sealed class MessageDialogPresenter : PresenterBase<MessageDialog>
             this.GetView().Close();
         }
     }
-}
-
-public abstract partial class PresenterBase<T0> where T0 : Control, IView
-{
-    private T0 view;
-    private Dictionary<Control, CommandHandler> handlers = new Dictionary<Control, CommandHandler>();
-
-    protected PresenterBase()
-    {
-    }
-
-    public T0 GetView()
-    {
-        return view;
-    }
-
-    public void SetView(T0 value)
-    {
-        view = value;
-        view.AttachPresenter<T0>(this);
-        OnUnexpectedError();
-    }
-
-    public void RegisterAction(Control c, CommandHandler a)
-    {
-        LorriNor.Library.Helpers.Guard.ArgumentNotNull(c, "c");
-        LorriNor.Library.Helpers.Guard.ArgumentNotNull(a, "a");
-
-        if (handlers.ContainsKey(c))
-        {
-            throw new ArgumentException("Delegate is already mapped to control via event");
-        }
-
-        handlers.Add(c, a);
-        c.Click += new EventHandler(InvokeRegisteredAction);
-    }
-
-    protected virtual void OnUnexpectedError()
-    {
-    }
-
-    protected virtual void OnCancelled(Exception exception)
-    {
-    }
-
-    protected virtual void OnNotImplemented(Exception exception)
-    {
-        LorriNor.Library.Helpers.Guard.ArgumentNotNull(exception, "exception");
-        MessageBox.Show(GetView(), UiResources.TextResource068(), UiResources.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-    }
-
-    private void InvokeRegisteredAction(object sender, EventArgs e)
-    {
-        Control c = ((Control)(sender));
-        try
-        {
-            handlers[c]();
-        }
-        catch (OperationCanceledException ex)
-        {
-            OnCancelled(ex);
-        }
-        catch (NotImplementedException ex)
-        {
-            OnNotImplemented(ex);
-        }
-        catch (Exception ex)
-        {
-            ShowError(ex);
-        }
-    }
-}
-
-
-internal sealed class AboutDialog : Form
-{
-    private System.ComponentModel.IContainer components = null;
-
-    public AboutDialog()
-    {
-        this.InitializeComponent();
-
-        m_version.Text = AppBootstrap.BuildVersionString();
-        m_website.Text = UiResources.TextResource103();
-        m_websiteLink.Text = UiResources.TextResource045();
-
-        MessageDialogPresenter.GetInstance().RegisterAction(m_websiteLink, new CommandHandler(MessageDialogPresenter.GetInstance().OpenHomepage));
-        MessageDialogPresenter.GetInstance().RegisterAction(m_website, new CommandHandler(MessageDialogPresenter.GetInstance().OpenContactPage));
-        MessageDialogPresenter.GetInstance().RegisterAction(m_upgradeLink, new CommandHandler(MessageDialogPresenter.GetInstance().OpenSupportPage));
-    }
-
-    private string GetAssemblyCopyright()
-    {
-        object[] attr = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
-
-        if (attr.Length == 0)
-        {
-            return String.Empty;
-        }
-
-        return ((AssemblyCopyrightAttribute)attr[0]).Copyright;
-    }
-
-    private void RegisterPayment(object sender, LinkLabelLinkClickedEventArgs e)
-    {
-        this.Hide();
-        this.Close();
-
-        MessageDialogPresenter.Show(MessageKind.Unknown, String.Empty, AppBootstrap.MainForm());
-    }
-
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing)
-        {
-            if (components != null)
-            {
-                components.Dispose();
-            }
-        }
-        base.Dispose(disposing);
-    }
-
-    #region Windows Form Designer generated code
-    /// <summary>
-    /// Required method for Designer support - do not modify 
-    /// the contents of this method with the code editor.
-    /// </summary>
-    private void InitializeComponent()
-    {
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutDialog));
-        this.m_okButton = new System.Windows.Forms.Button();
-        this.m_hotSupportLabel = new System.Windows.Forms.Label();
-        this.m_website = new System.Windows.Forms.LinkLabel();
-        this.m_pnlButtons = new System.Windows.Forms.Panel();
-        this.m_copyright = new System.Windows.Forms.Label();
-        this.m_version = new System.Windows.Forms.Label();
-        this.m_websiteLink = new System.Windows.Forms.LinkLabel();
-        this.m_upgradeLink = new System.Windows.Forms.LinkLabel();
-        this.mm_privacyLink = new System.Windows.Forms.LinkLabel();
-        this.m_pnlButtons.SuspendLayout();
-        this.SuspendLayout();
-        // 
-        // m_okButton
-        // 
-        resources.ApplyResources(this.m_okButton, "m_okButton");
-        this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-        this.m_okButton.Name = "m_okButton";
-        this.m_okButton.UseVisualStyleBackColor = true;
-        // 
-        // m_hotSupportLabel
-        // 
-        resources.ApplyResources(this.m_hotSupportLabel, "m_hotSupportLabel");
-        this.m_hotSupportLabel.Name = "m_hotSupportLabel";
-        // 
-        // m_website
-        // 
-        resources.ApplyResources(this.m_website, "m_website");
-        this.m_website.Name = "m_website";
-        this.m_website.TabStop = true;
-        // 
-        // m_pnlButtons
-        // 
-        resources.ApplyResources(this.m_pnlButtons, "m_pnlButtons");
-        this.m_pnlButtons.Controls.Add(this.m_copyright);
-        this.m_pnlButtons.Controls.Add(this.m_okButton);
-        this.m_pnlButtons.Name = "m_pnlButtons";
-        // 
-        // m_copyright
-        // 
-        resources.ApplyResources(this.m_copyright, "m_copyright");
-        this.m_copyright.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-        this.m_copyright.Name = "m_copyright";
-        // 
-        // m_version
-        // 
-        resources.ApplyResources(this.m_version, "m_version");
-        this.m_version.Name = "m_version";
-        // 
-        // m_websiteLink
-        // 
-        resources.ApplyResources(this.m_websiteLink, "m_websiteLink");
-        this.m_websiteLink.LinkColor = System.Drawing.Color.Blue;
-        this.m_websiteLink.Name = "m_websiteLink";
-        this.m_websiteLink.TabStop = true;
-        // 
-        // m_upgradeLink
-        // 
-        resources.ApplyResources(this.m_upgradeLink, "m_upgradeLink");
-        this.m_upgradeLink.LinkColor = System.Drawing.Color.Blue;
-        this.m_upgradeLink.Name = "m_upgradeLink";
-        this.m_upgradeLink.TabStop = true;
-        // 
-        // mm_privacyLink
-        // 
-        resources.ApplyResources(this.mm_privacyLink, "mm_privacyLink");
-        this.mm_privacyLink.LinkColor = System.Drawing.Color.Blue;
-        this.mm_privacyLink.Name = "mm_privacyLink";
-        this.mm_privacyLink.TabStop = true;
-        this.mm_privacyLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.RegisterPayment);
-        // 
-        // AboutForm
-        // 
-        this.AcceptButton = this.m_okButton;
-        resources.ApplyResources(this, "$this");
-        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.Controls.Add(this.m_websiteLink);
-        this.Controls.Add(this.mm_privacyLink);
-        this.Controls.Add(this.m_upgradeLink);
-        this.Controls.Add(this.m_pnlButtons);
-        this.Controls.Add(this.m_website);
-        this.Controls.Add(this.m_hotSupportLabel);
-        this.Controls.Add(this.m_version);
-        this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-        this.MaximizeBox = false;
-        this.MinimizeBox = false;
-        this.Name = "AboutForm";
-        this.ShowIcon = false;
-        this.ShowInTaskbar = false;
-        this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-        this.m_pnlButtons.ResumeLayout(false);
-        this.ResumeLayout(false);
-        this.PerformLayout();
-
-    }
-    #endregion
-    private System.Windows.Forms.Button m_okButton;
-    private System.Windows.Forms.Label m_hotSupportLabel;
-    private System.Windows.Forms.LinkLabel m_website;
-    private System.Windows.Forms.Panel m_pnlButtons;
-    private System.Windows.Forms.Label m_copyright;
-    private System.Windows.Forms.Label m_version;
-    private System.Windows.Forms.LinkLabel m_websiteLink;
-    private System.Windows.Forms.LinkLabel m_upgradeLink;
-    private System.Windows.Forms.LinkLabel mm_privacyLink;
 }

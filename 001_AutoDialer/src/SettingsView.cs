@@ -71,7 +71,7 @@ internal sealed class SettingsView : BaseView
 		}
 	}
 
-	public bool TextModeSelected
+	public bool PlayFileSelected
 	{
 		get
 		{
@@ -107,7 +107,7 @@ internal sealed class SettingsView : BaseView
 		}
 	}
 
-	public bool FileModeSelected
+	public bool SpeakTextSelected
 	{
 		get
 		{
@@ -134,11 +134,11 @@ internal sealed class SettingsView : BaseView
 	public override void AttachPresenter<TView>(PresenterBase<TView> presenter)
 	{
 		base.AttachPresenter<TView>(presenter);
-		SettingsPresenter settingsPresenter = (SettingsPresenter)(object)GetPresenter();
+		SettingsPresenter settingsPresenter = (SettingsPresenter)GetPresenter();
 		settingsPresenter.RegisterAction(helpButton, new CommandHandler(settingsPresenter.OpenHelp));
 		settingsPresenter.RegisterAction(browseButton, new CommandHandler(settingsPresenter.BrowseFile));
-		settingsPresenter.RegisterAction(openButton, new CommandHandler(settingsPresenter.LaunchFile));
-		settingsPresenter.RegisterAction(startButton, new CommandHandler(settingsPresenter.StartCall));
+		settingsPresenter.RegisterAction(openButton, new CommandHandler(settingsPresenter.PlayFile));
+		settingsPresenter.RegisterAction(startButton, new CommandHandler(settingsPresenter.TogglePreview));
 	}
 
 	public string FileError

@@ -28,7 +28,7 @@ using System.Windows.Forms;
     #region Overriden Methods
     public void AttachPresenter<TView>(PresenterBase<TView> presenter)
         where TView : Control, AutoDialer.UI.IView {
-      this._controller = (object)presenter as SplashPresenter;
+      this._controller = presenter as SplashPresenter;
 
       //Validate the generic type of presenter is valid
       //for this particular interface implementation.
@@ -102,7 +102,7 @@ using System.Windows.Forms;
       // _piLogo
       // 
       resources.ApplyResources(this._piLogo, "_piLogo");
-      this._piLogo.Image = (System.Drawing.Image)UiResources.ImageResource007();
+      this._piLogo.Image = UiResources.ImageResource007();
       this._piLogo.Name = "_piLogo";
       this._piLogo.TabStop = false;
       // 
