@@ -9,8 +9,8 @@ public sealed class DialogState
     private string toTag;
     private int localCSeq;
     private int remoteCSeq;
-    private SipUri localUri;
     private SipUri remoteUri;
+    private SipUri localUri;
     private SipUri contactUri;
     private TransportKind transport;
     private bool isSecure;
@@ -46,10 +46,10 @@ public sealed class DialogState
         this.LocalCSeq = request.CSeq.GetNumber();
         this.RemoteCSeq = -1;
         this.CallId = request.CallId.GetValue();
-        this.FromTag = request.To.GetTag();
-        this.ToTag = response.From.GetTag();
-        this.LocalUri = request.Headers.GetTo().GetUri().Clone();
-        this.RemoteUri = request.Headers.GetFrom().GetUri().Clone();
+        this.FromTag = request.From.GetTag();
+        this.ToTag = response.To.GetTag();
+        this.RemoteUri = request.Headers.GetTo().GetUri().Clone();
+        this.LocalUri = request.Headers.GetFrom().GetUri().Clone();
         this.Transport = SipUtil.IsTcp(response) ? TransportKind.Tcp : TransportKind.Udp;
     }
 
@@ -113,18 +113,6 @@ public sealed class DialogState
         }
     }
 
-    public SipUri LocalUri
-    {
-        get
-        {
-            return this.localUri;
-        }
-        private set
-        {
-            this.localUri = value;
-        }
-    }
-
     public SipUri RemoteUri
     {
         get
@@ -134,6 +122,18 @@ public sealed class DialogState
         private set
         {
             this.remoteUri = value;
+        }
+    }
+
+    public SipUri LocalUri
+    {
+        get
+        {
+            return this.localUri;
+        }
+        private set
+        {
+            this.localUri = value;
         }
     }
 
@@ -209,8 +209,8 @@ public sealed class DialogState
             request.Headers.AddAll(new HeaderField[] { new UriHeader(ResourceKeys.Get(2018000025), this.ContactUri.Clone()) });
         }
 
-        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.Get(2018000048), this.RemoteUri.Clone(), this.FromTag) });
-        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.Get(2018000061), this.LocalUri.Clone(), this.ToTag) });
+        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.Get(2018000048), this.LocalUri.Clone(), this.FromTag) });
+        request.Headers.AddAll(new HeaderField[] { new FromToHeader(ResourceKeys.Get(2018000061), this.RemoteUri.Clone(), this.ToTag) });
         request.Headers.AddAll(new HeaderField[] { new TextHeader(ResourceKeys.Get(2018000036), this.CallId) });
 
         if (this.LocalCSeq == 0)
@@ -235,7 +235,7 @@ public sealed class DialogState
             return false;
         }
 
-        if (response.To.GetTag() != this.FromTag)
+        if (response.From.GetTag() != this.FromTag)
         {
             return false;
         }

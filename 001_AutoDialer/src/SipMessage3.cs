@@ -78,12 +78,12 @@ public abstract class SipMessage3
         get { return GetHeader<ViaHeader>(ResourceKeys.Get(2018000364)); }
     }
 
-    public FromToHeader From
+    public FromToHeader To
     {
         get { return GetHeader<FromToHeader>(ResourceKeys.Get(2018000061)); }
     }
 
-    public FromToHeader To
+    public FromToHeader From
     {
         get { return GetHeader<FromToHeader>(ResourceKeys.Get(2018000048)); }
     }
