@@ -73,10 +73,9 @@ namespace LorriNor.Library.PhoneNumbers
         {
             string normalized = NormalizePhoneNumber(number);
             long numericValue;
-            string friendly = normalized.Length == 10 && long.TryParse(normalized, NumberStyles.None, CultureInfo.InvariantCulture, out numericValue)
+            return normalized.Length == 10 && long.TryParse(normalized, NumberStyles.None, CultureInfo.InvariantCulture, out numericValue)
                 ? string.Format("{0:(000) 000-0000}", numericValue)
                 : normalized;
-            return friendly;
         }
     }
 }

@@ -47,10 +47,9 @@ namespace LorriNor.Library.ProviderManagement
                     return;
                 foreach (ProviderProfile profile in profiles)
                 {
-                    ProviderProfile tmp = profile;
-                    if (tmp != null)
+                    if (profile != null)
                     {
-                        for (int i = 0; i < tmp.Capacity; i++)
+                        for (int i = 0; i < profile.Capacity; i++)
                         {
                             _providers.Add(new ProviderInfo(profile.ProviderInfo), false);
                         }
