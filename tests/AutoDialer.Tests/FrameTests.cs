@@ -201,15 +201,17 @@ public class FrameTests
     {
         UiThread.Start(() =>
         {
-            LoginForm page = new CallHandler().GetView();
-            page.NameText = "Ann";
-            page.EmailText = email;
-            page.PasswordText = password;
-            page.ConfirmPasswordText = confirm;
-            page.TermsAccepted = agreed;
-            Assert.Equal(enabled, page.SubmitEnabled);
-            Assert.Equal(email.Contains("@"), string.IsNullOrEmpty(page.EmailError));
-            Assert.Equal(password == confirm, string.IsNullOrEmpty(page.PasswordError));
+            using (LoginForm page = new CallHandler().GetView())
+            {
+                page.NameText = "Ann";
+                page.EmailText = email;
+                page.PasswordText = password;
+                page.ConfirmPasswordText = confirm;
+                page.TermsAccepted = agreed;
+                Assert.Equal(enabled, page.SubmitEnabled);
+                Assert.Equal(email.Contains("@"), string.IsNullOrEmpty(page.EmailError));
+                Assert.Equal(password == confirm, string.IsNullOrEmpty(page.PasswordError));
+            }
         }).GetAwaiter().GetResult();
     }
 
@@ -235,7 +237,8 @@ public class FrameTests
             for (int i = 0; i < 600 && !main.IsCompleted; i++, Thread.Sleep(50))
             {
                 form = AppBootstrap.MainForm();
-                if (form != null && form != previous && form.IsHandleCreated && form.Visible)
+                // The handle is there before the form knows its thread: until then Invoke runs the steps on this thread.
+                if (form != null && form != previous && form.IsHandleCreated && form.Visible && form.InvokeRequired)
                 {
                     break;
                 }
@@ -251,8 +254,12 @@ public class FrameTests
                 {
                     error = e;
                 }
-                // A dialog left with an owner breaks Mono's finalizers when the test domain unloads.
+                // Nothing of the test is left to run in the next one or to Mono's finalizers: a dialog left with an
+                // owner breaks them when the test domain unloads; the program keeps its own dialogs, not the message boxes.
+                Timers.ForEach(t => t.Dispose());
+                Timers.Clear();
                 Dialogs.ForEach(d => d.Owner = null);
+                Dialogs.FindAll(d => MessageBoxForm.IsInstanceOfType(d)).ForEach(d => d.Dispose());
                 Dialogs.Clear();
                 form.Close();
             }));
@@ -270,19 +277,21 @@ public class FrameTests
     }
 
     private static readonly List<Form> Dialogs = new List<Form>();
+    private static readonly List<System.Windows.Forms.Timer> Timers = new List<System.Windows.Forms.Timer>();
     private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
 
     // Hands the next modal window of a kind to inspect, then closes it (unless inspect did).
     private static void OnNextDialog(Type kind, Action<Form> inspect)
     {
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        Timers.Add(timer);
         timer.Tick += delegate
         {
             foreach (Form f in OpenForms())
             {
                 if (f.Modal && f.Visible && kind.IsInstanceOfType(f))
                 {
-                    timer.Dispose();
+                    timer.Stop();
                     Dialogs.Add(f);
                     inspect(f);
                     if (f.DialogResult == DialogResult.None)

@@ -20,6 +20,7 @@ public class PagesTests : IDisposable
     private readonly string previousHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     private readonly List<string> messages = new List<string>();
     private System.Windows.Forms.Timer answering;
+    private readonly List<IDisposable> shown = new List<IDisposable>();
 
     public PagesTests()
     {
@@ -36,6 +37,7 @@ public class PagesTests : IDisposable
                 form.Dispose();
             if (answering != null)
                 answering.Dispose();
+            shown.ForEach(d => d.Dispose());
             AppContext2.GetDialer().SetSynchronizingObject(null);
             return 0;
         });
@@ -239,7 +241,7 @@ public class PagesTests : IDisposable
         ImportRows(new[] { "100", "200" });
         ((ContactRow)AppContext.GetContacts().Rows[0]).SetName("Smith, \"Jo\"");
         ((ContactRow)AppContext.GetContacts().Rows[1]).SetStatus(UiResources.TextResource004());
-        AppContext.SaveContacts(path);
+        OnUi(() => { AppContext.SaveContacts(path); return 0; });
         Restart();
         bool replaced = false;
         AppContext.AddContactsChanged((s, e) => replaced = true);
@@ -357,16 +359,18 @@ public class PagesTests : IDisposable
         return result;
     }
 
-    // Runs act on the form of type T once it is shown (from inside its modal loop).
-    private static void OnShown<T>(Action<T> act) where T : Form
+    // Runs act on the form of type T once it is shown (from inside its modal loop); both are disposed after the test.
+    private void OnShown<T>(Action<T> act) where T : Form
     {
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        shown.Add(timer);
         timer.Tick += delegate
         {
             T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
             if (form == null)
                 return;
-            timer.Dispose();
+            timer.Stop();
+            shown.Add(form);
             act(form);
         };
         timer.Start();

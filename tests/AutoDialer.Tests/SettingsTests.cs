@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ public class SettingsTests : IDisposable
     private readonly string home = Path.Combine(Path.GetTempPath(), "autodialer-settings-" + Guid.NewGuid().ToString("N"));
     private readonly string previousHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     private Exception failure;
+    private readonly List<IDisposable> shown = new List<IDisposable>();
 
     public SettingsTests()
     {
@@ -20,6 +22,7 @@ public class SettingsTests : IDisposable
 
     public void Dispose()
     {
+        OnUi(() => shown.ForEach(d => d.Dispose()));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previousHome);
         Restart();
         if (Directory.Exists(home))
@@ -33,10 +36,17 @@ public class SettingsTests : IDisposable
             typeof(AppContext).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
-    // Runs act on the form of type T once it is shown (from inside its modal loop).
+    // Runs the steps on the UI thread of every test (Mono's windows belong to the thread that made them).
+    private static void OnUi(Action steps)
+    {
+        FrameTests.UiThread.Start(steps).GetAwaiter().GetResult();
+    }
+
+    // Runs act on the form of type T once it is shown (from inside its modal loop); both are disposed after the test.
     private void OnShown<T>(Action<T> act) where T : Form
     {
         Timer timer = new Timer { Interval = 50 };
+        shown.Add(timer);
         timer.Tick += (sender, e) =>
         {
             T form = null;
@@ -45,7 +55,8 @@ public class SettingsTests : IDisposable
                     form = (T)open;
             if (form == null)
                 return;
-            timer.Dispose();
+            timer.Stop();
+            shown.Add(form);
             try { act(form); }
             catch (Exception ex) { failure = failure ?? ex; form.Close(); }
         };
@@ -60,20 +71,23 @@ public class SettingsTests : IDisposable
     [Fact]
     public void ProviderAddedAndEditedIsReadBackAfterRestart()
     {
-        ConfigurationPresenter presenter = new ConfigurationPresenter();
         string shownOnEdit = null;
-        OnShown<DialerSettingsForm>(form =>
+        OnUi(() =>
         {
-            foreach (Control c in form.Controls)
-                if (c is TabControl)
-                    ((TabControl)c).SelectedIndex = ((TabControl)c).TabCount - 1;
-            OnShown<SettingsDialog>(d => { d.SetHost("127.0.0.1"); d.SetPort("5080"); d.SetLogin("alice"); d.SetPassword("secret"); Ok(d); });
-            presenter.AddProfile();
-            OnShown<SettingsDialog>(d => { shownOnEdit = d.GetHost() + ":" + d.GetPort() + ":" + d.GetLogin(); d.SetPrefix("9"); d.SetProxyUsed(true); d.SetProxy("127.0.0.1:5090"); Ok(d); });
-            presenter.EditProfile();
-            Ok(form);
+            ConfigurationPresenter presenter = new ConfigurationPresenter();
+            OnShown<DialerSettingsForm>(form =>
+            {
+                foreach (Control c in form.Controls)
+                    if (c is TabControl)
+                        ((TabControl)c).SelectedIndex = ((TabControl)c).TabCount - 1;
+                OnShown<SettingsDialog>(d => { d.SetHost("127.0.0.1"); d.SetPort("5080"); d.SetLogin("alice"); d.SetPassword("secret"); Ok(d); });
+                presenter.AddProfile();
+                OnShown<SettingsDialog>(d => { shownOnEdit = d.GetHost() + ":" + d.GetPort() + ":" + d.GetLogin(); d.SetPrefix("9"); d.SetProxyUsed(true); d.SetProxy("127.0.0.1:5090"); Ok(d); });
+                presenter.EditProfile();
+                Ok(form);
+            });
+            presenter.ShowConfiguration(null);
         });
-        presenter.ShowConfiguration(null);
         Assert.Null(failure);
         Assert.Equal("127.0.0.1:5080:alice", shownOnEdit);
 
@@ -82,7 +96,12 @@ public class SettingsTests : IDisposable
         Assert.Equal(new object[] { "127.0.0.1", 5080, "alice", "secret", "9", "127.0.0.1", 5090, 1 },
             new object[] { stored.Domain, stored.Port, stored.Login, stored.Password, stored.Prefix, stored.ProxyDomain, stored.ProxyPort, stored.Capacity });
 
-        new ConfigurationPresenter().LoadSettings();
+        OnUi(() =>
+        {
+            ConfigurationPresenter loader = new ConfigurationPresenter();
+            shown.Add(loader.GetView());
+            loader.LoadSettings();
+        });
         ProviderInfo line = AppContext.GetProviderManager().GetProviderInfo();
         Assert.Equal("127.0.0.1:5080", line.Domain);
         Assert.Equal("alice", line.Credential.UserName);
@@ -101,17 +120,20 @@ public class SettingsTests : IDisposable
     [InlineData("127.0.0.1", "", "", false, "proxy.example:x", true)]
     public void EditorAcceptsOnlyAValidProfile(string host, string user, string password, bool useProxy, string proxy, bool accepted)
     {
-        ProviderProfileEditor editor = new ProviderProfileEditor();
-        ProviderProfileProxy profile = new ProviderProfileProxy(null);
-        bool okEnabled = !accepted;
-        OnShown<SettingsDialog>(d =>
+        bool okEnabled = !accepted, saved = !accepted;
+        OnUi(() =>
         {
-            d.SetHost(host); d.SetLogin(user); d.SetPassword(password); d.SetProxyUsed(useProxy); d.SetProxy(proxy);
-            okEnabled = d.IsOkEnabled();
-            Ok(d);
-            if (d.Visible) d.Close();
+            ProviderProfileEditor editor = new ProviderProfileEditor();
+            ProviderProfileProxy profile = new ProviderProfileProxy(null);
+            OnShown<SettingsDialog>(d =>
+            {
+                d.SetHost(host); d.SetLogin(user); d.SetPassword(password); d.SetProxyUsed(useProxy); d.SetProxy(proxy);
+                okEnabled = d.IsOkEnabled();
+                Ok(d);
+                if (d.Visible) d.Close();
+            });
+            saved = editor.EditProfile(null, ref profile, false);
         });
-        bool saved = editor.EditProfile(null, ref profile, false);
         Assert.Null(failure);
         Assert.Equal(accepted, okEnabled);
         Assert.Equal(accepted, saved);
@@ -121,18 +143,21 @@ public class SettingsTests : IDisposable
     public void GeneralAndLogTabsAreSavedAndCancelLeavesThem()
     {
         string log = Path.Combine(home, "calls.csv");
-        ConfigurationPresenter presenter = new ConfigurationPresenter();
         bool okWithoutFile = true;
-        OnShown<DialerSettingsForm>(f =>
+        OnUi(() =>
         {
-            f.SetAttemptCount(5); f.SetRetryOnBusy(true); f.SetCallLogEnabled(true);
-            okWithoutFile = f.GetOkEnabled();
-            f.SetCallLogFile(log);
-            Ok(f);
+            ConfigurationPresenter presenter = new ConfigurationPresenter();
+            OnShown<DialerSettingsForm>(f =>
+            {
+                f.SetAttemptCount(5); f.SetRetryOnBusy(true); f.SetCallLogEnabled(true);
+                okWithoutFile = f.GetOkEnabled();
+                f.SetCallLogFile(log);
+                Ok(f);
+            });
+            presenter.ShowConfiguration(null);
+            OnShown<DialerSettingsForm>(f => { f.SetAttemptCount(9); f.SetCallLogEnabled(false); f.Close(); });
+            presenter.ShowConfiguration(null);
         });
-        presenter.ShowConfiguration(null);
-        OnShown<DialerSettingsForm>(f => { f.SetAttemptCount(9); f.SetCallLogEnabled(false); f.Close(); });
-        presenter.ShowConfiguration(null);
         Assert.Null(failure);
         Assert.False(okWithoutFile);
 
